@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.Globalization;
+using System.Linq;
+
+namespace SolviRo.Attributes
+{
+    /// <summary>
+    /// Validates that passed value has a special char included.
+    /// </summary>
+    /// <returns>Value includes a special char: <c>true</c>; otherwise
+    /// <c>false</c>.</returns>
+    public class GalnotoAccountValidateSpecialCharAttribute : ValidationAttribute
+    {
+
+        /// <summary>
+        /// A null value returns a failure result with a fixed message instead of throwing.
+        /// </summary>
+        protected override ValidationResult IsValid(object value, ValidationContext validationContext)
+        {
+            if (value == null)
+                return new ValidationResult(string.Format("ValidateSpecialChar: {0} is null", validationContext.DisplayName));
+
+            try
+            {
+                var foo = Convert.ToString(value);
+
+                // Any character that is neither a letter nor a digit counts, including spaces and
+                // punctuation; the IsSymbol test adds nothing beyond that.
+                if (foo.Any(c => Char.IsSymbol(c) || !Char.IsLetterOrDigit(c)))
+                {
+                    return ValidationResult.Success;
+                }
+                // Attaches the member name so the failure can be bound to the property in the UI.
+                return new ValidationResult(FormatErrorMessage(validationContext.DisplayName), new List<string>() { validationContext.MemberName });
+            }
+            catch (Exception ex)
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Applies formatting to a specified error message similar to all other Casoapp Validation-attributes.
+        /// </summary>
+        /// <param name="name">The name to include in the formatted string.</param>
+        /// <returns>A localized string describing the minimum value.</returns>
+        public override string FormatErrorMessage(string name)
+        {
+            // No placeholder in the format string, so the key "special" is always returned.
+            return string.Format(CultureInfo.CurrentCulture, "special", name);
+        }
+    }
+}

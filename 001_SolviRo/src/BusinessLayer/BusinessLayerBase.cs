@@ -1,0 +1,222 @@
+using System;
+using System.Text.RegularExpressions;
+using SolviRo.CommonProtocolMessages;
+using SolviRo.Const;
+using SolviRo.Enums;
+using SolviRo.Interface;
+using GalnotoInterfaces;
+
+namespace SolviRo.BusinessLayer
+{
+    /// <summary>
+    /// Builds protocol messages for one device type; every non-empty payload is encrypted with the
+    /// given cipher before it is wrapped.
+    /// </summary>
+    public class BusinessLayerBase : IGalnotoBusinessLayer
+    {
+        private readonly IAesCipher _cipher;
+        private readonly GalnotoDeviceType _typeToUse;
+        private readonly string _protocolVersion;
+
+
+        public IAesCipher Cipher => _cipher;
+        public GalnotoDeviceType DeviceType => _typeToUse;
+        public string ProtocolVersion => _protocolVersion;
+        public GalnotoDeviceType InitializedGalnotoDeviceType => _typeToUse;
+
+        /// <summary>
+        /// With a string given for the version this overload is chosen; a call with only a cipher
+        /// and a device type binds to the two-argument overload below, which also uses "1.0".
+        /// </summary>
+        public BusinessLayerBase(IAesCipher cipher, GalnotoDeviceType deviceType, string protocolVersion = "1.0")
+        {
+            _cipher = cipher ?? throw new ArgumentNullException("cipher", "Cipher mechanism required");
+            _typeToUse = deviceType;
+            _protocolVersion = protocolVersion;
+        }
+
+        public BusinessLayerBase(IAesCipher cipher, GalnotoDeviceType deviceType)
+        {
+            _cipher = cipher ?? throw new ArgumentNullException("cipher", "Cipher mechanism required");
+            _typeToUse = deviceType;
+            _protocolVersion = "1.0";
+        }
+
+        public string FirmwareUpdate(string host, int port, int deviceTypeId, string otaFile, int delay = 0,
+            string ftpUser = "", string ftpPassword = "")
+        {
+            // Negative delays are clamped to 0.
+            if (delay < 0)
+            {
+                delay = 0;
+            }
+
+            //check the device type - if we have a wrong type we will just request the device state
+            if (deviceTypeId < 1000 || deviceTypeId > 9999)
+            {
+                return RequestDeviceStatus();
+            }
+
+            //ota check
+            const string regExPattern =
+                @"[0-9][0-9][0-9][0-9][\/][a-zA-Z]+[\-][a-zA-Z]+[\-][0-9]+[\.][0-9]+[\.][0-9]+.bin";
+
+            var deviceType = deviceTypeId.ToString();
+            var firmwareFile = string.Empty;
+            // The prefix check uses the case-preserved name, while the stored name is lower-cased.
+            // For example, with type 1234, "Oven-Main-1.2.3.bin" becomes
+            // "1234/oven-main-1.2.3.bin".
+            if (!otaFile.StartsWith(deviceType))
+                firmwareFile =
+                    $"{deviceType}/{otaFile.ToLower()}"; //this version of the api needs this FW file name syntax - we add the device type id to the filename
+            else
+                firmwareFile = $"{otaFile.ToLower()}";
+
+            // The pattern is not anchored, so extra text before or after a matching part still
+            // passes. otaFile must not be null, or StartsWith throws.
+            var result = Regex.Match(firmwareFile, regExPattern, RegexOptions.IgnoreCase);
+            if (!result.Success)
+            {
+                return RequestDeviceStatus();
+            }
+
+            var payload =
+                new CommonFirmwareUpdateMessage
+                {
+                    Host = host,
+                    Port = port,
+                    FtpUser = ftpUser,
+                    FtpPassword = ftpPassword,
+                    OtaFile = firmwareFile,
+                    Delay = delay
+                };
+
+            var reply =
+                CreateCommonDataMessage(GalnotoDataMessageType.FirmwareUpdate,
+                    payload);
+            return reply.ToJsonString();
+        }
+
+        public string UndefinedNotSupported()
+        {
+            var reply = CreateCommonDataMessage(GalnotoDataMessageType.UndefinedNotSupported);
+            return reply.ToJsonString();
+        }
+
+        public string RequestDeviceStatus()
+        {
+            var reply = CreateCommonDataMessage(GalnotoDataMessageType.RequestDeviceStatus);
+            return reply.ToJsonString();
+        }
+
+        public string RequestNetworkInformation()
+        {
+            var reply = CreateCommonDataMessage(GalnotoDataMessageType.RequestNetworkInformation);
+            return reply.ToJsonString();
+        }
+
+        public string RequestIdentityInformation()
+        {
+            var reply = CreateCommonDataMessage(GalnotoDataMessageType.RequestIdentityInformation);
+            return reply.ToJsonString();
+        }
+
+        public string RequestSsidInformation()
+        {
+            var reply = CreateCommonDataMessage(GalnotoDataMessageType.RequestSsidInformation);
+            return reply.ToJsonString();
+        }
+
+
+        /// <summary>
+        /// The pairing code is sent as given, with no format check.
+        /// </summary>
+        public string SendPairingCode(string pairingCode)
+        {
+            var pc = new CommonSendPairingCode
+            {
+                PairingCode = pairingCode
+            };
+
+            var reply = CreateCommonDataMessage(GalnotoDataMessageType.SendPairingCode, pc);
+            return reply.ToJsonString();
+        }
+
+        public string StartTestMode()
+        {
+            var reply = CreateCommonDataMessage(GalnotoDataMessageType.StartTestMode);
+            return reply.ToJsonString();
+        }
+
+        public string StopTestMode()
+        {
+            var reply = CreateCommonDataMessage(GalnotoDataMessageType.StopTestMode);
+            return reply.ToJsonString();
+        }
+
+        /// <summary>
+        /// The passphrase and token travel only inside the encrypted payload.
+        /// </summary>
+        public string WifiConnectionInformation(string ssid, string preSharedKey, string uniqueApiToken = "")
+        {
+            var cmp =
+                new CommonWifiConnectionInformationMessage
+                {
+                    Ssid = ssid,
+                    PreSharedKey = preSharedKey,
+                    UniqueApiToken = uniqueApiToken
+                };
+
+            var reply = CreateCommonDataMessage(GalnotoDataMessageType.WifiConnectionInformation, cmp);
+            return reply.ToJsonString();
+        }
+
+
+        /// <summary>
+        /// With no payload the message has an empty Payload string and the cipher is never called.
+        /// </summary>
+        public IGalnotoDataMessage CreateCommonDataMessage(GalnotoDataMessageType messageType,
+            IGalnotoDataMessagePayload payload = null)
+        {
+            string encryptedPayload = string.Empty;
+
+            if (payload != null)
+            {
+                encryptedPayload = _cipher.EncryptString(payload.ToJsonString());
+            }
+
+            IGalnotoDataMessage msg = new GalnotoDataMessage
+            {
+                DeviceTypeId = (int) _typeToUse,
+                Version = _protocolVersion,
+                Payload = encryptedPayload,
+                MessageTypeId = Convert.ToInt32(messageType)
+            };
+            return msg;
+        }
+
+        /// <summary>
+        /// T must be an enum or number that Convert.ToInt32 accepts; other struct types throw at
+        /// run time.
+        /// </summary>
+        public IGalnotoDataMessage CreateCustomMessage<T>(T messageType, IGalnotoDataMessagePayload payload = null)
+            where T : struct
+        {
+            string encryptedPayload = string.Empty;
+
+            if (payload != null)
+            {
+                encryptedPayload = _cipher.EncryptString(payload.ToJsonString());
+            }
+
+            IGalnotoDataMessage msg = new GalnotoDataMessage
+            {
+                DeviceTypeId = (int) _typeToUse,
+                Version = _protocolVersion,
+                Payload = encryptedPayload,
+                MessageTypeId = Convert.ToInt32(messageType)
+            };
+            return msg;
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System.Linq;
+using SolviRo.Const;
+
+namespace SolviRo.SmartMwo
+{
+    public static class SmartMwoHelper
+    {
+        /// <summary>
+        /// Returns an empty string when the id has no program name.
+        /// </summary>
+        public static string GetMwoProgramNameById(int id)
+        {
+            var gg = SmartMwoConsts.MwoPrograms.Where(x => x.Key == id);
+
+            if (gg.Any())
+            {
+                var programName = gg.First().Value;
+                return programName;
+            }
+
+            return string.Empty;
+        }
+
+
+    }
+}

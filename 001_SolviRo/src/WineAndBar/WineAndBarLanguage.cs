@@ -1,0 +1,12 @@
+namespace SolviRo.WineAndBar
+{
+    /// <summary>
+    /// Automatic is 0 and so the default.
+    /// </summary>
+    public enum WineAndBarLanguage
+    {
+        Automatic,
+        English,
+        German
+    }
+}

@@ -1,0 +1,14 @@
+using SolviRo.CommonProtocolMessages;
+using System.Runtime.CompilerServices;
+
+namespace SolviRo.Winecooler
+{
+    /// <summary>
+    /// Describes a <see cref="CommonFirmwareUpdateMessage"/> for a wine cooler device.
+    /// </summary>
+    public class WineCoolerFirmwareUpdateMessage : CommonFirmwareUpdateMessage
+    {
+    }
+
+ 
+}

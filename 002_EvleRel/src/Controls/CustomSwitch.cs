@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace EvleRel.Controls
+{
+    /// <summary>
+    /// Adds no members; it only provides a type of its own derived from Switch.
+    /// </summary>
+    public class CustomSwitch : Switch
+    {
+    }
+}

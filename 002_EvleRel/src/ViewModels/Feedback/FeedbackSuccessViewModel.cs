@@ -1,0 +1,60 @@
+using SolviRo.Enums;
+using EvleRel.Router;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using System.Windows.Input;
+
+namespace EvleRel.ViewModels.Feedback
+{
+    /// <summary>
+    /// Shown after feedback has been sent; whether the user counts as satisfied decides which
+    /// follow-up the page offers.
+    /// </summary>
+    public class FeedbackSuccessViewModel : BaseViewModel
+    {
+        private readonly INavigation _navigation;
+
+        public bool UserIsSatisfied { get; set; }
+        public ICommand FinishCommand { get; set; }
+        public ICommand OpenStoreCommand { get; set; }
+
+        public FeedbackSuccessViewModel(INavigation navigation, bool userIsSatified)
+        {
+            _navigation = navigation;
+            UserIsSatisfied = userIsSatified;
+            FinishCommand = new Command(Finish);
+            OpenStoreCommand = new Command(OpenStore);
+        }
+
+        private async void Finish()
+        {
+            await ApplicationRouter.Instance.HandleUriAsync("/", _navigation);
+        }
+
+        private async void OpenStore()
+        {
+            string url = null;
+
+            switch (Device.RuntimePlatform)
+            {
+                case Device.Android:
+                    // The market scheme opens the Play Store app directly at this package.
+                    url = $"market://details?id={AppInfo.PackageName}";
+                    break;
+                case Device.iOS:
+                    // On iOS the URL depends on which app build is running; any other platform
+                    // leaves it null.
+                    url = EvleRel.App switch
+                    {
+                        GalnotoApplication.ExposurePortal => "",
+                        GalnotoApplication.OnlineApplications => "",
+                        GalnotoApplication.MobileApplications => "",
+                        _ => null,
+                    };
+                    break;
+            }
+
+            await Launcher.TryOpenAsync(url);
+        }
+    }
+}
