@@ -36,7 +36,7 @@ namespace SolviRo.Common
             // UndefinedOrCommon, rather than from the base class.
             var dataMessage = new GalnotoDataMessage
             {
-                MessageTypeId = (int)GalnotoDataMessageType.CloudOnline,
+                MessageTypeId = (int)GalnotoDataMessageType.OnlineNotification,
                 Payload = string.Empty,
                 Version = this.ProtocolVersion,
                 DeviceTypeId = (int)this._deviceType
@@ -49,7 +49,7 @@ namespace SolviRo.Common
 
             var dataMessage = new GalnotoDataMessage
             {
-                MessageTypeId = (int)GalnotoDataMessageType.CloudOffline,
+                MessageTypeId = (int)GalnotoDataMessageType.OfflineNotification,
                 Payload = string.Empty,
                 Version = this.ProtocolVersion,
                 DeviceTypeId = (int)this._deviceType

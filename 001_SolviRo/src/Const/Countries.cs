@@ -97,7 +97,7 @@ namespace SolviRo.Const
             {"gh", "Ghana"},
             {"gi", "Gibraltar"},
             {"gr", "Greece"},
-            {"gl", "Greenland "},
+            {"gl", "Greenland"},
             {"gd", "Grenada"},
             {"gp", "Guadeloupe"},
             {"gt", "Guatemala"},
@@ -601,8 +601,7 @@ namespace SolviRo.Const
             {
                 languages = _countriesGerman;
             }
-          // The match is exact and case-sensitive, so "Greenland" with no trailing space is not
-          // found; an unknown name returns null.
+          // The match is exact and case-sensitive; an unknown name returns null.
           return languages
                     .Where(x => x.Value == country)
                     .Select(x => x.Key)

@@ -24,9 +24,6 @@ namespace SolviRo.Foodmanager
         [MaxLength(13)]
         public string EanCode { get; set; }
 
-        /// <summary>
-        /// The getter never returns null, which affects the null checks in CalculateScore.
-        /// </summary>
         public int? WeightInGrams
         {
             get => _weightInGrams ?? 0;
@@ -88,7 +85,7 @@ namespace SolviRo.Foodmanager
             }
 
             // add plus 1 for existing weight
-            if (WeightInGrams != null)
+            if (_weightInGrams != null)
             {
                 score += 1;
             }
@@ -100,7 +97,7 @@ namespace SolviRo.Foodmanager
             }
 
             // add plus 1 for existing servings
-            if (Servings != null)
+            if (_servings != null)
             {
                 score += 1;
             }

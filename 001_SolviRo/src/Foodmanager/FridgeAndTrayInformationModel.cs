@@ -13,6 +13,19 @@ namespace SolviRo.Foodmanager
     /// </summary>
     public class FridgeAndTrayInformationModel : GalnotoModel
     {
+        public FridgeAndTrayInformationModel()
+        {
+        }
+
+        public FridgeAndTrayInformationModel(Guid fridgeId, Guid trayId, string fridgeName, string trayName, int? trayStars)
+        {
+            FridgeId = fridgeId;
+            TrayId = trayId;
+            FridgeName = fridgeName;
+            TrayName = trayName;
+            TrayStars = trayStars;
+        }
+
         #region Public Properties
 
         /// <summary>
@@ -35,7 +48,7 @@ namespace SolviRo.Foodmanager
 
         [GalnotoRequired]
         [GalnotoRange(0, 4)] 
-        public int TrayStars { get; set; }
+        public int? TrayStars { get; set; }
 
         #endregion
     }

@@ -11,6 +11,17 @@ namespace SolviRo.License
     /// </summary>
     public class CustomerLicenseAcceptModel : GalnotoModel
     {
+        public CustomerLicenseAcceptModel()
+        {
+        }
+
+        public CustomerLicenseAcceptModel(string licenseVersion, string galnotoApplicationType, DateTime created)
+        {
+            LicenseVersion = licenseVersion;
+            GalnotoApplicationType = galnotoApplicationType;
+            Created = created;
+        }
+
         [JsonIgnore]
         [GalnotoRange((int)GalnotoApplication.ControlApp, (int)GalnotoApplication.WebPortal)]
         private GalnotoApplication _appType;

@@ -17,16 +17,13 @@ namespace SolviRo.License
         /// </summary>
         [GalnotoRequired(AllowEmptyStrings = false)]
         [GalnotoNonDefaultValue]
+        [GalnotoMinLength(2)]
+        [GalnotoMaxLength(2)]
         // Holds the text shortcut for example 'en'
         public string LicenseTextLanguage { get; set; }
 
-        /// <summary>
-        /// The length attributes limit Text to exactly two characters.
-        /// </summary>
         [GalnotoRequired(AllowEmptyStrings = false)]
         [GalnotoNonDefaultValue]
-        [GalnotoMinLength(2)]
-        [GalnotoMaxLength(2)]
         public string Text { get; set; }
         
         [GalnotoRequired]

@@ -41,7 +41,7 @@ namespace SolviRo.SmartMwo
         {
             var requestDeviceStatusMessage = new SmartMwoDataMessage
             {
-                MessageTypeId = (int)SmartMwoMessageType.DeviceStatusRequest,
+                MessageTypeId = (int)GalnotoDataMessageType.RequestDeviceStatus,
                 Payload = string.Empty,
                 Version = PROTOCOL_VERSION,
                 DeviceTypeId = (int)_typeToUse
@@ -55,7 +55,7 @@ namespace SolviRo.SmartMwo
         {
             var requestNetworkInformationMessage = new SmartMwoDataMessage
             {
-                MessageTypeId = (int) SmartMwoMessageType.NetworkRequestmessage,
+                MessageTypeId = (int) GalnotoDataMessageType.RequestNetworkInformation,
                 Payload = string.Empty,
                 Version = PROTOCOL_VERSION,
                 DeviceTypeId = (int) _typeToUse
@@ -69,7 +69,7 @@ namespace SolviRo.SmartMwo
         {
             var requestIdentityInformationMessage = new SmartMwoDataMessage
             {
-                MessageTypeId = (int) SmartMwoMessageType.IdentityRequestmessage,
+                MessageTypeId = (int) GalnotoDataMessageType.RequestIdentityInformation,
                 Payload = string.Empty,
                 Version = PROTOCOL_VERSION,
                 DeviceTypeId = (int) _typeToUse
@@ -145,7 +145,7 @@ namespace SolviRo.SmartMwo
 
             var firmwareUpdateMessage = new SmartMwoDataMessage
             {
-                MessageTypeId = (int) SmartMwoMessageType.UpdateFirmware,
+                MessageTypeId = (int) GalnotoDataMessageType.FirmwareUpdate,
                 Payload = encryptedPayload,
                 Version = PROTOCOL_VERSION,
                 DeviceTypeId = (int)_typeToUse
@@ -167,7 +167,7 @@ namespace SolviRo.SmartMwo
 
             var wifiMessage = new SmartMwoDataMessage
             {
-                MessageTypeId = (int) SmartMwoMessageType.ConnectToWifi,
+                MessageTypeId = (int) GalnotoDataMessageType.WifiConnectionInformation,
                 Payload = encryptedPayload,
                 Version = PROTOCOL_VERSION,
                 DeviceTypeId = (int) _typeToUse
@@ -181,7 +181,7 @@ namespace SolviRo.SmartMwo
         {
             var undefinedResponse = new SmartMwoDataMessage
             {
-                MessageTypeId = (int) SmartMwoMessageType.UndefinedNotSupported,
+                MessageTypeId = (int) GalnotoDataMessageType.UndefinedNotSupported,
                 Payload = string.Empty,
                 Version = PROTOCOL_VERSION,
                 DeviceTypeId = (int) _typeToUse
@@ -195,7 +195,7 @@ namespace SolviRo.SmartMwo
         {
             var onlineMessage = new SmartMwoDataMessage
             {
-                MessageTypeId = (int) SmartMwoMessageType.OnlineMessage,
+                MessageTypeId = (int) GalnotoDataMessageType.OnlineNotification,
                 Payload = string.Empty,
                 Version = PROTOCOL_VERSION,
                 DeviceTypeId = (int) _typeToUse
@@ -209,7 +209,7 @@ namespace SolviRo.SmartMwo
         {
             var offlineMessage = new SmartMwoDataMessage
             {
-                MessageTypeId = (int) SmartMwoMessageType.OfflineMessage,
+                MessageTypeId = (int) GalnotoDataMessageType.OfflineNotification,
                 Payload = string.Empty,
                 Version = PROTOCOL_VERSION,
                 DeviceTypeId = (int) _typeToUse
@@ -242,7 +242,7 @@ namespace SolviRo.SmartMwo
 
             var sendCookingMessage = new SmartMwoDataMessage
             {
-                MessageTypeId = (int) SmartMwoMessageType.CookingProgramRequest,
+                MessageTypeId = (int) SmartMwoMessageType.SendCookingSteps,
                 Payload = encryptedPayload,
                 Version = PROTOCOL_VERSION,
                 DeviceTypeId = (int) _typeToUse
@@ -265,7 +265,7 @@ namespace SolviRo.SmartMwo
                 
             var statusRequest = new SmartMwoDataMessage
             {
-                MessageTypeId = (int) SmartMwoMessageType.DeviceStatusRequestUtc,
+                MessageTypeId = (int) SmartMwoMessageType.RequestStatusWithUtcTime,
                 Payload = encryptedPayload,
                 Version = PROTOCOL_VERSION,
                 DeviceTypeId = (int) _typeToUse
@@ -283,7 +283,7 @@ namespace SolviRo.SmartMwo
         {
             var requestSsidInformationMessage = new GalnotoDataMessage
             {
-                MessageTypeId = (int) SmartMwoMessageType.RequestSsidList,
+                MessageTypeId = (int) GalnotoDataMessageType.RequestSsidInformation,
                 Payload = string.Empty,
                 Version = PROTOCOL_VERSION,
                 DeviceTypeId = (int) _typeToUse
@@ -306,7 +306,7 @@ namespace SolviRo.SmartMwo
 
             var pairingMessage = new GalnotoDataMessage
             {
-                MessageTypeId = (int) SmartMwoMessageType.PairingRequest,
+                MessageTypeId = (int) GalnotoDataMessageType.SendPairingCode,
                 Payload = encryptedPayload,
                 Version = PROTOCOL_VERSION,
                 DeviceTypeId = (int) _typeToUse
@@ -320,7 +320,7 @@ namespace SolviRo.SmartMwo
         {
             var startTestModeMessage = new SmartMwoDataMessage
             {
-                MessageTypeId = (int)SmartMwoMessageType.StartTestMode,
+                MessageTypeId = (int)GalnotoDataMessageType.StartTestMode,
                 Payload = string.Empty,
                 Version = PROTOCOL_VERSION,
                 DeviceTypeId = (int)_typeToUse
@@ -334,7 +334,7 @@ namespace SolviRo.SmartMwo
         {
             var stopTestModeMessage = new SmartMwoDataMessage
             {
-                MessageTypeId = (int)SmartMwoMessageType.StopTestMode,
+                MessageTypeId = (int)GalnotoDataMessageType.StopTestMode,
                 Payload = string.Empty,
                 Version = PROTOCOL_VERSION,
                 DeviceTypeId = (int)_typeToUse
@@ -390,7 +390,7 @@ namespace SolviRo.SmartMwo
         {
             var payload = new SmartMwoDataMessage
             {
-                MessageTypeId = (int) SmartMwoMessageType.GetListOfProgramImages,
+                MessageTypeId = (int) SmartMwoMessageType.RequestImageList,
                 Payload = string.Empty,
                 Version = PROTOCOL_VERSION,
                 DeviceTypeId = (int) _typeToUse                
@@ -416,7 +416,7 @@ namespace SolviRo.SmartMwo
 
             var payload = new SmartMwoDataMessage
             {
-                MessageTypeId = (int) SmartMwoMessageType.ListOfProgramImagesResponse,
+                MessageTypeId = (int) SmartMwoMessageType.ImageListResponse,
                 Payload = encryptedPayload,
                 Version = PROTOCOL_VERSION,
                 DeviceTypeId = (int) _typeToUse
@@ -438,7 +438,7 @@ namespace SolviRo.SmartMwo
 
             var payload = new SmartMwoDataMessage
             {
-                MessageTypeId = (int)SmartMwoMessageType.GetProgramImageChunk,
+                MessageTypeId = (int)SmartMwoMessageType.GetImageChunk,
                 Payload = encryptedPayload,
                 Version = PROTOCOL_VERSION,
                 DeviceTypeId = (int)_typeToUse
@@ -460,7 +460,7 @@ namespace SolviRo.SmartMwo
 
             var responseData = new SmartMwoDataMessage
             {
-                MessageTypeId = (int)SmartMwoMessageType.ProgramImageChunkResponse,
+                MessageTypeId = (int)SmartMwoMessageType.ImageChunk,
                 Payload = encryptedPayload,
                 Version = PROTOCOL_VERSION,
                 DeviceTypeId = (int)_typeToUse
@@ -482,7 +482,7 @@ namespace SolviRo.SmartMwo
 
             var payload = new SmartMwoDataMessage
             {
-                MessageTypeId = (int) SmartMwoMessageType.RefreshProgramImage,
+                MessageTypeId = (int) SmartMwoMessageType.TriggerImageRefresh,
                 Payload = encryptedPayload,
                 Version = PROTOCOL_VERSION,
                 DeviceTypeId =  (int) _typeToUse
@@ -510,7 +510,7 @@ namespace SolviRo.SmartMwo
         {
             var payload = new SmartMwoDataMessage
             {
-                MessageTypeId = (int) SmartMwoMessageType.ImageList,
+                MessageTypeId = (int) SmartMwoMessageType.StoredImagesListResponse,
                 Payload = string.Empty,
                 Version = PROTOCOL_VERSION,
                 DeviceTypeId = (int) _typeToUse

@@ -88,11 +88,7 @@ namespace SolviRo.SmartMwo
         public string PairingCode { get; set; }        
     }
 
-    /// <summary>
-    /// Derives from the envelope, so its serialized payload also includes the envelope's own
-    /// properties.
-    /// </summary>
-    public class StatusRequestPayload : SmartMwoDataMessage
+    public class StatusRequestPayload : SmartMwoPayload
     {
         public int Hour { get; set; }
 

@@ -18,7 +18,7 @@ namespace SolviRo.Utility
         /// </summary>
         public static string GetControlRights(int deviceTypeId, int controlLevel)
         {
-            if (deviceTypeId == (int)GalnotoDeviceType.GalnotoChill)
+            if (deviceTypeId == (int)GalnotoDeviceType.WineCooler)
             {
                 // A level with no named member still resolves, because Enum.ToObject accepts any
                 // int, so the last segment is then the bare number.
@@ -26,7 +26,7 @@ namespace SolviRo.Utility
                                $".{GetCoolerControlRightLevel(controlLevel).GetType().Name}" +
                                $".{GetCoolerControlRightLevel(controlLevel).ToString()}";
             }
-            else if (deviceTypeId == (int)GalnotoDeviceType.TsvSousVide)
+            else if (deviceTypeId == (int)GalnotoDeviceType.SmartSousVide)
             {
                 return $"{ GetSousVideControlRightLevel(controlLevel).GetType()?.Namespace?.ToString()}" +
                                $".{GetSousVideControlRightLevel(controlLevel).GetType().Name}" +
@@ -41,11 +41,11 @@ namespace SolviRo.Utility
         /// </summary>
         public static Type GetEnumByDeviceTypeId(int deviceTypeId)
         {
-            if (deviceTypeId == (int)GalnotoDeviceType.GalnotoChill)
+            if (deviceTypeId == (int)GalnotoDeviceType.WineCooler)
             {
                 return typeof(CoolerShareControlLevel);
             }
-            else if (deviceTypeId == (int)GalnotoDeviceType.TsvSousVide)
+            else if (deviceTypeId == (int)GalnotoDeviceType.SmartSousVide)
             {
                 return typeof(SousVideShareControlLevel);
             }
@@ -58,11 +58,11 @@ namespace SolviRo.Utility
         /// </summary>
         public static Dictionary<int, string> GetMappingByDeviceTypeId(int deviceTypeId)
         {
-            if (deviceTypeId == (int)GalnotoDeviceType.GalnotoChill)
+            if (deviceTypeId == (int)GalnotoDeviceType.WineCooler)
             {
                 return EnumDictionaryFullNamespace<CoolerShareControlLevel>();
             }
-            else if (deviceTypeId == (int)GalnotoDeviceType.TsvSousVide)
+            else if (deviceTypeId == (int)GalnotoDeviceType.SmartSousVide)
             {
                 return EnumDictionaryFullNamespace<SousVideShareControlLevel>();
             }

@@ -299,7 +299,7 @@ namespace SolviRo.Winecooler
         {
             WinecoolerDataMessage msg = new WinecoolerDataMessage()
             {
-                MessageTypeId = (int)WineCoolerMessageType.UnitCelsius,
+                MessageTypeId = (int)WineCoolerMessageType.SetUnitCelsius,
                 Payload = string.Empty,
                 Version = this.ProtocolVersion,
                 DeviceTypeId = (int)this._typeToUse
@@ -315,7 +315,7 @@ namespace SolviRo.Winecooler
         {
             WinecoolerDataMessage msg = new WinecoolerDataMessage()
             {
-                MessageTypeId = (int)WineCoolerMessageType.UnitFahrenheit,
+                MessageTypeId = (int)WineCoolerMessageType.SetUnitFahrenheit,
                 Payload = string.Empty,
                 Version = this.ProtocolVersion,
                 DeviceTypeId = (int)this._typeToUse
@@ -431,7 +431,7 @@ namespace SolviRo.Winecooler
         {
             WinecoolerDataMessage msg = new WinecoolerDataMessage()
             {
-                MessageTypeId = (int)WineCoolerMessageType.Online,
+                MessageTypeId = (int)GalnotoDataMessageType.OnlineNotification,
                 Payload = string.Empty, 
                 Version = this.ProtocolVersion,
                 DeviceTypeId = (int)this._typeToUse
@@ -449,7 +449,7 @@ namespace SolviRo.Winecooler
         {
             WinecoolerDataMessage msg = new WinecoolerDataMessage()
             {
-                MessageTypeId = (int)WineCoolerMessageType.Offline,
+                MessageTypeId = (int)GalnotoDataMessageType.OfflineNotification,
                 Payload = string.Empty, 
                 Version = this.ProtocolVersion,
                 DeviceTypeId = (int)this._typeToUse

@@ -1,0 +1,9 @@
+namespace GalnotoInterfaces
+{
+    /// <summary>
+    /// The decrypted payload of an <see cref="IGalnotoDataMessage"/>.
+    /// </summary>
+    public interface IGalnotoDataMessagePayload : IJsonSerializer
+    {
+    }
+}
