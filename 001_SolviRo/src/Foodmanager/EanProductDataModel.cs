@@ -47,8 +47,7 @@ namespace SolviRo.Foodmanager
         public int RankingScore => CalculateScore();
 
         /// <summary>
-        /// The getters never return null, so the "exists" bonuses for weight and servings always
-        /// apply. For example, an empty model scores 2, and the maximum is 16.
+        /// An empty model scores 0, and the maximum is 16.
         /// </summary>
         private int CalculateScore()
         {
