@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using IxtaTia.Client;
-using IxtaTia.Model;
 using SolviRo.Foodmanager;
 
 namespace IxtaTia.Api

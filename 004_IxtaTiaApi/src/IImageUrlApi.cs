@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using IxtaTia.Client;
-using IxtaTia.Model;
+using SolviRo.Common;
 
 namespace IxtaTia.Api
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using IxtaTia.Client;
-using IxtaTia.Model;
+using SolviRo.License;
 
 namespace IxtaTia.Api
 {

@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using IxtaTia.Client;
-using IxtaTia.Model;
 
 namespace IxtaTia.Api
 {

@@ -5,7 +5,7 @@ using System.Linq;
 using RestSharp.Portable;
 using System.Net;
 using IxtaTia.Client;
-using IxtaTia.Model;
+using SolviRo.License;
 using System.Threading.Tasks;
 
 namespace IxtaTia.Api

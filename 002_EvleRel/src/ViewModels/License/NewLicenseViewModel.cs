@@ -1,5 +1,5 @@
 using IxtaTia.Api;
-using IxtaTia.Model;
+using SolviRo.License;
 using EvleRel.Controls;
 using EvleRel.Localization;
 using Ralmero.Forms;

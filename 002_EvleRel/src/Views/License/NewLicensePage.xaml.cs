@@ -2,7 +2,7 @@ using System.ComponentModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-using IxtaTia.Model;
+using SolviRo.License;
 using EvleRel.Resources;
 using EvleRel.ViewModels.License;
 

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Acr.UserDialogs;
 using IxtaTia.Api;
-using IxtaTia.Model;
 using SolviRo.Common;
 using SolviRo.Foodmanager;
 using SolviRo.Utility;

@@ -1,6 +1,6 @@
 using System.Windows.Input;
 using Ralmero.Forms.ViewModels;
-using IxtaTia.Model;
+using SolviRo.Foodmanager;
 using Xamarin.Forms;
 
 namespace Foodmanager.ViewModels.Foods

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using IxtaTia.Api;
-using IxtaTia.Model;
+using SolviRo.Foodmanager;
 using EvleRel.ViewModels;
 using Ralmero.Forms.Controls.CheckBoxRatingCell;
 using Ralmero.Forms.Controls.Table;
