@@ -6,7 +6,7 @@ namespace Ralmero.Forms.Controls.CustomActionViewCell
     public class ContextActionViewCell : ViewCell
     {
 
-        private List<View> _contextActionViews;
+        private List<View> _contextActionViews = new List<View>();
         public List<View> ContextActionViews
         {
             get { return _contextActionViews; }
@@ -15,9 +15,9 @@ namespace Ralmero.Forms.Controls.CustomActionViewCell
         protected override void OnPropertyChanged(string propertyName = null)
         {
             base.OnPropertyChanged(propertyName);
-            if (propertyName == "ContextActions")
+            if (propertyName == "HasContextActions")
             {
-                Init(null);
+                Init(View as Layout);
             }
         }
 
@@ -41,19 +41,16 @@ namespace Ralmero.Forms.Controls.CustomActionViewCell
             base.OnBindingContextChanged();
             if (Device.RuntimePlatform == "Android")
             {
-                foreach (Button button in _contextActionViews)
+                // The buttons follow ContextActions in order, so each takes its item's command,
+                // parameter and icon anew for every row the cell shows.
+                for (var i = 0; i < _contextActionViews.Count; i++)
                 {
-                    if (button.BindingContext is MenuItem)
-                    {
-                        button.Command = (button.BindingContext as MenuItem).Command;
-                        button.CommandParameter = (button.BindingContext as MenuItem).CommandParameter;
-                        button.Image = (button.BindingContext as MenuItem).Icon;
-                        // Command, parameter and icon are copied while the button still holds its
-                        // MenuItem. After this swap the MenuItem check fails for that button on
-                        // later context changes, unless the cell's own context is a MenuItem,
-                        // until Init rebuilds the list.
-                        button.BindingContext = BindingContext;
-                    }
+                    var button = (Button)_contextActionViews[i];
+                    var item = ContextActions[i];
+                    button.Command = item.Command;
+                    button.CommandParameter = item.CommandParameter;
+                    button.Image = item.Icon;
+                    button.BindingContext = BindingContext;
                 }
             }
         }

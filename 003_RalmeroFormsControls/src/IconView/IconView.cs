@@ -45,6 +45,12 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
         private bool _isFirstRotateYStateless = true;
 
         private Color _firstColor;
+        private TapGestureRecognizer _tapRecognizer;
+
+        public IconView()
+        {
+            Init();
+        }
 
         public bool ActivateAnimation
         {
@@ -496,12 +502,15 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
 
         /// <summary>
         /// FirstColor is captured from Foreground at this moment. Setting Foreground after Init
-        /// does not change the colour the animations restore on tap.
+        /// does not change the colour the animations restore on tap. The tap recognizer of an
+        /// earlier Init is replaced, so one tap runs the command once.
         /// </summary>
         public void Init()
         {
             FirstColor = Foreground;
-            GestureRecognizers.Add(new TapGestureRecognizer {Command = TransitionCommand});
+            GestureRecognizers.Remove(_tapRecognizer);
+            _tapRecognizer = new TapGestureRecognizer {Command = TransitionCommand};
+            GestureRecognizers.Add(_tapRecognizer);
         }
 
         private static void OnItemsSourcePropertyChanged(BindableObject bindable, object oldValue, object newValue)
@@ -509,10 +518,8 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
         }
 
         /// <summary>
-        /// Setting AnimationType is what attaches tap handling: Init runs here and builds the tap
-        /// command for the newly chosen type. Because the callback only fires when the value
-        /// changes, a view left at the default None never gets a recognizer unless Init is called
-        /// directly.
+        /// Init runs here again to build the tap command for the newly chosen type; the
+        /// constructor's Init covers the default None.
         /// </summary>
         private static void OnChanged(BindableObject bindable, object oldValue, object newValue)
         {

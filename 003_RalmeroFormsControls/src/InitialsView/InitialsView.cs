@@ -190,7 +190,7 @@ namespace Ralmero.Forms.Controls.InitialsView
             if (CircleColor != Xamarin.Forms.Color.Default)
                 return CircleColor.ToSKColor();
 
-            var index = _random.Next(_colorTable.Count - 1);
+            var index = _random.Next(_colorTable.Count);
             var c = _colorTable[index];
             // Storing the pick keeps one colour across repaints instead of drawing a new random
             // one each time.

@@ -10,7 +10,7 @@ namespace Ralmero.Forms.Controls.Pages.EditorPageFactory
 			childView.Init(resultHandler, options);
 			// The page is built around the child view, which becomes its only content; the title
 			// and view go to the page constructor.
-			return new EditorPage(childView, title, null) { Content = childView };
+			return new EditorPage(childView, title, options?.BackButtonPressed) { Content = childView };
 		}
 	}
 }

@@ -77,7 +77,7 @@ namespace Ralmero.Forms.Controls.Pages.EditorPageFactory
 							}
 							else
 							{
-								propertyInfo.SetValue(_listView, Convert.ChangeType(option.Value, propertyInfo.PropertyType));
+								propertyInfo.SetValue(_listView, ToPropertyType(option.Value, propertyInfo.PropertyType));
 							}
 						}
 						else

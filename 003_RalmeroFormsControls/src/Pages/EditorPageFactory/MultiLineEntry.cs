@@ -111,7 +111,7 @@ namespace Ralmero.Forms.Controls.Pages.EditorPageFactory
 					var propertyInfo = _editorGrid.GetType().GetRuntimeProperty(option.Key);
 					if (propertyInfo != null)
 					{
-						propertyInfo.SetValue(_editorGrid, Convert.ChangeType(option.Value, propertyInfo.PropertyType));
+						propertyInfo.SetValue(_editorGrid, ToPropertyType(option.Value, propertyInfo.PropertyType));
 					}
 					else
 					{
@@ -127,7 +127,7 @@ namespace Ralmero.Forms.Controls.Pages.EditorPageFactory
 					if (propertyInfo != null)
 					{
 						propertyInfo.SetValue(_editorView,
-							Convert.ChangeType(textOption.Value, propertyInfo.PropertyType));
+							ToPropertyType(textOption.Value, propertyInfo.PropertyType));
 					}
 					else
 					{
@@ -149,7 +149,7 @@ namespace Ralmero.Forms.Controls.Pages.EditorPageFactory
 						if (propertyInfo != null)
 						{
 							propertyInfo.SetValue(_editorView,
-								Convert.ChangeType(inputOption.Value, propertyInfo.PropertyType));
+								ToPropertyType(inputOption.Value, propertyInfo.PropertyType));
 						}
 						else
 						{

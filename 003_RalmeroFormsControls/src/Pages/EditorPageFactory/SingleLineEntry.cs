@@ -10,8 +10,8 @@ namespace Ralmero.Forms.Controls.Pages.EditorPageFactory
     {
         private Delegate _resultHandler;
         private Entry _entry;
-        private Label _errorLabel;
-        private Label _unitLabel;
+        private Xamarin.Forms.Label _errorLabel;
+        private Xamarin.Forms.Label _unitLabel;
         private Func<string, bool> _validationCallback;
         private Grid _contentGrid;
         private StackLayout _layout;
@@ -33,7 +33,7 @@ namespace Ralmero.Forms.Controls.Pages.EditorPageFactory
                 FontSize = 20
             };
 
-            _errorLabel = new Label
+            _errorLabel = new Xamarin.Forms.Label
             {
                 VerticalOptions = LayoutOptions.Start,
                 TextColor = Color.Red,
@@ -41,7 +41,7 @@ namespace Ralmero.Forms.Controls.Pages.EditorPageFactory
                 IsVisible = false
             };
 
-            _unitLabel = new Label
+            _unitLabel = new Xamarin.Forms.Label
             {
                 VerticalOptions = LayoutOptions.Center,
                 HorizontalOptions = LayoutOptions.Center,
@@ -105,7 +105,7 @@ namespace Ralmero.Forms.Controls.Pages.EditorPageFactory
                     var propertyInfo = _layout.GetType().GetRuntimeProperty(option.Key);
                     if (propertyInfo != null)
                     {
-                        propertyInfo.SetValue(_layout, Convert.ChangeType(option.Value, propertyInfo.PropertyType));
+                        propertyInfo.SetValue(_layout, ToPropertyType(option.Value, propertyInfo.PropertyType));
                     }
                     else
                     {
@@ -121,7 +121,7 @@ namespace Ralmero.Forms.Controls.Pages.EditorPageFactory
                     if (propertyInfo != null)
                     {
                         propertyInfo.SetValue(_entry,
-                            Convert.ChangeType(textOption.Value, propertyInfo.PropertyType));
+                            ToPropertyType(textOption.Value, propertyInfo.PropertyType));
                     }
                     else
                     {
@@ -143,7 +143,7 @@ namespace Ralmero.Forms.Controls.Pages.EditorPageFactory
                         if (propertyInfo != null)
                         {
                             propertyInfo.SetValue(_entry,
-                                Convert.ChangeType(inputOption.Value, propertyInfo.PropertyType));
+                                ToPropertyType(inputOption.Value, propertyInfo.PropertyType));
                         }
                         else
                         {
@@ -166,7 +166,7 @@ namespace Ralmero.Forms.Controls.Pages.EditorPageFactory
                         var propertyInfo = _errorLabel.GetType().GetRuntimeProperty(option.Key);
                         if (propertyInfo != null)
                         {
-                            propertyInfo.SetValue(_errorLabel, Convert.ChangeType(option.Value, propertyInfo.PropertyType));
+                            propertyInfo.SetValue(_errorLabel, ToPropertyType(option.Value, propertyInfo.PropertyType));
                         }
                         else
                         {
@@ -180,7 +180,7 @@ namespace Ralmero.Forms.Controls.Pages.EditorPageFactory
                         if (propertyInfo != null)
                         {
                             propertyInfo.SetValue(_errorLabel,
-                                Convert.ChangeType(textOption.Value, propertyInfo.PropertyType));
+                                ToPropertyType(textOption.Value, propertyInfo.PropertyType));
                         }
                         else
                         {
@@ -199,7 +199,7 @@ namespace Ralmero.Forms.Controls.Pages.EditorPageFactory
                         var propertyInfo = _unitLabel.GetType().GetRuntimeProperty(option.Key);
                         if (propertyInfo != null)
                         {
-                            propertyInfo.SetValue(_unitLabel, Convert.ChangeType(option.Value, propertyInfo.PropertyType));
+                            propertyInfo.SetValue(_unitLabel, ToPropertyType(option.Value, propertyInfo.PropertyType));
                         }
                         else
                         {
@@ -212,7 +212,7 @@ namespace Ralmero.Forms.Controls.Pages.EditorPageFactory
                         if (propertyInfo != null)
                         {
                             propertyInfo.SetValue(_unitLabel,
-                                Convert.ChangeType(textOption.Value, propertyInfo.PropertyType));
+                                ToPropertyType(textOption.Value, propertyInfo.PropertyType));
                         }
                         else
                         {

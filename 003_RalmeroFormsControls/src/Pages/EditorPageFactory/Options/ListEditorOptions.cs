@@ -4,8 +4,7 @@ using Xamarin.Forms;
 namespace Ralmero.Forms.Controls.Pages.EditorPageFactory.Options
 {
     /// <summary>
-    /// Each value is applied to the ListView by property name; a value that is not IConvertible,
-    /// such as a template, binding or command, fails in Convert.ChangeType.
+    /// Each value is applied to the ListView by property name.
     /// </summary>
     public class ListEditorOptions : ItemsViewOptions
     {

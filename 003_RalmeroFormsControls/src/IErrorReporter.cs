@@ -1,0 +1,11 @@
+using System;
+
+namespace Ralmero.Forms
+{
+    public interface IErrorReporter
+    {
+        void Report(Exception ex);
+
+        bool ShouldReport(Exception ex);
+    }
+}
