@@ -47,7 +47,7 @@ namespace EvleRel.Router
         public async Task<bool> HandleUriAsync(Uri uri, INavigation context = null)
         {
             // A substring match anywhere in the path keeps routing in-app, e.g. "/x/Fridge/3".
-            if (new[] {"Login", "Help", "Imprint", "Settings", "FoodItem", "Fridge", "FoodItem", "Device", "Account"}
+            if (new[] {"Login", "Help", "Imprint", "Settings", "FoodItem", "Fridge", "FoodItem", "Device", "Account", "Feedback"}
                 .Any(q => uri.AbsolutePath.Contains(q)))
             {
                 return await HandleUriAsync(uri.AbsolutePath, context, ParseQueryParams(uri));

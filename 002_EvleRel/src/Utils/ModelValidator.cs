@@ -41,6 +41,7 @@ namespace EvleRel.Utils
                 case "range":
                     return Instance["ValidationErrorRange"];
                 case "length":
+                case "maxlength":
                     return Instance["ValidationErrorLengthMaximum"];
                 case "minlength":
                     return Instance["ValidationErrorLengthMinimum"];

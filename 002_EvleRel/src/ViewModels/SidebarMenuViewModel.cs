@@ -146,7 +146,7 @@ namespace EvleRel.ViewModels
                 return;
             }
 
-            await _navigation.PushAsync(new UserProfilePage(ProfilContainer.Model));
+            await _navigation.PushAsync(new UserProfilePage(ProfilContainer.Model, false));
         }
         
         private async void InitUserData()

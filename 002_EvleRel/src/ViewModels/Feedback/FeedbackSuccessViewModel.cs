@@ -42,13 +42,10 @@ namespace EvleRel.ViewModels.Feedback
                     url = $"market://details?id={AppInfo.PackageName}";
                     break;
                 case Device.iOS:
-                    // On iOS the URL depends on which app build is running; any other platform
-                    // leaves it null.
+                    // No iOS store URL is known for any app build, so iOS, like any other
+                    // platform, leaves it null.
                     url = EvleRel.App switch
                     {
-                        GalnotoApplication.ExposurePortal => "",
-                        GalnotoApplication.OnlineApplications => "",
-                        GalnotoApplication.MobileApplications => "",
                         _ => null,
                     };
                     break;

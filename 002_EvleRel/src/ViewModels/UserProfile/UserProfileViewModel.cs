@@ -231,7 +231,7 @@ namespace EvleRel.ViewModels.UserProfile
         private void AvatarImageStateChanged(StateEnum state)
         {
             // Delete is offered only while the avatar shows a real image, not a placeholder.
-            CanDeleteAvatar = state == StateEnum.Image;
+            CanDeleteAvatar = state == StateEnum.Avatar;
         }
 
         public override void NotifyDataSetChanged()

@@ -3,7 +3,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using SolviRo.License;
-using EvleRel.Resources;
 using EvleRel.ViewModels.License;
 
 namespace EvleRel.Views.License {

@@ -15,7 +15,6 @@ using Xamarin.Forms.Xaml;
 
 namespace EvleRel.Views.Register
 {
-    [XamlFilePath("Views/Register/RegisterPage.xaml")]
     public partial class RegisterPage : GradientPage
     {
         private UserLoginModel _userLoginModel;
@@ -185,12 +184,12 @@ namespace EvleRel.Views.Register
         }
         private void Agb_Tapped(object sender, EventArgs e)
         {
-            Navigation.PushAsync(WebPage.WithTermsOfServiceContent(withHeader: true));
+            Navigation.PushAsync(WebPage.WithTermsOfServiceContent(showLogo: true));
         }
 
         private void Imp_Tapped(object sender, EventArgs e)
         {
-            Navigation.PushAsync(WebPage.WithImprintContent(withHeader: true));
+            Navigation.PushAsync(WebPage.WithImprintContent(showLogo: true));
         }
         private void Help_Tapped(object sender, EventArgs e)
         {

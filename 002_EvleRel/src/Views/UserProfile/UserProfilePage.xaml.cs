@@ -1,8 +1,5 @@
 using SolviRo.Account;
 using EvleRel.Controls.Pages;
-using EvleRel.DependencyInterfaces;
-using EvleRel.Resources.Language;
-using EvleRel.ViewModels.Profile;
 using EvleRel.ViewModels.UserProfile;
 using Ralmero.Forms.Controls.AvatarView;
 using Xamarin.Forms;

@@ -21,7 +21,7 @@ namespace EvleRel.Views.WebContent
         /// </summary>
         public static AppOperatingSystem OperatingSystem =>
             Xamarin.Forms.Device.RuntimePlatform == Xamarin.Forms.Device.iOS
-                ? AppOperatingSystem.Ios
+                ? AppOperatingSystem.iOS
                 : AppOperatingSystem.Android;
     }
 }

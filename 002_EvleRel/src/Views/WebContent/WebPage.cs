@@ -17,9 +17,9 @@ namespace EvleRel.Views.WebContent
             // This switch has no default arm, so an app value not listed here throws at runtime.
             var licenseLink = EvleRel.App switch
             {
-                GalnotoApplication.Radiothermostat => "https://api.appbackend.example/api/v1/License/GetGalnotoAppLicense",
-                GalnotoApplication.Food => "https://api.appbackend.example/api/v1/License/GetFoodManagerAppLicense",
-                GalnotoApplication.Wabm => "https://api.appbackend.example/api/v1/License/GetWabmLicense",
+                GalnotoApplication.ControlApp => "https://api.appbackend.example/api/v1/License/GetGalnotoAppLicense",
+                GalnotoApplication.FoodManager => "https://api.appbackend.example/api/v1/License/GetFoodManagerAppLicense",
+                GalnotoApplication.WineAndBarManager => "https://api.appbackend.example/api/v1/License/GetWabmLicense",
             };
 
             // The current two-letter culture code is passed as the lang query parameter, unlike
@@ -30,7 +30,7 @@ namespace EvleRel.Views.WebContent
 
         public static WebPage WithImprintContent(bool showLogo = true)
         {
-            var licenseLink = LicenseLinks.GetLicenseLink(EvleRel.App, ContentHelper.Language);
+            var licenseLink = LicenseLinks.GetLicenseLink(EvleRel.App, (LicenseLanguage)ContentHelper.Language);
             return new WebPage(LocalizationService.Instance["RegisterImpLabel"], licenseLink, showLogo);
         }
 
@@ -39,9 +39,9 @@ namespace EvleRel.Views.WebContent
             // Wabm shares the Food manager account tutorial, so both apps show the same content.
             var tutorialLink = EvleRel.App switch
             {
-                GalnotoApplication.Food => TutorialLinks.GetFoodManagerAccountCreationTutorialLink(ContentHelper.Language, ContentHelper.OperatingSystem),
-                GalnotoApplication.Radiothermostat => TutorialLinks.GetControlAppAccountCreationTutorialLink(ContentHelper.Language, ContentHelper.OperatingSystem),
-                GalnotoApplication.Wabm => TutorialLinks.GetFoodManagerAccountCreationTutorialLink(ContentHelper.Language, ContentHelper.OperatingSystem),
+                GalnotoApplication.FoodManager => TutorialLinks.GetFoodManagerAccountCreationTutorialLink(ContentHelper.Language, ContentHelper.OperatingSystem),
+                GalnotoApplication.ControlApp => TutorialLinks.GetControlAppAccountCreationTutorialLink(ContentHelper.Language, ContentHelper.OperatingSystem),
+                GalnotoApplication.WineAndBarManager => TutorialLinks.GetFoodManagerAccountCreationTutorialLink(ContentHelper.Language, ContentHelper.OperatingSystem),
             };
 
             return new WebPage(LocalizationService.Instance["RegisterHelpLabel"], tutorialLink, showLogo);
@@ -59,9 +59,9 @@ namespace EvleRel.Views.WebContent
             // well.
             var tutorialLink = EvleRel.App switch
             {
-                GalnotoApplication.Food => TutorialLinks.GetFoodMangerTutorialOverview(ContentHelper.Language, ContentHelper.OperatingSystem),
-                GalnotoApplication.Radiothermostat => TutorialLinks.GetControlAppTutorialOverview(ContentHelper.Language, ContentHelper.OperatingSystem),
-                GalnotoApplication.Wabm => TutorialLinks.GetFoodMangerTutorialOverview(ContentHelper.Language, ContentHelper.OperatingSystem),
+                GalnotoApplication.FoodManager => TutorialLinks.GetFoodMangerTutorialOverview(ContentHelper.Language, ContentHelper.OperatingSystem),
+                GalnotoApplication.ControlApp => TutorialLinks.GetControlAppTutorialOverview(ContentHelper.Language, ContentHelper.OperatingSystem),
+                GalnotoApplication.WineAndBarManager => TutorialLinks.GetFoodMangerTutorialOverview(ContentHelper.Language, ContentHelper.OperatingSystem),
             };
 
             return new WebPage(LocalizationService.Instance["RegisterHelpLabel"], tutorialLink, showLogo);

@@ -1,0 +1,11 @@
+using Ralmero.Forms.Converters;
+
+namespace EvleRel.Converters
+{
+    /// <summary>
+    /// bool to !bool, both ways.
+    /// </summary>
+    public class InverseBooleanConverter : BooleanInverseConverter
+    {
+    }
+}

@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Acr.UserDialogs;
+using Android.OS;
+using EvleRel;
+using EvleRel.Connect;
+using EvleRel.Localization;
+using EvleRel.Router;
+using EvleRel.Utils;
+using Foodmanager.Server;
+using Foodmanager.Tests.Support;
+using Microsoft.Extensions.DependencyInjection;
+using Ralmero.Forms;
+using SolviRo.Enums;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Foodmanager.Tests.EvleRel
+{
+    /// <summary>
+    /// EvleRel set up as the app starts it, on the headless platform with a fresh data folder, against the test
+    /// server; Run does its work on the main thread and pumps until the app is idle.
+    /// </summary>
+    public abstract class EvleRelTest : IClassFixture<ServerFixture>, IDisposable
+    {
+        private static readonly FieldInfo Router = typeof(ApplicationRouter).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
+
+        protected readonly ServerFixture Server;
+        protected readonly TestPlatform Platform = new TestPlatform();
+        private readonly string _dataFolder = Directory.CreateTempSubdirectory().FullName;
+
+        protected EvleRelTest(ServerFixture server)
+        {
+            Server = server;
+            Environment.SetEnvironmentVariable("FOODMANAGER_APP_DATA", _dataFolder);
+            Forms.Init(null, null);
+            DependencyService.RegisterSingleton<ILocale>(Platform);
+            DependencyService.RegisterSingleton<IClientIdHelper>(Platform);
+            DependencyService.RegisterSingleton<IMenuBuilder>(Platform);
+            DependencyService.RegisterSingleton<IRouteDispatcher>(Platform);
+            DependencyService.RegisterSingleton<IErrorReporter>(Platform);
+            global::EvleRel.EvleRel.Init(GalnotoApplication.FoodManager, "FoodManagerAndroidClient", "YOUR_SHARED_SECRET",
+                typeof(EvleRelTest).Assembly, "Foodmanager.Tests.EvleRel.Strings", "en-US");
+            AddAppResources(new Application().Resources);
+            Reset();
+        }
+
+        public void Dispose()
+        {
+            Reset();
+            Directory.Delete(_dataFolder, true);
+        }
+
+        private static void Reset()
+        {
+            // The router keeps the dispatcher it resolved first; a new one resolves the current test's.
+            Router.SetValue(null, null);
+            UserDialogs.Instance.HideLoading();
+            foreach (var dialog in UserDialogs.Open)
+                dialog.Answer(0);
+        }
+
+        protected static void Run(Action action)
+        {
+            Looper.MainLooper.Post(action);
+            Assert.True(Looper.MainLooper.RunUntilIdle());
+        }
+
+        /// <summary>
+        /// Runs work that stops at a dialog; the dialog is then open.
+        /// </summary>
+        protected static void RunToDialog(Action action)
+        {
+            Looper.MainLooper.Post(action);
+            Looper.MainLooper.RunUntilIdle(500);
+            Assert.NotEmpty(UserDialogs.Open);
+        }
+
+        protected static IEnumerable<Element> Descendants(Element element) =>
+            ((IElementController)element).LogicalChildren.SelectMany(child => Descendants(child).Prepend(child));
+
+        protected static OpenDialog Dialog => Assert.Single(UserDialogs.Open);
+
+        protected static string Text(string key) => LocalizationService.Instance[key];
+
+        /// <summary>
+        /// Registers a new user on the server and signs the app in; returns the user name.
+        /// </summary>
+        protected string SignIn()
+        {
+            var userName = Guid.NewGuid().ToString("N") + "@example.com";
+            Server.RegisterAndGetToken(userName).GetAwaiter().GetResult();
+            Run(async () => Assert.True(await AuthApi.Instance.Login(userName, ServerFixture.Password)));
+            return userName;
+        }
+
+        protected Store Store => Server.App.Services.GetRequiredService<Store>();
+
+        /// <summary>
+        /// Plain stand-ins for the App.xaml resources the pages under test name.
+        /// </summary>
+        private static void AddAppResources(ResourceDictionary resources)
+        {
+            foreach (var key in new[] { "BlackColor", "BorderColor", "DarkTextColor", "LightBtnTextColor", "LightTextColor", "PageBackGroundColor" })
+                resources[key] = Color.Gray;
+            foreach (var (key, type) in new[]
+            {
+                ("NormalEntry", typeof(Entry)), ("RoundedSettingsEntry", typeof(Entry)), ("NormalButton", typeof(Button)),
+                ("RoundedActionButton", typeof(Button)), ("RoundedFrame", typeof(Frame)), ("RoundedSettingsEditor", typeof(Editor)),
+                ("RoundedDatePicker", typeof(DatePicker)), ("ContentPageBg", typeof(ContentPage))
+            })
+                resources[key] = new Style(type);
+            foreach (var key in new[] { "GalnotoLogo", "GalnotoLogoInverted", "AppIcon", "SuccessTick", "SaveImage", "delete_icon", "CameraIconBlack", "userImagePlaceholder" }
+                         .Concat(Enumerable.Range(1, 5).SelectMany(n => new[] { $"SatisfactionLevel{n}Icon", $"SatisfactionLevel{n}IconInactive" })))
+                resources[key] = ImageSource.FromFile(key);
+        }
+    }
+}
