@@ -42,12 +42,24 @@ namespace Android.OS
             }
         }
 
+        /// <summary>Drops all queued work, timers and outstanding async-void counts: the app's process has ended.</summary>
+        public void Clear()
+        {
+            lock (_lock)
+            {
+                _queue.Clear();
+                _timers.Clear();
+                _operations = 0;
+            }
+        }
+
         /// <summary>
         /// Runs queued work and due timers on the calling thread until the queue is empty, no async-void
         /// operation is outstanding, no timer is due within a second and nothing arrived for a short
-        /// settle period (true), or until the timeout (false).
+        /// settle period (true), or until the timeout (false). While awaitingUser answers true (the app waits for
+        /// the user's answer), outstanding async-void operations do not keep it busy.
         /// </summary>
-        public bool RunUntilIdle(int timeoutMs = 10000)
+        public bool RunUntilIdle(int timeoutMs = 10000, Func<bool> awaitingUser = null)
         {
             var clock = Stopwatch.StartNew();
             var previousContext = SynchronizationContext.Current;
@@ -68,7 +80,7 @@ namespace Android.OS
                     }
                     lock (_lock)
                     {
-                        var busy = _operations > 0 || _timers.Exists(t => t.Due <= DateTime.UtcNow + TimerHorizon);
+                        var busy = _operations > 0 && awaitingUser?.Invoke() != true || _timers.Exists(t => t.Due <= DateTime.UtcNow + TimerHorizon);
                         if (!busy && clock.ElapsedMilliseconds - quietSince >= SettleMs)
                             return true;
                         if (clock.ElapsedMilliseconds >= timeoutMs)
