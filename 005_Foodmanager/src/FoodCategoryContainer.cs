@@ -6,7 +6,6 @@ using Xamarin.Forms;
 
 using Foodmanager.ViewModels;
 using Foodmanager.ViewModels.Foods;
-using Foodmanager.Extensions;
 using Foodmanager.Mapping.Models;
 
 namespace Foodmanager

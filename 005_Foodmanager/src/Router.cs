@@ -2,17 +2,12 @@ using SolviRo.Common;
 using SolviRo.Foodmanager;
 using EvleRel;
 using EvleRel.Connect;
-using EvleRel.Exceptions;
-using EvleRel.Views.Admin;
 using EvleRel.Views.Feedback;
 using EvleRel.Views.WebContent;
-using EvleRel.Views.Welcome;
-using Ralmero.Forms.FrequentUsage;
 using Ralmero.Forms.Navigation;
 using Foodmanager.Localization;
 using Foodmanager.Views.Account;
 using Foodmanager.Views.Foods;
-using Foodmanager.Views.Profile;
 using Foodmanager.Views.Settings;
 using Foodmanager.Views.Share;
 
@@ -21,7 +16,6 @@ using System.Collections.Generic;
 using Xamarin.Forms;
 using Acr.UserDialogs;
 using System.Threading.Tasks;
-using EvleRel.Views.Subscription;
 using Foodmanager.Views;
 using IxtaTia.Api;
 
@@ -157,11 +151,11 @@ namespace Foodmanager
         }
 
         /// <summary>
-        /// The task is created but not started, so the alert runs only if a caller starts it.
+        /// Shows the generic error alert on the main thread.
         /// </summary>
         public Task HandleError(Exception ex)
         {
-            return new Task(() =>
+            return Device.InvokeOnMainThreadAsync(() =>
             {
                 UserDialogs.Instance.Alert(AppResources.SomethingWentWrongErrorMsg, null, null);
             });

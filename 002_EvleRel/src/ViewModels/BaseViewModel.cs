@@ -34,7 +34,7 @@ namespace EvleRel.ViewModels
             return ApiFactory.Instance.GetApi<TAccessor>();
         }
 
-        protected (bool valid, string message) ValidateModel(GalnotoModel model)
+        protected (bool IsValid, string Message) ValidateModel(GalnotoModel model)
         {
             return new ModelValidator().ValidateModel(model);
         }

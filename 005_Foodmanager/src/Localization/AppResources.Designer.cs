@@ -64,6 +64,7 @@ namespace Foodmanager.Localization
         public static string ContextActionShare => ResourceManager.GetString("ContextActionShare", Culture);
         public static string DiscardBtnText => ResourceManager.GetString("DiscardBtnText", Culture);
         public static string Done => ResourceManager.GetString("Done", Culture);
+        public static string EanScannerPageTitle => ResourceManager.GetString("EanScannerPageTitle", Culture);
         public static string EditFoodPageTitle => ResourceManager.GetString("EditFoodPageTitle", Culture);
         public static string EditFridgeNoCompartmentsAvailable => ResourceManager.GetString("EditFridgeNoCompartmentsAvailable", Culture);
         public static string EditFridgePageTitle => ResourceManager.GetString("EditFridgePageTitle", Culture);
@@ -75,6 +76,7 @@ namespace Foodmanager.Localization
         public static string EmailEmptyErrorMessage => ResourceManager.GetString("EmailEmptyErrorMessage", Culture);
         public static string Error => ResourceManager.GetString("Error", Culture);
         public static string FeedbackSuccessText => ResourceManager.GetString("FeedbackSuccessText", Culture);
+        public static string FieldAdditionalDescription => ResourceManager.GetString("FieldAdditionalDescription", Culture);
         public static string FieldCity => ResourceManager.GetString("FieldCity", Culture);
         public static string FieldCountry => ResourceManager.GetString("FieldCountry", Culture);
         public static string FieldDueDays => ResourceManager.GetString("FieldDueDays", Culture);
@@ -86,7 +88,9 @@ namespace Foodmanager.Localization
         public static string FieldFridgeName => ResourceManager.GetString("FieldFridgeName", Culture);
         public static string FieldFridgeTrayId => ResourceManager.GetString("FieldFridgeTrayId", Culture);
         public static string FieldFridgeTrayTypeId => ResourceManager.GetString("FieldFridgeTrayTypeId", Culture);
+        public static string FieldIsVacuum => ResourceManager.GetString("FieldIsVacuum", Culture);
         public static string FieldLastname => ResourceManager.GetString("FieldLastname", Culture);
+        public static string FieldManufacturer => ResourceManager.GetString("FieldManufacturer", Culture);
         public static string FieldOverdueDays => ResourceManager.GetString("FieldOverdueDays", Culture);
         public static string FieldPackageDate => ResourceManager.GetString("FieldPackageDate", Culture);
         public static string FieldSatisfactionLevel => ResourceManager.GetString("FieldSatisfactionLevel", Culture);
@@ -179,6 +183,7 @@ namespace Foodmanager.Localization
         public static string SettingsPageNotificationTitle => ResourceManager.GetString("SettingsPageNotificationTitle", Culture);
         public static string SettingsPageShareLabelText => ResourceManager.GetString("SettingsPageShareLabelText", Culture);
         public static string SettingsPageTitle => ResourceManager.GetString("SettingsPageTitle", Culture);
+        public static string ShareConfirmationText => ResourceManager.GetString("ShareConfirmationText", Culture);
         public static string ShareMemberTitle => ResourceManager.GetString("ShareMemberTitle", Culture);
         public static string ShareNoticeInformation => ResourceManager.GetString("ShareNoticeInformation", Culture);
         public static string ShareNoticeNotPermitted => ResourceManager.GetString("ShareNoticeNotPermitted", Culture);

@@ -1,3 +1,4 @@
+using IxtaTia.Api;
 using SolviRo.Foodmanager;
 using EvleRel.ViewModels;
 using Foodmanager.Mapping;
@@ -35,14 +36,14 @@ namespace Foodmanager.Mapping
         }
 
         /// <summary>
-        /// The tray type list is fetched from the manager once per mapper instance and reused
+        /// The tray type list is fetched from the server once per mapper instance and reused
         /// afterwards.
         /// </summary>
         public override async Task<List<FridgeTrayTypeModel>> GetMappingModelsAsync()
         {
             return await RememberFromCacheAsync(async () =>
             {
-                return (await _viewModel.TrayTypeManager.GetListAsync()).ToList();
+                return (await _viewModel.GetApi<FridgeTrayTypeApi>().FridgeTrayTypeGetTrayTypesAsync()).ToList();
             });
         }
     }

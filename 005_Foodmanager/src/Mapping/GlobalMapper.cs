@@ -1,5 +1,4 @@
 using SolviRo.Enums;
-using SolviRo.Extensions;
 using SolviRo.Foodmanager;
 using EvleRel.ViewModels;
 using Foodmanager.Localization;

@@ -1,7 +1,6 @@
 using System;
 using Acr.UserDialogs;
 using IxtaTia.Api;
-using IxtaTia.Service;
 using Ralmero.Forms.Navigation;
 using Foodmanager.Localization;
 using Newtonsoft.Json;

@@ -1,6 +1,5 @@
 using System;
 using Acr.UserDialogs;
-using IxtaTia.Service;
 using Ralmero.Forms.Navigation;
 using Foodmanager.Localization;
 using Foodmanager.Views.Share;

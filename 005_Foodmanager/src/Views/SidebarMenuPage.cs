@@ -5,12 +5,8 @@ using Xamarin.Forms;
 using Ralmero.Forms.Navigation;
 
 using Foodmanager;
-using Foodmanager.Extensions;
 
 using EvleRel.Views;
-using EvleRel.Views.Welcome;
-using EvleRel.Views.Subscription;
-using EvleRel.Views.Admin;
 using EvleRel.Utils;
 using Com.OneSignal.Abstractions;
 using SolviRo.Foodmanager;

@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Input;
 using Acr.UserDialogs;
-using IxtaTia.Service;
 using EvleRel;
 using EvleRel.Connect;
-using EvleRel.Control;
 using Ralmero.Forms.Navigation;
 using Ralmero.Forms.ViewModels;
 using Foodmanager.Localization;

@@ -42,6 +42,8 @@ namespace Foodmanager.ViewModels.Foods
                 OnPropertyChanged("ItemFridgeTrayName");
                 OnPropertyChanged("EditCommand");
                 OnPropertyChanged("SelectImageCommand");
+                foreach (var command in new[] { _editCommand, _selectImageCommand, _shareItemCommand, _deleteItemCommand })
+                    ((Command)command).ChangeCanExecute();
             }
         }
 

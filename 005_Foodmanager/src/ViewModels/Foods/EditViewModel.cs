@@ -460,8 +460,10 @@ namespace Foodmanager.ViewModels.Foods
 
         async Task HandleModelUpdates()
         {
-            // Only stored items are reloaded from the server; a new item keeps its local defaults.
-            if (FoodItem.Model.Id != default)
+            // Only stored items are loaded from the server, and only until their tray is known, so
+            // coming back from a picker or scanner keeps the user's edits; a new item keeps its
+            // local defaults.
+            if (FoodItem.Model.Id != default && SelectedFridgeAndTray == null)
             {
                 var food = await GetApi<FoodItemApi>()
                     .FoodItemGetFoodItemAsync(FoodItem.Model.Id);

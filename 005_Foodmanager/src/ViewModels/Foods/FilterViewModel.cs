@@ -8,7 +8,7 @@ using Foodmanager.ViewModels.Settings;
 using Xamarin.Forms;
 using Foodmanager.Localization;
 using Foodmanager.Views.Settings;
-using Ralmero.Forms.Controls;
+using CheckboxCell = Ralmero.Forms.Controls.CheckboxCell;
 using Ralmero.Forms.Navigation;
 
 namespace Foodmanager.ViewModels.Foods

@@ -6,7 +6,6 @@ using Ralmero.Forms.Navigation;
 using Foodmanager.Localization;
 using Foodmanager.ViewModels.Settings;
 using Foodmanager.Views.Foods;
-using Foodmanager.Views.Scanner;
 using Newtonsoft.Json;
 using Xamarin.Forms;
 using ZXing.Net.Mobile.Forms;

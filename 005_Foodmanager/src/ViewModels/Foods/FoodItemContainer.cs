@@ -156,7 +156,7 @@ namespace Foodmanager.ViewModels.Foods
             if (_mapper == null) _mapper = new FoodCategoryMapper(viewModel);
             LoadMappedType();
 
-            var permission = HasPermissionTo(FmDirectControlLevel.NoAccess);
+            var permission = HasPermissionTo(Permission.Nothing);
         }
 
         private async void LoadMappedType()

@@ -115,8 +115,8 @@ namespace Foodmanager.ViewModels.Foods
                         SelectedImage = "radio_selected.png",
                         DeselectedImage = "radio_unselected.png",
                         CanChangeStateAutomatically = false,
-                        ActiveSource = "radio_selected.png",
-                        InactiveSource = "radio_selected.png",
+                        ActiveSource = (ImageSource)Application.Current.Resources["ac_unit_icon_active"],
+                        InactiveSource = (ImageSource)Application.Current.Resources["ac_unit_icon_inactive"],
                         MaxRating = 4
                     };
                     cell.BindingContext = tray;

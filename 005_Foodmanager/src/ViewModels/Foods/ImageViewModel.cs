@@ -116,14 +116,14 @@ namespace Foodmanager.ViewModels.Foods
         {
             var imageId = await InvokeImageUpload();
 
-            // A failed or skipped upload stores the default Guid, which overwrites any earlier
-            // ImageId.
-            _foodItem.Model.ImageId = imageId ?? default;
+            // A failed or skipped upload keeps the earlier ImageId.
+            _foodItem.Model.ImageId = imageId ?? _foodItem.Model.ImageId;
 
             // Only saved items are edited on the server; new ones are passed back through Finish.
             if (_foodItem.Model.Id != default)
             {
-                await GetApi<FoodItemApi>().FoodItemEditFoodItemAsync(_foodItem.Model.Id, _foodItem.Model);
+                await HandlePossibleExceptionAsync(() => GetApi<FoodItemApi>().FoodItemEditFoodItemAsync(_foodItem.Model.Id, _foodItem.Model),
+                    ex => UserDialogs.Instance.Alert(AppResources.SomethingWentWrongErrorMsg));
             }
 
             Finish();

@@ -1,5 +1,4 @@
 using EvleRel.Utils;
-using Foodmanager.Constants;
 using Ralmero.Forms.Navigation;
 using Foodmanager.Mapping;
 using Foodmanager.Views.Foods;
@@ -243,13 +242,15 @@ namespace Foodmanager.ViewModels.Foods
                 // as a string, parses to 3 or more; this page only reads that counter.
                 case "NewLicense":
                     if (result is bool value && !value &&
-                        int.TryParse(Settings.Get<string>("LicenseDeclinedCounter", "0"), out var counter) && counter >= 3)
+                        int.TryParse(Ralmero.Forms.Persistence.Settings.Get<string>("LicenseDeclinedCounter", "0"), out var counter) && counter >= 3)
                     {
                         AuthApi.Instance.Logout();
                         await ApplicationRouter.Instance.HandleUriAsync("/Login");
                     }
                     break;
                 default:
+                    // Back from the sort or filter page brings no result; the list reloads again.
+                    _shouldReload = true;
                     base.OnNavigationResult(message, result);
                     break;
             }

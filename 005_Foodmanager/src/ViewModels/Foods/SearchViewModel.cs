@@ -1,5 +1,4 @@
 using EvleRel.Utils;
-using Foodmanager.Constants;
 using Ralmero.Forms.Navigation;
 using Foodmanager.Mapping;
 using Foodmanager.Views.Foods;

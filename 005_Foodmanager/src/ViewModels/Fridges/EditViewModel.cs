@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Input;
 using Acr.UserDialogs;
 using IxtaTia.Api;
-using IxtaTia.Service;
 using Foodmanager.Localization;
 using Foodmanager.ViewModels.FridgeTrays;
 using Xamarin.Forms;
@@ -164,6 +163,10 @@ namespace Foodmanager.ViewModels.Fridges
                 IsLoading = true;
 
                 var fridge = await GetApi<FridgeApi>().FridgeGetFridgeAsync(_fridgeItem.Model.Id);
+                // Name and description stay as typed, so returning from a tray or share page keeps
+                // unsaved edits.
+                fridge.FridgeName = _fridgeItem.Model.FridgeName;
+                fridge.FridgeDescription = _fridgeItem.Model.FridgeDescription;
                 // Replacing the container before the tray and share calls means they use the fresh
                 // Id and permissions.
                 FridgeItem = new Settings.FridgeContainer(fridge, this);

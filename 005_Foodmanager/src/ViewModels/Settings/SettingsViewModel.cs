@@ -108,7 +108,7 @@ namespace Foodmanager.ViewModels.Settings
             var locale = DependencyService.Get<EvleRel.Localization.ILocale>().GetCurrent();
             // Any locale containing "en" gets the English tutorial; every other locale falls back
             // to German.
-            var tutorialLink = TutorialLinks.GetFoodManagerFridgeTutorialLink(locale.Contains("en") ? TutorialLanguage.English : TutorialLanguage.German, Device.RuntimePlatform == DevicePlatform.iOS ? AppOperatingSystem.iOS : AppOperatingSystem.Android);
+            var tutorialLink = TutorialLinks.GetFoodManagerFridgeTutorialLink(locale.Contains("en") ? TutorialLanguage.English : TutorialLanguage.German, Device.RuntimePlatform == Device.iOS ? AppOperatingSystem.iOS : AppOperatingSystem.Android);
             _navigation.PushAsync(new WebPage(AppResources.RegisterHelpLabel, tutorialLink, false));
         }
 

@@ -161,7 +161,7 @@ namespace Foodmanager.ViewModels.Share
         {
 	        try
 	        {
-				if (Device.RuntimePlatform == DevicePlatform.iOS)
+				if (Device.RuntimePlatform == Device.iOS)
 				{
 					await _navigation.PopModalAsync();
 				}

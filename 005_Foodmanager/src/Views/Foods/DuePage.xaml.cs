@@ -1,12 +1,9 @@
-using Foodmanager.Models.Localization.Keys;
 using Foodmanager.ViewModels.Foods;
 using EvleRel.Controls.Pages;
 using Foodmanager.Localization;
-using Foodmanager.ViewModels.Base;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using EvleRel;
-using EvleRel.Controls.UIElements;
 
 namespace Foodmanager.Views.Foods
 {

@@ -10,7 +10,7 @@ namespace Foodmanager.Views.Foods
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EditPage : CustomContentPage
     {
-        public EditPage(FoodItemModel foodItem)
+        public EditPage(FoodItemModel foodItem = null)
         {
             InitializeComponent();
             // InitializeComponent must run first so the CodeView field exists before it is handed

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml.Internals;
@@ -16,15 +17,6 @@ namespace Foodmanager.Views.Foods {
         
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
         private void InitializeComponent() {
-            if (global::Xamarin.Forms.Internals.ResourceLoader.CanProvideContentFor(new global::Xamarin.Forms.Internals.ResourceLoader.ResourceLoadingQuery { AssemblyName = typeof(ListPage).Assembly.GetName (), ResourcePath = "Views/Foods/ListPage.xaml", Instance = this })) {
-                __InitComponentRuntime ();
-                return;
-            }
-            if (global::Xamarin.Forms.Xaml.Internals.XamlLoader.XamlFileProvider != null && global::Xamarin.Forms.Xaml.Internals.XamlLoader.XamlFileProvider(this.GetType()) != null) {
-                __InitComponentRuntime();
-                return;
-            }
-
             var layout = new RelativeLayout();
             var grid = new Grid();
             var categoriesScrollView = new ScrollView();
@@ -74,10 +66,7 @@ namespace Foodmanager.Views.Foods {
             categoriesContainer.Orientation = StackOrientation.Horizontal;
             categoriesContainer.HorizontalOptions = LayoutOptions.FillAndExpand;
             categoriesContainer.SetBinding(global::Ralmero.Forms.Controls.Layouts.BindableStackLayout.ItemsSourceProperty, "CategoryItems");
-            var categoryTemplateLoader = new CategoryItemTemplate();
-            var categoryTemplate = new DataTemplate(categoryTemplateLoader.LoadDataTemplate);
-            categoryTemplateLoader.parentValues = new object[] { categoryTemplate, categoriesContainer, categoriesScrollView, grid, layout, this };
-            categoryTemplateLoader.root = this;
+            var categoryTemplate = CreateCategoryTemplate();
             categoriesContainer.SetValue(global::Ralmero.Forms.Controls.Layouts.BindableStackLayout.ItemTemplateProperty, categoryTemplate);
             categoriesScrollView.Content = categoriesContainer;
             grid.Children.Add(categoriesScrollView);
@@ -170,14 +159,11 @@ namespace Foodmanager.Views.Foods {
             foodItemsList.HasUnevenRows = true;
             foodItemsList.SetBinding(ListView.ItemsSourceProperty, "FoodItems");
             foodItemsList.SetBinding(VisualElement.IsVisibleProperty, "ListViewVisible");
-            var foodItemTemplateLoader = new FoodItemTemplate();
-            var foodItemTemplate = new DataTemplate(foodItemTemplateLoader.LoadDataTemplate);
-            foodItemTemplateLoader.parentValues = new object[] { foodItemTemplate, foodItemsList, grid, layout, this };
-            foodItemTemplateLoader.root = this;
+            var foodItemTemplate = LoadDataTemplate();
             foodItemsList.ItemTemplate = foodItemTemplate;
             grid.Children.Add(foodItemsList);
 
-            layout.Children.Add(grid);
+            ((ICollection<View>)layout.Children).Add(grid);
             Content = layout;
         }
 

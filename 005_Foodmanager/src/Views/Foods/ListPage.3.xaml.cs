@@ -1,11 +1,9 @@
-using SolviRo.Models.Catalog;
 using Foodmanager.Localization;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Foodmanager.Views.Foods
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ListPage : EvleRel.Controls.Pages.CustomContentPage
     {
         /// <summary>

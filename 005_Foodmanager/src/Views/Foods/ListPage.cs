@@ -1,11 +1,7 @@
 using FFImageLoading.Forms;
-using IxtaTia.ViewModels.Foods.List;
 using SolviRo;
 using EvleRel.Controls.Pages;
 using EvleRel.Localization;
-using EvleRel.Navigation;
-using EvleRel.Services.Errors;
-using EvleRel.ViewModels.Base;
 using Ralmero.Forms.Controls.CustomActionViewCell;
 using Ralmero.Forms.Controls.Layouts;
 using NControl.Controls;

@@ -1,4 +1,3 @@
-using Foodmanager.ViewModels.Base;
 using Foodmanager.ViewModels.Foods;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,30 +1,17 @@
-using AppModels;
 using EvleRel;
-using EvleRel.Generic;
-using EvleRel.Behaviors;
 using EvleRel.Controls.Pages;
 using Ralmero.Forms.Controls.Layouts;
-using Foodmanager.CustomRenderers;
-using Foodmanager.Helpers;
 using Foodmanager.Localization;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Foodmanager.Views.Foods
 {
-	[XamlFilePath("Views\\Foods\\SearchPage.xaml")]
 	public partial class SearchPage
 		: CustomContentPage
 	{
 		private global::Xamarin.Forms.RelativeLayout Layout;
 		private global::Ralmero.Forms.Controls.Layouts.BindableStackLayout CategoriesContainer;
-
-		private void __InitComponentRuntime() {
-			Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(global::Foodmanager.Views.Foods.SearchPage));
-			// Each lookup needs a matching x:Name in the loaded XAML, or the field stays null.
-			Layout = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.RelativeLayout>(this, "Layout");
-			CategoriesContainer = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Ralmero.Forms.Controls.Layouts.BindableStackLayout>(this, "CategoriesContainer");
-		}
 
 		/// <summary>
 		/// The factory builds a fresh Image with its own recognizer for every item.

@@ -2,13 +2,11 @@ using System.Runtime.CompilerServices;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 using SolviRo;
-using EvleRel.Templates;
 using Foodmanager.ViewModels.Foods;
 using Xamarin.Forms;
 
 namespace Foodmanager.Views.Foods
 {
-	[XamlFilePath("Views\\Foods\\SearchPage.xaml")]
 	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class SearchPage : global::EvleRel.Controls.Pages.CustomContentPage
 	{

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using EvleRel.Controls.Pages;
 using EvleRel.Localization;
 using Ralmero.Forms.Controls.BorderlessEntry;
 using Ralmero.Forms.Controls.Layouts;
+using Foodmanager.ViewModels.Foods;
 using NControl.Controls;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -10,6 +12,12 @@ namespace Foodmanager.Views.Foods
 {
     public partial class SearchPage : CustomContentPage
     {
+        public SearchPage()
+        {
+            InitializeComponent();
+            BindingContext = new SearchViewModel(Navigation);
+        }
+
         /// <summary>
         /// Row 3 stacks the spinner, empty label and list; their bound visibility flags decide
         /// which shows. Row 0 overlays categories and spinner.
@@ -51,7 +59,7 @@ namespace Foodmanager.Views.Foods
             CategoriesContainer.Orientation = StackOrientation.Horizontal;
             CategoriesContainer.HorizontalOptions = LayoutOptions.FillAndExpand;
             CategoriesContainer.SetBinding(BindableStackLayout.ItemsSourceProperty, "CategoryItems");
-            CategoriesContainer.SetValue(BindableStackLayout.ItemTemplateProperty, new DataTemplate(LoadCategoryItemTemplate));
+            CategoriesContainer.SetValue(BindableStackLayout.ItemTemplateProperty, CreateCategoryItemTemplate());
             categoriesScrollView.Content = CategoriesContainer;
             contentGrid.Children.Add(categoriesScrollView);
 
@@ -185,10 +193,10 @@ namespace Foodmanager.Views.Foods
             Grid.SetRow(foodItemsList, 3);
             foodItemsList.SetBinding(ListView.ItemsSourceProperty, "FoodItems");
             foodItemsList.SetBinding(VisualElement.IsVisibleProperty, "ListViewVisible");
-            foodItemsList.ItemTemplate = new DataTemplate(LoadFoodItemTemplate);
+            foodItemsList.ItemTemplate = new DataTemplate(new FoodItemCellTemplate().LoadDataTemplate);
             contentGrid.Children.Add(foodItemsList);
 
-            Layout.Children.Add(contentGrid);
+            ((ICollection<View>)Layout.Children).Add(contentGrid);
             this.Content = Layout;
         }
 

@@ -2,9 +2,6 @@ using Foodmanager.ViewModels.FridgeTrays;
 using SolviRo.Foodmanager;
 using Foodmanager.Localization;
 using Xamarin.Forms;
-using EvleRel.Controls.Sensors;
-using EvleRel.Manager;
-using EvleRel.Model;
 using Xamarin.Forms.Xaml;
 
 namespace Foodmanager.Views.FridgeTrays

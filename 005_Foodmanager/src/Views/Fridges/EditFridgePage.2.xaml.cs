@@ -49,9 +49,9 @@ namespace Foodmanager.Views.Fridges
             TableView.SetBinding(DynamicTableView.IsEmptyProperty, new Binding("AreTraysAvailable", converter: invertedVisibilityConverter));
             TableView.SetBinding(DynamicTableView.IsLoadingProperty, new Binding("IsLoading"));
             TableView.SetBinding(DynamicTableView.SourceProperty, new Binding("FridgeTrayItems"));
-            TableView.SetValue(DynamicTableView.PlaceholderTemplateProperty, new DataTemplate(new PlaceholderTemplateLoader { root = this }.LoadDataTemplate));
-            TableView.SetValue(DynamicTableView.LoadingTemplateProperty, new DataTemplate(new LoadingTemplateLoader { root = this }.LoadDataTemplate));
-            TableView.SetValue(DynamicTableView.ItemTemplateProperty, new DataTemplate(new TrayItemTemplateLoader { root = this }.LoadDataTemplate));
+            TableView.SetValue(DynamicTableView.PlaceholderTemplateProperty, NoCompartmentsTemplate);
+            TableView.SetValue(DynamicTableView.LoadingTemplateProperty, LoadingTemplate);
+            TableView.SetValue(DynamicTableView.ItemTemplateProperty, TrayItemTemplate);
 
             var tableRoot = new TableRoot();
 
@@ -162,7 +162,7 @@ namespace Foodmanager.Views.Fridges
             sharedUsersLayout.SetValue(StackLayout.SpacingProperty, 0d);
             sharedUsersLayout.SetValue(StackLayout.OrientationProperty, StackOrientation.Horizontal);
             sharedUsersLayout.SetBinding(BindableStackLayout.ItemsSourceProperty, new Binding("SharedUsers"));
-            sharedUsersLayout.SetValue(BindableStackLayout.ItemTemplateProperty, new DataTemplate(new SharedUserTemplateLoader { root = this }.LoadDataTemplate));
+            sharedUsersLayout.SetValue(BindableStackLayout.ItemTemplateProperty, SharedUserTemplate);
             var sharedUsersTap = new TapGestureRecognizer();
             sharedUsersTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("ShareOverviewCommand"));
             sharedUsersLayout.GestureRecognizers.Add(sharedUsersTap);

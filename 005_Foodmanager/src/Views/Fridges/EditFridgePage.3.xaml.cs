@@ -1,22 +1,13 @@
-using IxtaTia.Services.Request;
-using SolviRo.Response;
 using EvleRel.Controls.Pages;
 using EvleRel.Localization;
-using EvleRel.PlatformHelper;
 using Ralmero.Forms.Controls.Table;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Foodmanager.Views.Fridges
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EditFridgePage : CustomContentPage
     {
-        public EditFridgePage(FridgeResponse fridge)
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// The getter builds a new template on every read, so each use gets its own instance.
         /// </summary>

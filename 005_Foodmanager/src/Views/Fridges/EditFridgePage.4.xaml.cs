@@ -1,36 +1,25 @@
 namespace Foodmanager.Views.Fridges
 {
     using EvleRel.Controls.Pages;
-    using EvleRel.Localization;
-    using EvleRel.Models;
-    using SolviRo.Services;
-    using SolviRo.ViewModels;
-    using SolviRo.MoodDtls;
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
 
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EditFridgePage : CustomContentPage
     {
         #region
 
-        public EditFridgePage(MoodModel trayListModel)
-        {
-            InitializeComponent();
-
-            this.BindingContext = new MoodViewModel(trayListModel);
-            // Xamarin.Forms calls this factory once per cell it creates, so every row gets its own
-            // controls and its own binding to its own item; no control here may be shared between
-            // rows.
-            this.YourFoodList.ItemTemplate = new DataTemplate(() =>
+        // Xamarin.Forms calls this factory once per cell it creates, so every row gets its own
+        // controls and its own binding to its own item; no control here may be shared between
+        // rows.
+        private DataTemplate TrayItemTemplate => new DataTemplate(() =>
             {
                 var deleteItem = new MenuItem()
                 {
-                    Text = "ContextActionDelete".Translate(),
+                    Text = Translate("ContextActionDelete"),
                     IsDestructive = true
                 };
                 // Every binding in this template is resolved against the row's item, not the
-                // page's MoodViewModel, so the item must expose RemoveCommand and SelectCommand
+                // page's view model, so the item must expose RemoveCommand and SelectCommand
                 // itself or the menu and tap do nothing.
                 deleteItem.SetBinding(MenuItem.CommandProperty, "RemoveCommand");
 
@@ -70,7 +59,7 @@ namespace Foodmanager.Views.Fridges
                         foodItemCountLabel,
                         new Label()
                         {
-                            Text = "StoredFoodItems".Translate(),
+                            Text = Translate("StoredFoodItems"),
                             TextColor = (Color)Application.Current.Resources["DisabledTextColor"],
                             FontSize = (double)new FontSizeConverter().ConvertFromInvariantString("Small")
                         },
@@ -85,8 +74,8 @@ namespace Foodmanager.Views.Fridges
                 {
                     MaxRating = 4,
                     Margin = new Thickness(10.0, 0.0, 0.0, 0.0),
-                    ActiveSource = Application.Current.Resources["ac_unit_icon_active"] as string,
-                    InactiveSource = Application.Current.Resources["ac_unit_icon_inactive"] as string,
+                    ActiveSource = (ImageSource)Application.Current.Resources["ac_unit_icon_active"],
+                    InactiveSource = (ImageSource)Application.Current.Resources["ac_unit_icon_inactive"],
                     IconHeightRequest = 10.0,
                     IconWidthRequest = 10.0,
                     IsEnabled = false
@@ -167,7 +156,6 @@ namespace Foodmanager.Views.Fridges
                     }
                 };
             });
-        }
 
         #endregion
     }

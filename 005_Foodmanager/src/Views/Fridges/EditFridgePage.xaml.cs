@@ -9,7 +9,6 @@ using Xamarin.Forms.Xaml;
 
 using Acr.UserDialogs;
 
-using EvleRel.Models;
 using EvleRel.Controls.Pages;
 
 namespace Foodmanager.Views.Fridges

@@ -39,28 +39,13 @@ namespace Foodmanager.Views.Settings
             tableView.SetBinding(DynamicTableView.IsLoadingProperty, new Binding("IsLoading"));
             tableView.SetBinding(DynamicTableView.SourceProperty, new Binding("Fridges"));
 
-            var placeholderTemplate = new DataTemplate();
-            ((IDataTemplate)placeholderTemplate).LoadTemplate = new PlaceholderTemplateLoader
-            {
-                parentValues = new object[] { placeholderTemplate, tableView, this },
-                root = this
-            }.LoadDataTemplate;
+            var placeholderTemplate = CreateNoFridgesTemplate();
             tableView.SetValue(DynamicTableView.PlaceholderTemplateProperty, placeholderTemplate);
 
-            var loadingTemplate = new DataTemplate();
-            ((IDataTemplate)loadingTemplate).LoadTemplate = new LoadingTemplateLoader
-            {
-                parentValues = new object[] { loadingTemplate, tableView, this },
-                root = this
-            }.LoadDataTemplate;
+            var loadingTemplate = CreateLoadingTemplate();
             tableView.SetValue(DynamicTableView.LoadingTemplateProperty, loadingTemplate);
 
-            var itemTemplate = new DataTemplate();
-            ((IDataTemplate)itemTemplate).LoadTemplate = new ItemTemplateLoader
-            {
-                parentValues = new object[] { itemTemplate, tableView, this },
-                root = this
-            }.LoadDataTemplate;
+            var itemTemplate = new DataTemplate(CreateFridgeCell);
             tableView.SetValue(DynamicTableView.ItemTemplateProperty, itemTemplate);
 
             var tableRoot = new TableRoot();

@@ -1,7 +1,5 @@
 using EvleRel.Controls.Pages;
 using EvleRel.Localization;
-using EvleRel.Messages;
-using FMLocalization;
 using Foodmanager.ViewModels.Settings;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -75,13 +73,6 @@ namespace Foodmanager.Views.Settings
             if (Resources != null && Resources.TryGetValue(key, out var value))
                 return value;
             return Application.Current.Resources[key];
-        }
-
-        private static string Translate(string key)
-        {
-            // Uses the markup extension from code, with no service provider.
-            var extension = new TranslateExtension { Text = key };
-            return (string)((IMarkupExtension)extension).ProvideValue(null);
         }
     }
 }

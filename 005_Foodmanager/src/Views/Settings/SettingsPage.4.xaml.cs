@@ -113,23 +113,5 @@ namespace Foodmanager.Views.Settings
             cell.View = grid;
             return cell;
         }
-
-        private static string Translate(string key)
-        {
-            // The extension gets a null service provider, so it must not depend on one.
-            return (string)((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
-        }
-
-        /// <summary>
-        /// Page resources take precedence over application resources. A key missing from both makes
-        /// the application indexer throw, and the callers' casts throw on a value of the wrong
-        /// type.
-        /// </summary>
-        private object FindResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            return Application.Current.Resources[key];
-        }
     }
 }

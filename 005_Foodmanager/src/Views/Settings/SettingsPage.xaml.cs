@@ -1,10 +1,5 @@
 using EvleRel.Controls.Pages;
-using Foodmanager.Data;
-using Foodmanager.Interface;
-using Foodmanager.ModalContent;
-using Foodmanager.Models;
 using Foodmanager.ViewModels.Settings;
-using Foodmanager.Views.Index;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
