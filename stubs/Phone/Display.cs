@@ -188,6 +188,8 @@ namespace Phone
         private void DrawList(ListView list)
         {
             var rows = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
+            if (list.HeaderElement != null)
+                Draw(list.HeaderElement);
             Add($"list: {rows.Count} rows", list, disabled: !list.IsEnabled);
             _depth++;
             for (var i = 0; i < rows.Count; i++)
@@ -196,6 +198,8 @@ namespace Phone
                 DrawCell(cell, () => list.NotifyRowTapped(index, cell), !list.IsEnabled);
             }
             _depth--;
+            if (list.FooterElement != null)
+                Draw(list.FooterElement);
         }
 
         private void DrawTable(TableView table)

@@ -2,7 +2,6 @@ using Android.App;
 using Android.Content.PM;
 using Android.Runtime;
 using Android.Views;
-using Android.Widget;
 using Android.OS;
 using Android.Content;
 
@@ -22,7 +21,6 @@ using SolviRo.Enums;
 using EvleRel;
 using Foodmanager.Localization;
 using Xamarin.Forms;
-using Menu = EvleRel.ViewModels.Menu;
 using Foodmanager.Droid.Renderers;
 
 namespace Foodmanager.Droid
@@ -70,7 +68,7 @@ namespace Foodmanager.Droid
             // The platform is initialized before App is created, so App can use the shared
             // platform and these localized resources.
             EvleRel.EvleRel.Init(
-                    GalnotoApplication.FoodManagerAndroidClient,
+                    GalnotoApplication.FoodManager,
                     "FoodManagerAndroidClient",
                     "YOUR_SHARED_SECRET",
                     typeof(AppResources).Assembly,

@@ -9,7 +9,7 @@ namespace Foodmanager.Droid
     /// NoHistory keeps Back from MainActivity from returning to this splash.
     /// </summary>
     [Activity(Label = "Food Manager", Icon = "@mipmap/ic_launcher", RoundIcon = "@mipmap/ic_launcher_round", NoHistory = true, Theme = "@style/SplashTheme", MainLauncher = true, ScreenOrientation = ScreenOrientation.Portrait)]
-    public class SplashActivity : AppCompatActivity
+    public partial class SplashActivity : AppCompatActivity
     {
         protected override void OnCreate(Bundle savedInstanceState)
         {
