@@ -82,10 +82,11 @@ namespace Foodmanager
             );
         }
 
-        protected override void OnAppLinkRequestReceived(Uri uri)
+        protected override async void OnAppLinkRequestReceived(Uri uri)
         {
             base.OnAppLinkRequestReceived(uri);
-            ApplicationRouter.Instance.HandleUri(uri);
+            // An app link is on the app's own host, so every path goes to the router (none to the browser).
+            await ApplicationRouter.Instance.HandleUriAsync(uri.AbsolutePath, null, ApplicationRouter.Instance.ParseQueryParams(uri));
         }
 
         private void MigrateOldStorage()

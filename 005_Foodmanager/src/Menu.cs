@@ -87,10 +87,9 @@ namespace Foodmanager
                 Title = AppResources.MenuLogOutItemLabelText,
                 Action = new Command(() =>
                 {
-                    // Unregistration is requested before logout, while the current session can
-                    // still reach the token removal call.
-                    NotificationManager.UnregisterForNotifications(UnregisterForNotifications);
-                    navigation.DoLogout();
+                    // Unregistration runs only once the logout is confirmed, and before it, while the
+                    // current session can still reach the token removal call.
+                    navigation.DoLogout(() => NotificationManager.UnregisterForNotifications(UnregisterForNotifications));
                 })
             });
             return menuItems;

@@ -93,7 +93,7 @@ namespace EvleRel.Router
         /// "?id=5&amp;x" gives {"id":"5","x":null}, and no query gives null. Values are not
         /// URL-decoded, and a repeated key makes ToDictionary throw.
         /// </summary>
-        private Dictionary<string, string> ParseQueryParams(Uri uri)
+        public Dictionary<string, string> ParseQueryParams(Uri uri)
         {
             var queryString = uri.Query;
             if (string.IsNullOrEmpty(queryString))

@@ -14,7 +14,7 @@ namespace EvleRel.Router
 
         void ShowPage(string path);
 
-        void DoLogout();
+        void DoLogout(System.Action onConfirmed = null);
 
         void ShowProfilePage();
 

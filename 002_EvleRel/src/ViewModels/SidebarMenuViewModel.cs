@@ -116,7 +116,7 @@ namespace EvleRel.ViewModels
             InitUserData();
         }
 
-        public async void DoLogout()
+        public async void DoLogout(System.Action onConfirmed = null)
         {
             if (await UserDialogs.Instance.ConfirmAsync(new ConfirmConfig
                 {
@@ -126,6 +126,7 @@ namespace EvleRel.ViewModels
                     CancelText = LocalizationService.Instance["_No"]
                 }))
             {
+                onConfirmed?.Invoke();
                 // Logs out before navigating, so the login page opens with no session.
                 AuthApi.Instance.Logout();
 

@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using Acr.UserDialogs;
 using Android.OS;
@@ -44,7 +42,7 @@ namespace Foodmanager.Tests.EvleRel
             DependencyService.RegisterSingleton<IErrorReporter>(Platform);
             global::EvleRel.EvleRel.Init(GalnotoApplication.FoodManager, "FoodManagerAndroidClient", "YOUR_SHARED_SECRET",
                 typeof(EvleRelTest).Assembly, "Foodmanager.Tests.EvleRel.Strings", "en-US");
-            AddAppResources(new Application().Resources);
+            new Application();
             Reset();
         }
 
@@ -70,23 +68,6 @@ namespace Foodmanager.Tests.EvleRel
         }
 
         /// <summary>
-        /// Runs work that stops at a dialog; the dialog is then open.
-        /// </summary>
-        protected static void RunToDialog(Action action)
-        {
-            Looper.MainLooper.Post(action);
-            Looper.MainLooper.RunUntilIdle(500);
-            Assert.NotEmpty(UserDialogs.Open);
-        }
-
-        protected static IEnumerable<Element> Descendants(Element element) =>
-            ((IElementController)element).LogicalChildren.SelectMany(child => Descendants(child).Prepend(child));
-
-        protected static OpenDialog Dialog => Assert.Single(UserDialogs.Open);
-
-        protected static string Text(string key) => LocalizationService.Instance[key];
-
-        /// <summary>
         /// Registers a new user on the server and signs the app in; returns the user name.
         /// </summary>
         protected string SignIn()
@@ -98,24 +79,5 @@ namespace Foodmanager.Tests.EvleRel
         }
 
         protected Store Store => Server.App.Services.GetRequiredService<Store>();
-
-        /// <summary>
-        /// Plain stand-ins for the App.xaml resources the pages under test name.
-        /// </summary>
-        private static void AddAppResources(ResourceDictionary resources)
-        {
-            foreach (var key in new[] { "BlackColor", "BorderColor", "DarkTextColor", "LightBtnTextColor", "LightTextColor", "PageBackGroundColor" })
-                resources[key] = Color.Gray;
-            foreach (var (key, type) in new[]
-            {
-                ("NormalEntry", typeof(Entry)), ("RoundedSettingsEntry", typeof(Entry)), ("NormalButton", typeof(Button)),
-                ("RoundedActionButton", typeof(Button)), ("RoundedFrame", typeof(Frame)), ("RoundedSettingsEditor", typeof(Editor)),
-                ("RoundedDatePicker", typeof(DatePicker)), ("ContentPageBg", typeof(ContentPage))
-            })
-                resources[key] = new Style(type);
-            foreach (var key in new[] { "GalnotoLogo", "GalnotoLogoInverted", "AppIcon", "SuccessTick", "SaveImage", "delete_icon", "CameraIconBlack", "userImagePlaceholder" }
-                         .Concat(Enumerable.Range(1, 5).SelectMany(n => new[] { $"SatisfactionLevel{n}Icon", $"SatisfactionLevel{n}IconInactive" })))
-                resources[key] = ImageSource.FromFile(key);
-        }
     }
 }

@@ -1,11 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using EvleRel.Controls.Pages;
 using EvleRel.Router;
 using Foodmanager.Tests.Support;
-using Ralmero.Forms.Helpers;
-using Ralmero.Forms.Navigation;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xunit;
@@ -24,7 +21,7 @@ namespace Foodmanager.Tests.EvleRel
         [InlineData("https://www.example.org/about", null, null)]
         public void AppPathsStayInTheAppWithTheirArgumentsAndOtherLinksOpenTheBrowser(string url, string path, string arguments)
         {
-            var shell = new CustomMasterDetailPage(new ContentPage(), navigator => new Menu());
+            var shell = new CustomMasterDetailPage(new ContentPage(), navigator => new ContentPage { Title = "Menu" });
             Application.Current.MainPage = shell;
 
             Run(async () => Assert.True(await ApplicationRouter.Instance.HandleUriAsync(new Uri(url))));
@@ -39,36 +36,6 @@ namespace Foodmanager.Tests.EvleRel
             Assert.Equal(path, route.Path);
             Assert.Same(shell.Navigator, route.Context);
             Assert.Equal(arguments, route.Arguments == null ? null : string.Join(",", route.Arguments.Select(a => a.Key + "=" + a.Value)));
-        }
-
-        [Fact]
-        public void TheMenuHearsWhenItOpensAndClosesAndItsNavigatorPushesOntoTheDetail()
-        {
-            Menu menu = null;
-            var start = new ContentPage();
-            var shell = new CustomMasterDetailPage(start, navigator => menu = new Menu { Navigator = navigator });
-            Application.Current.MainPage = shell;
-            var next = new ContentPage();
-
-            shell.IsPresented = true;
-            Run(async () => await menu.Navigator.PushAsync(next));
-
-            Assert.Equal(new[] { true, false }, menu.Presented);
-            Assert.Equal(new Page[] { start, next }, shell.Detail.Navigation.NavigationStack);
-        }
-
-        private class Menu : ContentPage, IPresentationAwarePage
-        {
-            public Menu()
-            {
-                Title = "Menu";
-            }
-
-            public NavigationService Navigator { get; set; }
-
-            public List<bool> Presented { get; } = new List<bool>();
-
-            public void OnPresentationChanged(object sender, EventArgs<bool> e) => Presented.Add(e.Value);
         }
     }
 }

@@ -1,5 +1,10 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using Phone;
+using Xamarin.Forms;
 using Xunit;
 
 namespace Foodmanager.Tests.Support
@@ -12,6 +17,7 @@ namespace Foodmanager.Tests.Support
         protected PhoneTest(ServerFixture server)
         {
             Server = server;
+            ForgetTestServices();
         }
 
         protected ServerFixture Server { get; }
@@ -28,15 +34,35 @@ namespace Foodmanager.Tests.Support
             Register();
         }
 
-        /// <summary>From the sign-in page, registers UserName on the register page, which signs the user in.</summary>
-        protected void Register()
+        /// <summary>From the sign-in page, registers UserName (or another user) on the register page, which signs the user in.</summary>
+        protected void Register(string userName = null)
         {
             Phone.Tap("button: Register");
-            Phone.Type("(E-mail address)", UserName);
+            Phone.Type("(E-mail address)", userName ?? UserName);
             Phone.Type("(Password)", ServerFixture.Password);
             Phone.Type("(Repeat password)", ServerFixture.Password);
             Phone.Tap("I accept the terms of use");
             Phone.Tap("button: Register");
+        }
+
+        /// <summary>
+        /// The phone's app is a new process: services that other tests registered (DependencyService singletons
+        /// of this assembly) go, so the app resolves its own.
+        /// </summary>
+        private static void ForgetTestServices()
+        {
+            const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Static;
+            var implementations = (IDictionary)typeof(DependencyService).GetField("DependencyImplementations", flags).GetValue(null);
+            var types = (List<Type>)typeof(DependencyService).GetField("DependencyTypes", flags).GetValue(null);
+            foreach (var type in implementations.Keys.Cast<Type>().ToList())
+            {
+                var data = implementations[type];
+                if (data?.GetType().GetProperty("GlobalInstance").GetValue(data)?.GetType().Assembly == typeof(PhoneTest).Assembly)
+                {
+                    implementations.Remove(type);
+                    types.Remove(type);
+                }
+            }
         }
 
         public void Dispose() => Phone.Dispose();

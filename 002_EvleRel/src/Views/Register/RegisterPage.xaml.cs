@@ -37,6 +37,8 @@ namespace EvleRel.Views.Register
         private void Initialization()
         {
             TosCheckBox.Source = (FileImageSource)Application.Current.Resources["checkbox_unselected"];
+            // The icon answers taps itself, so it ticks the box as the row around it does.
+            TosCheckBox.Command = new Command(() => RadioButton_Tapped(TosCheckBox, EventArgs.Empty));
         }
 
         private void InitializeListeners()

@@ -30,8 +30,8 @@ namespace EvleRel.Views.WebContent
 
         public static WebPage WithImprintContent(bool showLogo = true)
         {
-            var licenseLink = LicenseLinks.GetLicenseLink(EvleRel.App, (LicenseLanguage)ContentHelper.Language);
-            return new WebPage(LocalizationService.Instance["RegisterImpLabel"], licenseLink, showLogo);
+            var imprintLink = EvleRel.App == GalnotoApplication.ControlApp ? PublicConstants.GalnotoAppImprint : PublicConstants.FoodManagerImprint;
+            return new WebPage(LocalizationService.Instance["RegisterImpLabel"], $"{imprintLink}?lang={ContentHelper.LanguageCode}", showLogo);
         }
 
         public static WebPage WithAccountCreationTutorial(bool showLogo = false)
