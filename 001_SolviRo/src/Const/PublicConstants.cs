@@ -38,8 +38,8 @@ namespace SolviRo.Const
         /// <summary>
         /// Food manager share links point at the fm host, unlike the device share links above.
         /// </summary>
-        public const string FoodItemShareConfirmUri = "https://fm.smartkitchen.example/FoodItem/GetShare?shareToken=";
-        public const string FridgeShareConfirmUri = "https://fm.smartkitchen.example/Fridge/ConfirmShare?shareToken=";
+        public const string FoodItemShareConfirmUri = "https://fm.foodapp.example/FoodItem/GetShare?shareToken=";
+        public const string FridgeShareConfirmUri = "https://fm.foodapp.example/Fridge/ConfirmShare?shareToken=";
 
         /// <summary>
         /// Each display name is used as the default name for a device of that type; a type missing

@@ -15,7 +15,7 @@ namespace SolviRo.Utility
                 throw new ArgumentException("a valid imageId is required!");
             }
 
-            var imageBaseUri = $"https://images.devicecloud.example/api/FoodItemImage/GetFoodItemImage?imageId=";
+            var imageBaseUri = $"{Environment.GetEnvironmentVariable("FOODMANAGER_API_URL") ?? "https://images.devicecloud.example/"}api/FoodItemImage/GetFoodItemImage?imageId=";
             // A Guid prints in its default hyphenated "D" form.
             var imageUri = $"{imageBaseUri}{imageId}";
             return imageUri;

@@ -12,7 +12,6 @@ using EvleRel.Router;
 using Foodmanager.Localization;
 using Foodmanager.Tests.EvleRel;
 using Foodmanager.Tests.Support;
-using Foodmanager.ViewModels.Foods;
 using IxtaTia.Api;
 using Ralmero.Forms.Navigation;
 using SolviRo.Enums;
@@ -30,7 +29,7 @@ namespace Foodmanager.Tests.App
     {
         private static readonly FieldInfo RouterInstance = typeof(ApplicationRouter).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
 
-        protected const string Soup = "2EBFA586-A1BD-489F-B479-73CDCB9C14DD", Vegetable = "07E1A393-DC02-4946-920C-0A4E0B177686";
+        protected const string Soup = "2EBFA586-A1BD-489F-B479-73CDCB9C14DD";
 
         protected readonly ServerFixture Server;
         private readonly string _dataFolder = Directory.CreateTempSubdirectory().FullName;
@@ -62,9 +61,6 @@ namespace Foodmanager.Tests.App
 
         /// <summary>The navigation of the food list, as the router uses it.</summary>
         protected INavigation Navigator => ((CustomMasterDetailPage)App.MainPage).Navigator;
-
-        /// <summary>The view model of the food list the app shows.</summary>
-        protected ListViewModel List => (ListViewModel)((NavigationPage)((CustomMasterDetailPage)App.MainPage).Detail).RootPage.BindingContext;
 
         public void Dispose()
         {

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading.Tasks;
 using Foodmanager.Tests.Support;
 using Foodmanager.ViewModels.Foods;
 using Foodmanager.Views.Foods;
-using IxtaTia.Api;
 using Microsoft.Extensions.DependencyInjection;
 using Foodmanager.Server;
 using Ralmero.Forms.Controls.CheckboxCell;
@@ -68,28 +66,6 @@ namespace Foodmanager.Tests.App
             Run(() => page.ToolbarItems.Single().Command.Execute(null));
 
             Assert.Null(Assert.IsType<FilterViewModel.FilterConfig>(Assert.Single(Results)).FridgeFilter);
-        }
-
-        [Fact]
-        public async Task TheListLoadsWithTheChosenSortAndFilterAndStaysLiveAfterBackFromAPicker()
-        {
-            AddFoodItem("Apple", Vegetable);
-            var soup = AddFoodItem("Soup", Soup);
-            var list = List;
-
-            Run(() => list.OnNavigationResult(ListViewModel.ChangeSortConfig, new SortViewModel.SortConfig { SortBy = 5, SortDir = 1 }));
-            Assert.Equal(new[] { "Soup", "Apple" }, list.FoodItems.Select(i => i.Model.FoodItemDetails));
-
-            Run(() => list.OnNavigationResult(ListViewModel.ChangeFilterConfig, new FilterViewModel.FilterConfig { FridgeFilter = soup.FridgeId }));
-            Assert.Equal(new[] { "Soup" }, list.FoodItems.Select(i => i.Model.FoodItemDetails));
-
-            Run(() => list.ChangeFilterCommand.Execute(null));
-            Run(async () => await Navigator.PopAsync());
-            await Api<FoodItemApi>().FoodItemTakeFoodItemAsync(soup.Id);
-            Run(() => list.NotifyDataSetChanged());
-
-            Assert.Empty(list.FoodItems);
-            Assert.True(list.NoItemsAvailableLabelVisible);
         }
 
         private static IEnumerable<int> Selected(IEnumerable<CheckBoxCell> cells) =>

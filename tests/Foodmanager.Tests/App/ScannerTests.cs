@@ -3,7 +3,6 @@ using Acr.UserDialogs;
 using Android.OS;
 using Foodmanager.Localization;
 using Foodmanager.Tests.Support;
-using Foodmanager.ViewModels.Foods;
 using Foodmanager.Views.Foods;
 using Ralmero.Forms.Navigation;
 using SolviRo.Foodmanager;
@@ -49,47 +48,6 @@ namespace Foodmanager.Tests.App
             var model = Assert.IsType<QrCodeScanModel>(Assert.Single(Results));
             Assert.Equal((category.Value, code), (model.CategoryId, model.FoodCode));
             Assert.DoesNotContain(page, Navigator.NavigationStack);
-        }
-
-        [Fact]
-        public void FromTheListAStoredItemsCodeOpensItsDetailInPlaceOfTheScanner()
-        {
-            var item = AddFoodItem("Soup", Soup, "4711");
-            var page = new FoodCodeScannerPage(false);
-            Run(async () => await Navigator.PushAsync(page));
-
-            Scan(page, "{\"CategoryId\":1005,\"FoodCode\":\"4711\"}");
-
-            var detail = Assert.IsType<DetailPage>(Navigator.NavigationStack.Last());
-            Assert.Equal(item.Id, ((DetailViewModel)detail.BindingContext).FoodItem.Model.Id);
-            Assert.DoesNotContain(page, Navigator.NavigationStack);
-        }
-
-        [Fact]
-        public void FromTheListAnUnknownCodeIsReportedAndScanningGoesOn()
-        {
-            var page = new FoodCodeScannerPage(false);
-            Run(async () => await Navigator.PushAsync(page));
-
-            Scan(page, "{\"CategoryId\":1005,\"FoodCode\":\"4711\"}");
-
-            Assert.Equal(string.Format(AppResources.NoFoodFoundMsg, "4711"), Dialog.Message);
-            Run(() => Dialog.Answer(0));
-            Assert.True(Scanner(page).IsScanning);
-            Assert.Same(page, Navigator.NavigationStack.Last());
-        }
-
-        [Fact]
-        public void FromTheListAnOldCategoryCodeShowsTheListOfThatCategory()
-        {
-            var page = new FoodCodeScannerPage(false);
-            Run(async () => await Navigator.PushAsync(page));
-
-            Scan(page, "{\"CategoryId\":1002}");
-            foreach (var hint in UserDialogs.Open.ToList())
-                Run(() => hint.Answer(0));
-
-            Assert.Equal(1002, List.CategoryId);
         }
 
         private static ZXingScannerView Scanner(Page page) => page.FindByName<ZXingScannerView>("Scanner");

@@ -397,6 +397,15 @@ namespace Foodmanager.ViewModels.Foods
                             async () => SelectedFridgeAndTray 
                                         = await HandleFridgeAndTrayAfterCloning(clonedItem));
 
+                    // Proposals are requested only when something that drives them was copied and
+                    // neither eating nor reminder date was copied, so copied dates are never
+                    // overwritten. Decided here, since the clone is the edited model and gets its
+                    // unset dates filled in below.
+                    var proposeDates = (clonedItem.PackageDate != default
+                        || clonedItem.IsVacuum
+                        || clonedItem.FridgeTrayId != default)
+                        && clonedItem.EatingDate == default && clonedItem.RememberDate == default;
+
                     // Dates not copied from the source item fall back to today at midnight, unlike
                     // the constructor, which uses the current time.
                     FoodItem.Model.EatingDate = clonedItem.EatingDate == default
@@ -409,16 +418,8 @@ namespace Foodmanager.ViewModels.Foods
                         ? DateTime.Today
                         : clonedItem.PackageDate;
 
-                    // Proposals are requested only when something that drives them was copied and
-                    // neither eating nor reminder date was copied, so copied dates are never
-                    // overwritten.
-                    if (clonedItem.PackageDate != default
-                        || clonedItem.IsVacuum
-                        || clonedItem.FridgeTrayId != default)
-                    {
-                        if (clonedItem.EatingDate == default && clonedItem.RememberDate == default)
-                            await HandlePossibleExceptionAsync(HandleDateProposals);
-                    }
+                    if (proposeDates)
+                        await HandlePossibleExceptionAsync(HandleDateProposals);
 
                     OnPropertyChanged(nameof(ResponsivePackageDate));
                     OnPropertyChanged(nameof(ResponsiveIsVaccum));
