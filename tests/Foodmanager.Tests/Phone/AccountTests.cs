@@ -5,7 +5,6 @@ using Com.OneSignal;
 using EvleRel.Connect;
 using Foodmanager.Server;
 using Foodmanager.Tests.Support;
-using Microsoft.Extensions.DependencyInjection;
 using SolviRo.Account;
 using SolviRo.Foodmanager;
 using Xamarin.Forms;
@@ -21,7 +20,6 @@ namespace Foodmanager.Tests.Phone
         {
         }
 
-        private Store Store => Server.App.Services.GetRequiredService<Store>();
 
         private User Account => Store.FindUser(UserName);
 

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using Foodmanager.Server;
 using Foodmanager.Tests.Support;
-using Microsoft.Extensions.DependencyInjection;
 using Phone;
 using SkiaSharp;
 using SolviRo.Const;
@@ -19,7 +18,6 @@ namespace Foodmanager.Tests.Phone
         {
         }
 
-        private Store Store => Server.App.Services.GetRequiredService<Store>();
 
         [Fact]
         public void TheListShowsTheFoodAndFiltersItByCategorySearchSortAndFridge()

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Foodmanager.Server;
 using Foodmanager.Tests.Support;
-using Microsoft.Extensions.DependencyInjection;
 using SolviRo.Account;
 using SolviRo.Foodmanager;
 using Xunit;
@@ -17,7 +16,6 @@ namespace Foodmanager.Tests.Phone
         {
         }
 
-        private Store Store => Server.App.Services.GetRequiredService<Store>();
 
         private User Me => Store.FindUser(UserName);
 

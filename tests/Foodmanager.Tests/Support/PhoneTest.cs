@@ -22,6 +22,8 @@ namespace Foodmanager.Tests.Support
 
         protected ServerFixture Server { get; }
 
+        protected Foodmanager.Server.Store Store => Server.App.Services.GetService(typeof(Foodmanager.Server.Store)) as Foodmanager.Server.Store;
+
         protected Handset Phone { get; } = new Handset();
 
         /// <summary>The e-mail address of this test's user.</summary>
