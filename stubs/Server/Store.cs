@@ -6,6 +6,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using SolviRo.Account;
 using SolviRo.Auth;
+using SolviRo.Enums;
 using SolviRo.Foodmanager;
 using SolviRo.UserFeedback;
 
@@ -31,9 +32,11 @@ namespace Foodmanager.Server
     public class Store
     {
         /// <summary>
-        /// Control levels of a fridge share (FoodManagerFridgeControlLevel); an owner has Manage and more.
+        /// Control levels of a fridge share; an owner has Manage and more.
         /// </summary>
-        public const int View = 1, Use = 2, Manage = 3;
+        public const int View = (int)FoodManagerFridgeControlLevel.ViewOnly,
+            Use = (int)FoodManagerFridgeControlLevel.AllowUsing,
+            Manage = (int)FoodManagerFridgeControlLevel.AllowManage;
 
         private readonly int _tokenLifetimeSeconds;
         private readonly Dictionary<string, (User User, DateTime Expires)> _accessTokens = new Dictionary<string, (User, DateTime)>();
