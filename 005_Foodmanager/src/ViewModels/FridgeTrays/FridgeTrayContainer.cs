@@ -19,7 +19,8 @@ namespace Foodmanager.ViewModels.FridgeTrays
     /// </summary>
     public class FridgeTrayContainer : Container<FridgeTrayModel, BaseViewModel>
     {
-        private readonly FridgeTrayTypeMapper _mapper;
+        // The tray types are static, so all trays share one mapper and its list.
+        private static FridgeTrayTypeMapper _mapper;
         private FridgeTrayTypeModel _typeModel;
 
         public FridgeTrayTypeModel TypeModel
@@ -48,7 +49,7 @@ namespace Foodmanager.ViewModels.FridgeTrays
 
         public FridgeTrayContainer(FridgeTrayModel model, BaseViewModel viewModel, bool canManage) : base(model, viewModel)
         {
-            _mapper = new FridgeTrayTypeMapper(viewModel);
+            if (_mapper == null) _mapper = new FridgeTrayTypeMapper(viewModel);
             SelectCommand = new Command(() => (ViewModel as Fridges.EditViewModel)?.SelectFridgeTray(this));
             RemoveCommand = new Command(Remove, () => canManage);
             LoadMappedType();
