@@ -47,20 +47,14 @@ namespace Com.OneSignal
         private Action<OSNotificationOpenedResult> _opened;
 
         public static OneSignal Current { get; } = new OneSignal();
-
-        public string AppId { get; private set; }
-        public OSInFocusDisplayOption InFocusDisplayType { get; private set; }
-        public LOG_LEVEL LogLevel { get; private set; }
-        public LOG_LEVEL VisualLevel { get; private set; }
         /// <summary>Whether the install receives pushes (SetSubscription).</summary>
         public bool Subscribed { get; private set; }
 
-        public Builder StartInit(string appId) => new Builder(this, appId);
+        public Builder StartInit(string appId) => new Builder(this);
 
+        /// <summary>There is no log on the phone.</summary>
         public void SetLogLevel(LOG_LEVEL logLevel, LOG_LEVEL visualLevel)
         {
-            LogLevel = logLevel;
-            VisualLevel = visualLevel;
         }
 
         public void SetSubscription(bool enable) => Subscribed = enable;
@@ -87,21 +81,15 @@ namespace Com.OneSignal
         public class Builder
         {
             private readonly OneSignal _oneSignal;
-            private readonly string _appId;
-            private OSInFocusDisplayOption _display;
             private Action<OSNotificationOpenedResult> _opened;
 
-            internal Builder(OneSignal oneSignal, string appId)
+            internal Builder(OneSignal oneSignal)
             {
                 _oneSignal = oneSignal;
-                _appId = appId;
             }
 
-            public Builder InFocusDisplaying(OSInFocusDisplayOption display)
-            {
-                _display = display;
-                return this;
-            }
+            /// <summary>Pushes show as notifications on the phone whatever the option.</summary>
+            public Builder InFocusDisplaying(OSInFocusDisplayOption display) => this;
 
             public Builder HandleNotificationOpened(Action<OSNotificationOpenedResult> opened)
             {
@@ -111,8 +99,6 @@ namespace Com.OneSignal
 
             public void EndInit()
             {
-                _oneSignal.AppId = _appId;
-                _oneSignal.InFocusDisplayType = _display;
                 _oneSignal._opened = _opened;
             }
         }
