@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using Acr.UserDialogs;
-using Android.OS;
 using EvleRel;
 using EvleRel.Connect;
 using EvleRel.Controls.Pages;
@@ -17,6 +16,7 @@ using Ralmero.Forms.Navigation;
 using SolviRo.Enums;
 using SolviRo.Foodmanager;
 using Xamarin.Forms;
+using Foodmanager.Tests.Ralmero;
 using Xunit;
 
 namespace Foodmanager.Tests.App
@@ -25,7 +25,7 @@ namespace Foodmanager.Tests.App
     /// The app's shared code started as its Android start does (services, localization from AppResources, then
     /// App), signed in as a new user of the test server, with a fresh data folder.
     /// </summary>
-    public abstract class AppTest : IClassFixture<ServerFixture>, IPushForResultListener, IDisposable
+    public abstract class AppTest : FormsTest, IClassFixture<ServerFixture>, IPushForResultListener, IDisposable
     {
         private static readonly FieldInfo RouterInstance = typeof(ApplicationRouter).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
 
@@ -38,7 +38,6 @@ namespace Foodmanager.Tests.App
         {
             Server = server;
             Environment.SetEnvironmentVariable("FOODMANAGER_APP_DATA", _dataFolder);
-            Forms.Init(null, null);
             DependencyService.RegisterSingleton<ILocale>(new TestPlatform());
             DependencyService.RegisterSingleton<IRouteDispatcher>(new Router());
             DependencyService.RegisterSingleton<IMenuBuilder>(new Menu());
@@ -68,12 +67,6 @@ namespace Foodmanager.Tests.App
             foreach (var dialog in UserDialogs.Open)
                 dialog.Answer(0);
             Directory.Delete(_dataFolder, true);
-        }
-
-        protected static void Run(Action action)
-        {
-            Looper.MainLooper.Post(action);
-            Assert.True(Looper.MainLooper.RunUntilIdle());
         }
 
         protected static OpenDialog Dialog => Assert.Single(UserDialogs.Open);

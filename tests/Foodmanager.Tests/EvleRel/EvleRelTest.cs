@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Reflection;
 using Acr.UserDialogs;
-using Android.OS;
 using EvleRel;
 using EvleRel.Connect;
 using EvleRel.Localization;
@@ -14,6 +13,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Ralmero.Forms;
 using SolviRo.Enums;
 using Xamarin.Forms;
+using Foodmanager.Tests.Ralmero;
 using Xunit;
 
 namespace Foodmanager.Tests.EvleRel
@@ -22,7 +22,7 @@ namespace Foodmanager.Tests.EvleRel
     /// EvleRel set up as the app starts it, on the headless platform with a fresh data folder, against the test
     /// server; Run does its work on the main thread and pumps until the app is idle.
     /// </summary>
-    public abstract class EvleRelTest : IClassFixture<ServerFixture>, IDisposable
+    public abstract class EvleRelTest : FormsTest, IClassFixture<ServerFixture>, IDisposable
     {
         private static readonly FieldInfo Router = typeof(ApplicationRouter).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
 
@@ -34,7 +34,6 @@ namespace Foodmanager.Tests.EvleRel
         {
             Server = server;
             Environment.SetEnvironmentVariable("FOODMANAGER_APP_DATA", _dataFolder);
-            Forms.Init(null, null);
             DependencyService.RegisterSingleton<ILocale>(Platform);
             DependencyService.RegisterSingleton<IClientIdHelper>(Platform);
             DependencyService.RegisterSingleton<IMenuBuilder>(Platform);
@@ -59,12 +58,6 @@ namespace Foodmanager.Tests.EvleRel
             UserDialogs.Instance.HideLoading();
             foreach (var dialog in UserDialogs.Open)
                 dialog.Answer(0);
-        }
-
-        protected static void Run(Action action)
-        {
-            Looper.MainLooper.Post(action);
-            Assert.True(Looper.MainLooper.RunUntilIdle());
         }
 
         /// <summary>
