@@ -24,10 +24,10 @@ namespace SolviRo
                 throw new ArgumentException("source should not be empty.");
             }
 
-            // Escaped quotes are turned into plain quotes before parsing, so a payload that came
-            // as an escaped JSON string still parses; a value that really holds an escaped quote
-            // loses its escaping.
-            if (src.Contains(@"\"""))
+            // Escaped quotes are turned into plain quotes before parsing when every quote is
+            // escaped, so a payload that came as an escaped JSON string still parses; a plain
+            // payload whose value holds an escaped quote keeps its escaping.
+            if (src.Contains(@"\""") && !src.Replace(@"\""", string.Empty).Contains("\""))
             {
                 string toReplace = @"\""";
                 string replaceWith = @"""";

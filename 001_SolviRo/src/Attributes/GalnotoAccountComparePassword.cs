@@ -44,12 +44,6 @@ namespace SolviRo.Attributes
 
 
         /// <summary>
-        /// Stored on the attribute instance, which can be shared across validations, so this field
-        /// only holds the most recent compared value.
-        /// </summary>
-        private string _password;
-
-        /// <summary>
         /// Override of IsValid
         /// </summary>
         /// <param name="value">value to validate</param>
@@ -63,10 +57,10 @@ namespace SolviRo.Attributes
                 throw new ArgumentNullException("value");
 
             // GetProperty returns null when the name does not match a public property, and the
-            // next line then throws; the compared property's value must also be non-null.
+            // next line then throws; a null compared value never matches.
             System.Reflection.PropertyInfo property = validationContext.ObjectType.GetProperty(this.PasswordProperty);
 
-            _password = property.GetValue(validationContext.ObjectInstance, null).ToString();
+            var password = property.GetValue(validationContext.ObjectInstance, null)?.ToString();
 
             var commingPassword = value.ToString();
 
@@ -76,7 +70,7 @@ namespace SolviRo.Attributes
 
             // Comparison is ordinal and case-sensitive via string equality; with trimming setters,
             // surrounding whitespace never causes a mismatch.
-            if (!object.Equals(commingPassword, _password))
+            if (!object.Equals(commingPassword, password))
                 return new ValidationResult(FormatErrorMessage(validationContext.DisplayName), new List<string>() { validationContext.DisplayName });
 
             // Returning null is treated by DataAnnotations the same as ValidationResult.Success.

@@ -59,7 +59,7 @@ namespace SolviRo.BusinessLayer
 
             //ota check
             const string regExPattern =
-                @"[0-9][0-9][0-9][0-9][\/][a-zA-Z]+[\-][a-zA-Z]+[\-][0-9]+[\.][0-9]+[\.][0-9]+.bin";
+                @"^[0-9][0-9][0-9][0-9][\/][a-zA-Z]+[\-][a-zA-Z]+[\-][0-9]+[\.][0-9]+[\.][0-9]+[\.]bin$";
 
             var deviceType = deviceTypeId.ToString();
             var firmwareFile = string.Empty;
@@ -68,12 +68,12 @@ namespace SolviRo.BusinessLayer
             // "1234/oven-main-1.2.3.bin".
             if (!otaFile.StartsWith(deviceType))
                 firmwareFile =
-                    $"{deviceType}/{otaFile.ToLower()}"; //this version of the api needs this FW file name syntax - we add the device type id to the filename
+                    $"{deviceType}/{otaFile.ToLowerInvariant()}"; //this version of the api needs this FW file name syntax - we add the device type id to the filename
             else
-                firmwareFile = $"{otaFile.ToLower()}";
+                firmwareFile = $"{otaFile.ToLowerInvariant()}";
 
-            // The pattern is not anchored, so extra text before or after a matching part still
-            // passes. otaFile must not be null, or StartsWith throws.
+            // The pattern is anchored, so extra text before or after a matching part fails.
+            // otaFile must not be null, or StartsWith throws.
             var result = Regex.Match(firmwareFile, regExPattern, RegexOptions.IgnoreCase);
             if (!result.Success)
             {

@@ -26,9 +26,8 @@ namespace SolviRo.Const
             // id comes back as a cast number rather than failing.
             var galnotoDeviceType = Enum.Parse(typeof(GalnotoDeviceType), deviceTypeId.ToString());
 
-            // Enum.Parse never returns null, so this check is always true and UndefinedOrCommon is
-            // never returned.
-            if (galnotoDeviceType != null)
+            // An id without a matching member falls back to UndefinedOrCommon.
+            if (Enum.IsDefined(typeof(GalnotoDeviceType), galnotoDeviceType))
             {
                 return (GalnotoDeviceType)galnotoDeviceType;
             }

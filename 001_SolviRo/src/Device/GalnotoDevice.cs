@@ -64,7 +64,7 @@ namespace SolviRo.Device
         /// Lower-cased, so devices whose ids differ only in letter case share a topic. For type 3
         /// and id "AB1" the result is "galnoto/3/ab1". A null DeviceId gives "galnoto/3/".
         /// </summary>
-        public string TopicBase => $"galnoto/{((int) DeviceType).ToString()}/{DeviceId}".ToLower();
+        public string TopicBase => $"galnoto/{((int) DeviceType).ToString()}/{DeviceId}".ToLowerInvariant();
 
         /// <summary>
         /// The device topics add "/s" and "/r" to the same base, so both change if TopicBase

@@ -101,7 +101,7 @@ namespace SolviRo.SmartMwo
             }
 
             // Little regex test to check file for device type
-            const string regex = @"[0-9][0-9][0-9][0-9][\/][a-zA-Z]+[\-][a-zA-Z]+[\-][0-9]+[\.][0-9]+[\.][0-9]+.bin";
+            const string regex = @"^[0-9][0-9][0-9][0-9][\/][a-zA-Z]+[\-][a-zA-Z]+[\-][0-9]+[\.][0-9]+[\.][0-9]+[\.]bin$";
 
             var deviceTypeAsString = deviceTypeId.ToString();
             var ftpServerOtaFile = string.Empty;
@@ -111,11 +111,11 @@ namespace SolviRo.SmartMwo
             {
                 // The name is lowercased before matching, so the case-insensitive regex and the
                 // server path both see lowercase.
-                ftpServerOtaFile = $"{deviceTypeAsString}/{otaFile.ToLower()}";
+                ftpServerOtaFile = $"{deviceTypeAsString}/{otaFile.ToLowerInvariant()}";
             }
             else
             {
-                ftpServerOtaFile = $"{otaFile.ToLower()}";
+                ftpServerOtaFile = $"{otaFile.ToLowerInvariant()}";
             }
 
             var match = Regex.Match(ftpServerOtaFile, regex, RegexOptions.IgnoreCase);
@@ -126,14 +126,13 @@ namespace SolviRo.SmartMwo
                 return RequestDeviceStatus();
             }
 
-            // The ftpUser and ftpPassword arguments are not used; the local constants are always
-            // sent.
+            // The local constants are sent unless the caller passes its own ftpUser and ftpPassword.
             var payload = new SmartMwoFirmwareUpdateMessage
             {
                 Host = host,
                 Port = port,
-                FtpUser = user,
-                FtpPassword = password,
+                FtpUser = string.IsNullOrEmpty(ftpUser) ? user : ftpUser,
+                FtpPassword = string.IsNullOrEmpty(ftpPassword) ? password : ftpPassword,
                 OtaFile = ftpServerOtaFile,
                 Delay = delay
             };

@@ -10,6 +10,8 @@ namespace Foodmanager.Tests.SolviRo
         [Theory]
         [InlineData("en-US", "Greenland", "gl")]
         [InlineData("de-DE", "Grönland", "gl")]
+        [InlineData("en-US", "New Caledonia", "nc")]
+        [InlineData("en-US", "Svalbard and Jan Mayen Islands", "sj")]
         [InlineData("de-AT", "Germany", "de")]
         [InlineData("de", "Germany", null)]
         public void CountryKeyIsFoundByItsNameInTheUiLanguage(string culture, string name, string key)

@@ -173,9 +173,11 @@ namespace Foodmanager.Tests.SolviRo
         [InlineData(false, 1001, "Cooler-Main-1.2.3.bin", 1007, "1001/cooler-main-1.2.3.bin")]
         [InlineData(false, 1001, "1001/cooler-main-1.2.3.bin", 1007, "1001/cooler-main-1.2.3.bin")]
         [InlineData(false, 1001, "cooler-1.2.3.bin", 1001, null)]
+        [InlineData(false, 1001, "5678/cooler-main-1.2.3.bin", 1001, null)]
         [InlineData(false, 999, "Cooler-Main-1.2.3.bin", 1001, null)]
         [InlineData(true, 2002, "Mwo-Display-4.0.12.bin", 1007, "2002/mwo-display-4.0.12.bin")]
         [InlineData(true, 2002, "Mwo-Display.bin", 1001, null)]
+        [InlineData(true, 2002, "Mwo-Display-4.0.12.bin.old", 1001, null)]
         [InlineData(true, 10000, "Mwo-Display-4.0.12.bin", 1001, null)]
         public void FirmwareUpdateSendsOnlyWellFormedOtaFiles(bool microwave, int deviceTypeId, string otaFile,
             int messageTypeId, string sentOtaFile)
@@ -184,7 +186,7 @@ namespace Foodmanager.Tests.SolviRo
                 ? new SmartMwoBusinessLayer(Cipher, GalnotoDeviceType.SmartMwoDisplayAndCloud)
                 : new GalnotoCommonBusinessLayer(Cipher);
 
-            var (msg, payload) = MarkingCipher.Open(layer.FirmwareUpdate("ota.example", 21, deviceTypeId, otaFile, -5));
+            var (msg, payload) = MarkingCipher.Open(layer.FirmwareUpdate("ota.example", 21, deviceTypeId, otaFile, -5, "updater", "pw"));
 
             Assert.Equal(messageTypeId, (int)msg["MessageTypeId"]);
             Assert.Equal(sentOtaFile, (string)payload?["OtaFile"]);
@@ -192,6 +194,7 @@ namespace Foodmanager.Tests.SolviRo
             {
                 Assert.Equal("ota.example", (string)payload["Host"]);
                 Assert.Equal(0, (int)payload["Delay"]);
+                Assert.Equal("updater", (string)payload["FtpUser"]);
             }
         }
 

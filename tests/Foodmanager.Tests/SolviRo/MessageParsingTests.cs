@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using SolviRo;
+using SolviRo.Const;
 using SolviRo.CommonProtocolMessages;
 using SolviRo.Device;
 using SolviRo.Enums;
@@ -30,6 +32,8 @@ namespace Foodmanager.Tests.SolviRo
             Assert.Equal(-99, status.TargetTemperature2);
             Assert.Equal("A1B2-C3D4E5F6A7B8", status.DeviceId);
             Assert.True(status.CompressorRunning);
+
+            Assert.Equal("Cellar \"A\"", WineCoolerDeviceStatusMessage.FromJsonString("{\"DeviceId\":\"Cellar \\\"A\\\"\"}").DeviceId);
         }
 
         [Fact]
@@ -83,6 +87,24 @@ namespace Foodmanager.Tests.SolviRo
         public void MqttLogTakesTheDeviceIdFromTheTopic(string topic, string deviceId)
         {
             Assert.Equal(deviceId, new MqttLog { Topic = topic }.DeviceId);
+        }
+
+        [Fact]
+        public void DeviceTopicIgnoresTheCultureAndUnknownTypesAreUndefined()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("tr-TR");
+            try
+            {
+                Assert.Equal("galnoto/1001/wi1/s", new GalnotoDevice { DeviceTypeId = 1001, DeviceId = "WI1" }.SendTopic);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+
+            Assert.Equal(GalnotoDeviceType.WineCooler, DeviceNames.GetTypeById(1001));
+            Assert.Equal(GalnotoDeviceType.UndefinedOrCommon, DeviceNames.GetTypeById(4711));
         }
     }
 }

@@ -35,6 +35,7 @@ namespace Foodmanager.Tests.SolviRo
         [InlineData("Sec#123", "Sec#123", "Password:length, ConfirmPassword:length")]
         [InlineData("Secret1234", "Secret1234", "Password:special, ConfirmPassword:special")]
         [InlineData("Secret#123", "Secret#124", "ConfirmPassword:match")]
+        [InlineData(null, "Secret#123", "Password:required, ConfirmPassword:match")]
         public void RegisterPasswordRulesReturnTheirKeys(string password, string confirm, string errors)
         {
             var model = new RegisterUserModel { UserName = "anna@example.com", Password = password, ConfirmPassword = confirm };
