@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using EvleRel.Controls.Pages;
+using SolviRo.Const;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 
@@ -46,8 +47,10 @@ namespace EvleRel.Router
 
         public async Task<bool> HandleUriAsync(Uri uri, INavigation context = null)
         {
-            // A substring match anywhere in the path keeps routing in-app, e.g. "/x/Fridge/3".
-            if (new[] {"Login", "Help", "Imprint", "Settings", "FoodItem", "Fridge", "FoodItem", "Device", "Account", "Feedback"}
+            // A link to one of the app's own hosts stays in-app when its path holds one of these
+            // words anywhere, e.g. "/x/Fridge/3"; links to other hosts open in the browser.
+            if (new[] {PublicConstants.FoodItemShareConfirmUri, PublicConstants.DeviceShareConfirmUri}.Any(a => new Uri(a).Host == uri.Host)
+                && new[] {"Login", "Help", "Imprint", "Settings", "FoodItem", "Fridge", "FoodItem", "Device", "Account", "Feedback"}
                 .Any(q => uri.AbsolutePath.Contains(q)))
             {
                 return await HandleUriAsync(uri.AbsolutePath, context, ParseQueryParams(uri));

@@ -13,29 +13,39 @@ namespace EvleRel.Utils
         private const int DefaultDebounceDelay = 500;
         private Task _debounceTask;
         private CancellationTokenSource _debounceTaskCancellationSource;
+        private readonly object _lock = new object();
 
         public Action Debounce(Action function, int delay = DefaultDebounceDelay)
         {
             return new Action(() =>
             {
-                if (_debounceTask != null)
+                lock (_lock)
                 {
-                    _debounceTaskCancellationSource.Cancel();
-                    _debounceTaskCancellationSource.Dispose();
-                    _debounceTask = null;
-                }
-
-                _debounceTaskCancellationSource = new CancellationTokenSource();
-
-                // NotOnCanceled means an earlier call that was superseded never runs its function;
-                // the function runs on a pool thread, not the UI thread.
-                _debounceTask = Task.Delay(delay, _debounceTaskCancellationSource.Token)
-                    .ContinueWith((task) => 
+                    if (_debounceTask != null)
                     {
-                        function?.Invoke();
-                        _debounceTask = null;
+                        _debounceTaskCancellationSource.Cancel();
                         _debounceTaskCancellationSource.Dispose();
-                    }, TaskContinuationOptions.NotOnCanceled);
+                        _debounceTask = null;
+                    }
+
+                    var cancellationSource = _debounceTaskCancellationSource = new CancellationTokenSource();
+
+                    // NotOnCanceled means an earlier call that was superseded never runs its function;
+                    // the function runs on a pool thread, not the UI thread. Once it has run, the
+                    // state is cleared only if no newer call has replaced it meanwhile.
+                    _debounceTask = Task.Delay(delay, cancellationSource.Token)
+                        .ContinueWith((task) => 
+                        {
+                            function?.Invoke();
+                            lock (_lock)
+                            {
+                                if (_debounceTaskCancellationSource != cancellationSource)
+                                    return;
+                                _debounceTask = null;
+                                _debounceTaskCancellationSource.Dispose();
+                            }
+                        }, TaskContinuationOptions.NotOnCanceled);
+                }
             });
         }
     }

@@ -54,8 +54,8 @@ namespace EvleRel.Utils
                 var custom = notificationOpenedResult.notification.payload.additionalData;
                 if (!custom.ContainsKey("link")) return;
 
-                var link = custom["link"].ToString();
-                Device.BeginInvokeOnMainThread(() => { ApplicationRouter.Instance.HandleUri(new Uri(link)); });
+                var link = new Uri(custom["link"].ToString());
+                Device.BeginInvokeOnMainThread(() => { ApplicationRouter.Instance.HandleUri(link); });
             }
             catch (Exception e)
             {

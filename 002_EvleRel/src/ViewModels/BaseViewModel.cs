@@ -76,8 +76,8 @@ namespace EvleRel.ViewModels
                     }
                     else
                     {
-                        // Only non-401 failures are collected. An aggregate can therefore miss the
-                        // final exception, because the last attempt never reaches onRetry.
+                        // Only non-401 failures are collected here; the last attempt never reaches
+                        // onRetry, so its exception is added below.
                         exceptions.Add(exception);
                     }
 
@@ -95,8 +95,9 @@ namespace EvleRel.ViewModels
                 }
                 else
                 {
-                    // Exceptions from the earlier attempts are wrapped, so the callback and the
-                    // error reporter get one aggregate.
+                    // Exceptions from the earlier attempts and the final one are wrapped, so the
+                    // callback and the error reporter get one aggregate.
+                    exceptions.Add(retryResult.FinalException);
                     var aggregateEx = new AggregateException(exceptions);
 
                     exceptionOccured?.Invoke(aggregateEx);

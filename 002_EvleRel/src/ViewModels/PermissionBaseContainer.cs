@@ -13,6 +13,7 @@ namespace EvleRel.ViewModels
             {
                 _isNew = value;
                 OnPropertyChanged();
+                OnPropertyChanged(nameof(CanManageOrIsNew));
             }
         }
 

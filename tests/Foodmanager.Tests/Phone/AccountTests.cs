@@ -33,6 +33,8 @@ namespace Foodmanager.Tests.Phone
             Phone.Type("(E-mail address)", UserName);
             Phone.Type("(Password)", "secret1");
             Assert.Equal(new[] { false, true, true, false, false, false }, new[] { "A-Z", "a-z", "0-9", "!@/?", "l > 7", "=" }.Select(Passed));
+            Phone.Type("(Password)", "");
+            Assert.DoesNotContain(true, new[] { "A-Z", "a-z", "0-9", "!@/?", "l > 7", "=" }.Select(Passed));
             Phone.Type("(Password)", ServerFixture.Password);
             Phone.Type("(Repeat password)", ServerFixture.Password);
             Assert.True(new[] { "A-Z", "a-z", "0-9", "!@/?", "l > 7", "=" }.All(Passed));
@@ -311,6 +313,10 @@ namespace Foodmanager.Tests.Phone
             Assert.Equal(Storage.GetPushToken().Result, token.Token);
 
             Phone.Do("notify https://fm.foodapp.example/Settings");
+            Assert.StartsWith("  1 page: Settings (back)", Phone.Screen);
+            Phone.Do("notify https://news.example.org/Help/storage");
+            Assert.Equal("https://news.example.org/Help/storage", Phone.Browsed.Last());
+            Phone.Do("notify Settings");
             Assert.StartsWith("  1 page: Settings (back)", Phone.Screen);
         }
 

@@ -188,8 +188,6 @@ namespace EvleRel.ViewModels.UserProfile
             {
                 try
                 {
-                     // Only the camera path is guarded; errors from the gallery picker reach the
-                     // async void caller unhandled.
                      file = await TakePhotoAsync();
                 }
                 catch (Exception ex)
@@ -202,7 +200,15 @@ namespace EvleRel.ViewModels.UserProfile
             }
             else if(action == LocalizationService.Instance["UserProfilePageImagePickerGallery"])
             {
-                file = await PickPhotoAsync();
+                try
+                {
+                    file = await PickPhotoAsync();
+                }
+                catch (Exception ex)
+                {
+                    ErrorHandler.Instance.ReportError(ex);
+                    UserDialogs.Instance.Alert(LocalizationService.Instance["SomethingWentWrongErrorMsg"]);
+                }
             }
 
             else

@@ -213,9 +213,8 @@ namespace EvleRel.Views.Register
             var inputPassword = PasswordTxt?.Text;
             var inputConfirmPassword = ConfirmPasswordTxt?.Text;
             
-            // Hints are refreshed only while the password is non-empty; clearing it returns early,
-            // so every label keeps the style it had before the field was emptied.
-            if (string.IsNullOrEmpty(inputPassword)) return;
+            // A cleared password counts as empty, so every hint goes back to pending.
+            inputPassword ??= string.Empty;
             
             ValidationUpperCase.Style = inputPassword.ToCharArray().Any(char.IsUpper)
                 ? (Style)Application.Current.Resources["ValidationPassed"]
