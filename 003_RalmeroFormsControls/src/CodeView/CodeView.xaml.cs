@@ -221,6 +221,7 @@ namespace Ralmero.Forms.Controls.CodeView
             control.ThirdPinEntry.Text = text.Length > 2 ? text[2].ToString() : string.Empty;
             control.FourthPinEntry.Text = text.Length > 3 ? text[3].ToString() : string.Empty;
             control.AttachInputEventHandlers();
+            control.IsValid = string.IsNullOrEmpty(text) || text.Length == 4;
         }
 
         static void OnRefreshButtonStyleChanged(BindableObject bindable, object oldValue, object newValue)

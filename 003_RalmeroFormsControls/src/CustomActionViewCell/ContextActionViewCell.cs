@@ -50,7 +50,7 @@ namespace Ralmero.Forms.Controls.CustomActionViewCell
                     button.Command = item.Command;
                     button.CommandParameter = item.CommandParameter;
                     button.Image = item.Icon;
-                    button.BindingContext = BindingContext;
+                    button.BindingContext = item;
                 }
             }
         }

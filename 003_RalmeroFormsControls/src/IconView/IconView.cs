@@ -17,10 +17,10 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
             typeof(string), typeof(IconView), null, BindingMode.TwoWay);
 
         public static readonly BindableProperty ForegroundProperty = BindableProperty.Create(nameof(Foreground),
-            typeof(Color), typeof(IconView), default(Color), BindingMode.TwoWay);
+            typeof(Color), typeof(IconView), default(Color), BindingMode.TwoWay, propertyChanged: OnForegroundChanged);
 
         public static readonly BindableProperty SecondColorProperty = BindableProperty.Create(
-            nameof(SecondColorProperty), typeof(Color), typeof(IconView), default(Color), BindingMode.TwoWay);
+            nameof(SecondColor), typeof(Color), typeof(IconView), default(Color), BindingMode.TwoWay);
 
         public static readonly BindableProperty CommandProperty = BindableProperty.Create(nameof(Command),
             typeof(ICommand), typeof(IconView), null, BindingMode.TwoWay, propertyChanged: OnItemsSourcePropertyChanged);
@@ -501,9 +501,9 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
         }
 
         /// <summary>
-        /// FirstColor is captured from Foreground at this moment. Setting Foreground after Init
-        /// does not change the colour the animations restore on tap. The tap recognizer of an
-        /// earlier Init is replaced, so one tap runs the command once.
+        /// FirstColor is captured from Foreground at this moment, and again whenever Foreground is
+        /// set outside an animation. The tap recognizer of an earlier Init is replaced, so one tap
+        /// runs the command once.
         /// </summary>
         public void Init()
         {
@@ -515,6 +515,12 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
 
         private static void OnItemsSourcePropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
+        }
+
+        private static void OnForegroundChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            if (bindable is IconView view && !view._isAtWork)
+                view.FirstColor = (Color) newValue;
         }
 
         /// <summary>

@@ -133,7 +133,7 @@ namespace Ralmero.Forms.Controls.InitialsView
             canvas.Clear();
 
             // Draw the Circle in an enclosing square
-            var paint = new SKPaint
+            using var paint = new SKPaint
             {
                 IsAntialias = true,
                 Style = SKPaintStyle.Fill,
@@ -144,14 +144,15 @@ namespace Ralmero.Forms.Controls.InitialsView
             canvas.DrawCircle(0.5f * info.Width, 0.5f * info.Height, 0.5f * Math.Min(info.Height, info.Width), paint);
 
             // Draw the "Text"
-            var textPaint = new SKPaint
+            using var typeface = SKTypeface.FromFamilyName(FontFamily);
+            using var textPaint = new SKPaint
             {
                 IsAntialias = true,
                 Style = SKPaintStyle.Fill,
                 Color = GetColorForText(),
                 TextSize = 0.5f * Math.Min(info.Height, info.Width) / _textOffset,
                 TextAlign = SKTextAlign.Center,
-                Typeface = SKTypeface.FromFamilyName(FontFamily)
+                Typeface = typeface
             };
 
             // DrawText takes the baseline, so y sits below centre: height 80 gives a baseline at

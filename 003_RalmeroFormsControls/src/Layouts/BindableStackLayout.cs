@@ -14,7 +14,8 @@ namespace Ralmero.Forms.Controls.Layouts
         public static BindableProperty ItemTemplateProperty =
             BindableProperty.Create(
                 "ItemTemplate", typeof(DataTemplate), typeof(BindableStackLayout), default(DataTemplate),
-                BindingMode.OneWay, null, null);
+                BindingMode.OneWay, null, (bindable, oldValue, newValue) =>
+                    OnItemsSourceChanged(bindable, null, ((BindableStackLayout)bindable).ItemsSource));
 
         public IEnumerable ItemsSource
         {
@@ -37,8 +38,8 @@ namespace Ralmero.Forms.Controls.Layouts
             var list = newValue as IEnumerable;
             var stackLayout = bindable as BindableStackLayout;
 
-            // A null source, or a source set before ItemTemplate, throws NotSupportedException, so
-            // assign the template first and never clear the source to null.
+            // A null source clears the children; a source set before ItemTemplate is shown once the
+            // template is set.
             if (list != null && stackLayout != null && stackLayout.ItemTemplate != null)
             {
                 stackLayout.Children.Clear();
@@ -51,6 +52,10 @@ namespace Ralmero.Forms.Controls.Layouts
                     view.BindingContext = item;
                     stackLayout.Children.Add(view);
                 }
+            }
+            else if (stackLayout != null)
+            {
+                stackLayout.Children.Clear();
             }
             else
             {

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using System.Linq;
 using Ralmero.Forms.Controls.CodeView;
 using Ralmero.Forms.Controls.CustomActionViewCell;
 using Ralmero.Forms.Controls.IconView;
+using Ralmero.Forms.Controls.Layouts;
 using Ralmero.Forms.Controls.RatingControl;
 using Xamarin.Forms;
 using Xunit;
@@ -24,6 +26,7 @@ namespace Foodmanager.Tests.Ralmero
 
             Assert.Equal(typed, codeView.Text);
             Assert.Equal(valid, codeView.IsValid);
+            Assert.Equal(valid, new CodeView { Text = typed }.IsValid);
         }
 
         [Fact]
@@ -75,6 +78,40 @@ namespace Foodmanager.Tests.Ralmero
             Assert.Equal(1, runs);
         }
 
+        [Fact]
+        public void ATappedIconRestoresTheColourSetAfterItsAnimationType()
+        {
+            var icon = new IconView { AnimationType = IconView.AnimType.Click };
+            icon.Foreground = Color.Blue;
+            icon.SecondColor = Color.Red;
+            var changes = new List<(string, Color)>();
+            icon.PropertyChanged += (sender, e) => changes.Add((e.PropertyName, e.PropertyName == "Foreground" ? icon.Foreground : icon.SecondColor));
+
+            for (var tap = 0; tap < 2; tap++)
+                Run(() => ((TapGestureRecognizer)icon.GestureRecognizers.Single()).SendTapped(icon));
+            icon.SecondColor = Color.Green;
+
+            Assert.Equal(new[] { ("Foreground", Color.Red), ("Foreground", Color.Blue), ("Foreground", Color.Red), ("SecondColor", Color.Green) },
+                changes.Where(c => c.Item1 == "Foreground" || c.Item1 == "SecondColor"));
+        }
+
+        [Fact]
+        public void TheStackShowsItsItemsOnceItHasATemplateAndNoneWithoutASource()
+        {
+            var stack = new BindableStackLayout { ItemsSource = new[] { "Anna", "Ben" } };
+            var template = new DataTemplate(() =>
+            {
+                var label = new Label();
+                label.SetBinding(Label.TextProperty, ".");
+                return label;
+            });
+
+            stack.ItemTemplate = template;
+            Assert.Equal(new[] { "Anna", "Ben" }, stack.Children.Select(c => ((Label)c).Text));
+            stack.ItemsSource = null;
+            Assert.Empty(stack.Children);
+        }
+
         private class Row
         {
             public Command RemoveCommand { get; } = new Command(() => { });
@@ -95,6 +132,7 @@ namespace Foodmanager.Tests.Ralmero
                 cell.BindingContext = row;
                 var button = (Button)cell.ContextActionViews.Single();
                 Assert.Same(row.RemoveCommand, button.Command);
+                Assert.Same(delete, button.BindingContext);
                 Assert.Equal(("Delete", Color.Red), (button.Text, button.BackgroundColor));
             }
         }

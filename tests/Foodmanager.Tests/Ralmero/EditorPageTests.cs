@@ -34,6 +34,20 @@ namespace Foodmanager.Tests.Ralmero
         }
 
         [Fact]
+        public void TheListReturnsTheTappedItemOfAnyItemsSource()
+        {
+            object returned = null;
+            var page = EditorPageFactory.CreateNewEditorPage<ListEditor>("Fridge", new Action<object>(item => returned = item),
+                new ListEditorOptions { ItemsSource = new[] { "Kitchen", "Cellar" }.Select(name => name.ToUpper()) });
+            var list = Descendants(page).OfType<ListView>().Single();
+
+            list.SelectedItem = "CELLAR";
+
+            Assert.Equal("CELLAR", returned);
+            Assert.Equal(80, list.HeightRequest);
+        }
+
+        [Fact]
         public void TheBackButtonIsReportedToTheOptionsHandler()
         {
             var pressed = 0;

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -90,11 +91,10 @@ namespace Ralmero.Forms.Controls.Pages.EditorPageFactory
 				}
 
 				// The list is sized to fit its rows exactly, e.g. 5 items at RowHeight 40 give
-				// HeightRequest 200. This cast needs an ICollection source; a plain IEnumerable
-				// throws here.
+				// HeightRequest 200.
 				if (_listView.ItemsSource != null && _listView.RowHeight > -1)
 				{
-					_listView.HeightRequest = _listView.RowHeight * ((System.Collections.ICollection)_listView.ItemsSource).Count;
+					_listView.HeightRequest = _listView.RowHeight * _listView.ItemsSource.Cast<object>().Count();
 				}
 			}
 		}

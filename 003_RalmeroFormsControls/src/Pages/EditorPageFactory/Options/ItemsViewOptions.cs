@@ -4,7 +4,7 @@ using Xamarin.Forms;
 namespace Ralmero.Forms.Controls.Pages.EditorPageFactory.Options
 {
     /// <summary>
-    /// ItemsSource must also be an ICollection when the list editor sizes itself to its rows.
+    /// ItemsSource may be any IEnumerable; the list editor counts it to size itself to its rows.
     /// </summary>
     public class ItemsViewOptions : BaseOptions
     {
