@@ -36,8 +36,7 @@ namespace Foodmanager.ViewModels
         }
 
         /// <summary>
-        /// Unlike the fridge flow, the profile fetch here is not wrapped in
-        /// HandlePossibleException, so an API failure is not caught in this method.
+        /// As in the fridge flow, a failed profile fetch shows the error alert and shares nothing.
         /// </summary>
         public async void ShareFoodItem(Foods.FoodItemContainer foodItem)
         {
@@ -47,7 +46,15 @@ namespace Foodmanager.ViewModels
 
                 // A null response becomes an empty model, which fails validation and leads to the
                 // profile prompt.
-                var userData = await GetApi<UserDetailsApi>().UserDetailsGetAsync() ?? new SolviRo.Account.UserDetailsModel { ReceiveNewsletter = false };
+                SolviRo.Account.UserDetailsModel userData = null;
+                await HandlePossibleExceptionAsync(async () =>
+                {
+                    userData = await GetApi<UserDetailsApi>().UserDetailsGetAsync() ?? new SolviRo.Account.UserDetailsModel { ReceiveNewsletter = false };
+                }, ex => UserDialogs.Instance.Alert(AppResources.SomethingWentWrongErrorMsg));
+                if (userData == null)
+                {
+                    return;
+                }
 
                 if (ValidateModel(userData).IsValid)
                 {

@@ -349,8 +349,8 @@ namespace Foodmanager.Tests.Phone
         [InlineData("/Feedback", "Feedback (back)")]
         [InlineData("/Account/RequestConfirmationEmail", "Confirm your account")]
         [InlineData("/Fridge/ConfirmShare?shareToken=", "Share")]
-        [InlineData("/FoodItem/GetShare?shareToken=", "Soup (back)")]
-        [InlineData("/FoodItem/Item/", "Soup (back)")]
+        [InlineData("/FoodItem/GetShare?shareToken=", "Soup (back)", "button: Edit food")]
+        [InlineData("/FoodItem/Item/", "Soup (back)", "button: Edit food")]
         [InlineData("/Other/Path", "Food Manager (menu)", "image: category_all")]
         [InlineData("/?categoryId=1005", "Food Manager (menu)", "image: category_soup")]
         public void EachAppLinkOpensItsPage(string path, string page, string shown = null)
@@ -369,7 +369,7 @@ namespace Foodmanager.Tests.Phone
             Phone.Do(Link + path + (path.EndsWith("=") ? "f" + item.Id : path.EndsWith("/") ? item.Id.ToString() : ""));
 
             Assert.StartsWith("  1 page: " + page, Phone.Screen);
-            Assert.True(shown == null || Phone.Lines.Any(l => l.Text == shown), Phone.Screen);
+            Assert.True(shown == null || Phone.Lines.Any(l => l.Text == shown && !l.Disabled), Phone.Screen);
             Assert.Empty(Phone.Dialogs);
             Assert.Empty(Phone.Browsed);
         }

@@ -63,6 +63,11 @@ namespace Foodmanager.Tests.Phone
                 item.TakenDate = DateTime.Now;
             Phone.Do("back");
             Assert.True(Phone.Shows("label: No food items found."), Phone.Screen);
+
+            // Saved before the fridges could load, the filter shows all fridges again.
+            Offline(() => Phone.Tap(@"\uf0b0"));
+            Phone.Tap("toolbar: Save");
+            Assert.Equal(new[] { "Salmon" }, Listed("Goulash", "Salmon", "Stew"));
         }
 
         [Fact]
@@ -325,6 +330,9 @@ namespace Foodmanager.Tests.Phone
             var item = AddItem(AddTray("Kitchen", "Top", 2), "Goulash", FoodCategoryTypes.Meat);
             ShowList();
             Phone.Tap("label: Goulash");
+            Offline(() => Phone.Tap("toolbar: Share"));
+            Assert.True(Phone.Shows("dialog: Something went wrong. Please try again."), Phone.Screen);
+            Phone.Do("ok");
             Phone.Tap("toolbar: Share");
             Assert.True(Phone.Shows("dialog: Complete your profile"), Phone.Screen);
             Phone.Do("ok");

@@ -102,6 +102,12 @@ namespace Foodmanager.Tests.Phone
             Phone.Tap("toolbar: Save");
 
             Assert.True(Phone.Shows("dialog: Invalid input: Fridge name is required."), Phone.Screen);
+            Phone.Do("ok");
+            Phone.Type("(Name)", "Kitchen");
+            Offline(() => Phone.Tap("button: Add compartment"));
+            Assert.True(Phone.Shows("dialog: Something went wrong. Please try again."), Phone.Screen);
+            Phone.Do("ok");
+            Assert.StartsWith("  1 page: Add fridge", Phone.Screen);
             Assert.DoesNotContain(Store.Fridges, f => f.UserId == Me.Id);
         }
 
@@ -202,6 +208,13 @@ namespace Foodmanager.Tests.Phone
             Phone.Do("back");
             Phone.Tap("toolbar: Add food");
             Assert.True(Phone.Shows("dialog: Please add a fridge with at least one compartment"), Phone.Screen);
+
+            // The owner lets the user manage the fridge while the list still shows the old role.
+            Phone.Do("ok");
+            OpenSettings();
+            share.ControlLevel = Store.Manage;
+            Phone.Tap("label: Kitchen");
+            Assert.False(Phone.Lines.Single(l => l.Text == "toolbar: Save").Disabled, Phone.Screen);
         }
 
         [Fact]

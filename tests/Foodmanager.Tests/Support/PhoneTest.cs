@@ -47,6 +47,20 @@ namespace Foodmanager.Tests.Support
             Phone.Tap("button: Register");
         }
 
+        /// <summary>Takes the step with the server out of reach, as without a network.</summary>
+        protected void Offline(Action step)
+        {
+            Environment.SetEnvironmentVariable("FOODMANAGER_API_URL", "http://127.0.0.1:1/");
+            try
+            {
+                step();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("FOODMANAGER_API_URL", Server.BaseUrl);
+            }
+        }
+
         /// <summary>
         /// The phone's app is a new process: services that other tests registered (DependencyService singletons
         /// of this assembly) go, so the app resolves its own.

@@ -43,8 +43,8 @@ namespace Foodmanager.ViewModels.Foods
             get
             {
                 // Returns the Id of the first checked entry; the "All" entry has a null Id, so
-                // selecting it yields null just like having nothing checked.
-                return _fieldContainer.FirstOrDefault(x => x.State == true)?.Id;
+                // selecting it yields null just like having nothing checked or nothing loaded yet.
+                return _fieldContainer?.FirstOrDefault(x => x.State == true)?.Id;
             }
             set
             {

@@ -32,10 +32,10 @@ namespace Foodmanager.ViewModels.Fridges
         private bool _isLoading;
 
         /// <summary>
-        /// Raising the command properties lets bound controls pick up commands whose CanExecute
-        /// depends on the replaced container.
+        /// Raising the command properties and their CanExecute lets bound controls pick up commands
+        /// whose CanExecute depends on the replaced container.
         /// </summary>
-        public Settings.FridgeContainer FridgeItem { get => _fridgeItem; set { _fridgeItem = value; OnPropertyChanged("FridgeItem"); OnPropertyChanged("SaveCommand"); OnPropertyChanged("AddShareCommand"); OnPropertyChanged("AddFridgeTrayCommand"); } }
+        public Settings.FridgeContainer FridgeItem { get => _fridgeItem; set { _fridgeItem = value; OnPropertyChanged("FridgeItem"); OnPropertyChanged("SaveCommand"); OnPropertyChanged("AddShareCommand"); OnPropertyChanged("AddFridgeTrayCommand"); foreach (var command in new[] { _saveCommand, _addShareCommand, _addFridgeTrayCommand }) ((Command)command).ChangeCanExecute(); } }
         public List<FridgeTrayContainer> FridgeTrayItems { get => _fridgeTrayItems; set { _fridgeTrayItems = value; OnPropertyChanged("FridgeTrayItems"); OnPropertyChanged("AreTraysAvailable"); } }
         public List<Share.ShareContainer> SharedUsers { get => _sharedUsers; set { _sharedUsers = value; OnPropertyChanged("SharedUsers"); } }
         public bool IsLoading { get => _isLoading; set { _isLoading = value; OnPropertyChanged("IsLoading"); OnPropertyChanged("AreTraysAvailable"); } }
@@ -128,13 +128,13 @@ namespace Foodmanager.ViewModels.Fridges
 
                     // IsNew is carried over so CanManageOrIsNew still holds for the tray editor.
                     FridgeItem = new Settings.FridgeContainer(fridgeItem, this) { IsNew = _fridgeItem.IsNew };
-                });
+                }, ex => UserDialogs.Instance.Alert(AppResources.SomethingWentWrongErrorMsg));
             }
             
 
-            // Only a validation failure blocks navigation; the tray page also opens after other
-            // errors from the add call.
-            if (!validationFailed)
+            // A validation failure or a failed add call blocks navigation, since the tray needs the
+            // stored fridge's Id.
+            if (!validationFailed && _fridgeItem.Model.Id != Guid.Empty)
             {
                 await _navigation.PushAsync(new EditPage(new SolviRo.Foodmanager.FridgeTrayModel { FridgeId = _fridgeItem.Model.Id }, _fridgeItem.CanManageOrIsNew));
             }
