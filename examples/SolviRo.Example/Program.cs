@@ -38,7 +38,7 @@ namespace SolviRo.Example
 
         public static void Main()
         {
-            var layer = new WincoolerBusinessLayer(new DemoAesCipher(), GalnotoDeviceType.WineCooler);
+            var layer = new WineCoolerBusinessLayer(new DemoAesCipher(), GalnotoDeviceType.WineCooler);
             Console.WriteLine("Set zone 1 to 12 °C: " + layer.SetTemperature1(12, true));
 
             var message = GalnotoDataMessage.FromJsonString<GalnotoDataMessage>(DeviceStatus);

@@ -46,7 +46,7 @@ namespace Foodmanager.Tests.SolviRo
         [Fact]
         public void WineCoolerCommandsEncryptOnlyTheirSettings()
         {
-            var layer = new WincoolerBusinessLayer(Cipher, GalnotoDeviceType.WineCoolerTwoIndepentendZones);
+            var layer = new WineCoolerBusinessLayer(Cipher, GalnotoDeviceType.WineCoolerTwoIndepentendZones);
 
             var (msg, payload) = MarkingCipher.Open(layer.SetAreaState(2, true, false, 14, false));
             AssertEnvelope(msg, 1002, 2016, "1.2");
@@ -206,11 +206,11 @@ namespace Foodmanager.Tests.SolviRo
         {
             if (zones == 0)
             {
-                Assert.Throws<ArgumentException>(() => new WincoolerBusinessLayer(Cipher, deviceType));
+                Assert.Throws<ArgumentException>(() => new WineCoolerBusinessLayer(Cipher, deviceType));
                 return;
             }
 
-            var layer = new WincoolerBusinessLayer(Cipher, deviceType);
+            var layer = new WineCoolerBusinessLayer(Cipher, deviceType);
             Assert.Equal(zones, layer.Zones);
             Func<string>[] zoneTwo =
             {

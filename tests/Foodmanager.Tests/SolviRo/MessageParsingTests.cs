@@ -41,7 +41,7 @@ namespace Foodmanager.Tests.SolviRo
         {
             static string Envelope(int type) => "{\"DeviceTypeId\":1,\"MessageTypeId\":" + type + ",\"Version\":\"1.0\",\"Payload\":\"\"}";
 
-            Assert.Equal(WineCoolerMessageType.SetAreaState, GalnotoDataMessage.FromJsonString<WinecoolerDataMessage>(Envelope(2016)).Type);
+            Assert.Equal(WineCoolerMessageType.SetAreaState, GalnotoDataMessage.FromJsonString<WineCoolerDataMessage>(Envelope(2016)).Type);
             Assert.Equal(SmartMwoMessageType.CookingFinished, GalnotoDataMessage.FromJsonString<SmartMwoDataMessage>(Envelope(2003)).Type);
             Assert.Equal(SmartSousVideMessageType.TargetTemperatureReached,
                 GalnotoDataMessage.FromJsonString<SmartSousVideDataMessage>(Envelope(2005)).Type);

@@ -26,9 +26,9 @@ namespace Foodmanager.Tests.SolviRo
             Assert.Equal(new[] { 1, 2 }, cooler.Keys);
             Assert.Equal("SolviRo.Enums.CoolerShareControlLevel.ViewOnly", cooler[1]);
 
-            Assert.Equal(FoodManagerFridgeControlLevel.AllowUsing, FridgecontrolLevelResolver.GetControlRights(2));
-            Assert.Equal(4, FridgecontrolLevelResolver.GetMapping().Count);
-            var fridge = FridgecontrolLevelResolver.GetMappingForUI();
+            Assert.Equal(FoodManagerFridgeControlLevel.AllowUsing, FridgeControlLevelResolver.GetControlRights(2));
+            Assert.Equal(4, FridgeControlLevelResolver.GetMapping().Count);
+            var fridge = FridgeControlLevelResolver.GetMappingForUI();
             Assert.Equal(new[] { 1, 2, 3 }, fridge.Keys);
             Assert.Equal("SolviRo.Enums.FoodManagerFridgeControlLevel.AllowManage", fridge[3]);
         }

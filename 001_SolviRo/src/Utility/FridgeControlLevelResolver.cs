@@ -10,7 +10,7 @@ namespace SolviRo.Utility
     /// Resolves food-manager fridge share levels in the same way that DeviceControlLevelResolver
     /// does for other devices.
     /// </summary>
-    public static class FridgecontrolLevelResolver
+    public static class FridgeControlLevelResolver
     {
         /// <summary>
         /// Returns the enum value itself, not the qualified name string.

@@ -9,7 +9,7 @@ namespace SolviRo.Winecooler
     /// <summary>
     /// Describes the BusinessLayer that is able to build valid messages for each winecooler protocol supported.
     /// </summary>
-    public sealed class WincoolerBusinessLayer : BusinessLayerBase, IGalnotoBusinessLayer
+    public sealed class WineCoolerBusinessLayer : BusinessLayerBase, IGalnotoBusinessLayer
     {
         /// <summary>
         /// The cipher and device type are taken from the base after it has run its own checks on
@@ -26,7 +26,7 @@ namespace SolviRo.Winecooler
         /// <param name="cipher">The <see cref="IAesCipher"/> used for securing confidential data of galnoto messages.</param>
         /// <param name="deviceType">The <see cref="GalnotoDeviceType"/>.</param>
         /// <exception cref="ArgumentNullException">When parameter cipher is <code>null</code>.</exception>
-        public WincoolerBusinessLayer(IAesCipher cipher, GalnotoDeviceType deviceType) : base(cipher, deviceType, "1.2")
+        public WineCoolerBusinessLayer(IAesCipher cipher, GalnotoDeviceType deviceType) : base(cipher, deviceType, "1.2")
         {
             this._cipher = base.Cipher;
             this._typeToUse = base.DeviceType;
@@ -58,7 +58,7 @@ namespace SolviRo.Winecooler
         {
             // Plain commands carry an empty payload; only temperature and area-state messages
             // encrypt a payload.
-            WinecoolerDataMessage msg = new WinecoolerDataMessage()
+            WineCoolerDataMessage msg = new WineCoolerDataMessage()
             {
                 MessageTypeId = (int)WineCoolerMessageType.Power1On,
                 Payload = string.Empty,
@@ -76,7 +76,7 @@ namespace SolviRo.Winecooler
         /// </summary>
         public string Power1Off()
         {
-            WinecoolerDataMessage msg = new WinecoolerDataMessage()
+            WineCoolerDataMessage msg = new WineCoolerDataMessage()
             {
                 MessageTypeId = (int)WineCoolerMessageType.Power1Off,
                 Payload = string.Empty,
@@ -101,7 +101,7 @@ namespace SolviRo.Winecooler
                 throw new InvalidOperationException("Operation not supported with current device type");
             }
            
-            WinecoolerDataMessage msg = new WinecoolerDataMessage()
+            WineCoolerDataMessage msg = new WineCoolerDataMessage()
             {
                 MessageTypeId = (int)WineCoolerMessageType.Power2On,
                 Payload = string.Empty, 
@@ -122,7 +122,7 @@ namespace SolviRo.Winecooler
                 throw new InvalidOperationException("Operation not supported with current device type");
             }
 
-            WinecoolerDataMessage msg = new WinecoolerDataMessage()
+            WineCoolerDataMessage msg = new WineCoolerDataMessage()
             {
                 MessageTypeId = (int)WineCoolerMessageType.Power2Off,
                 Payload = string.Empty,
@@ -140,7 +140,7 @@ namespace SolviRo.Winecooler
         /// </summary>
         public string Light1On()
         {
-            WinecoolerDataMessage msg = new WinecoolerDataMessage()
+            WineCoolerDataMessage msg = new WineCoolerDataMessage()
             {
                 MessageTypeId = (int)WineCoolerMessageType.Light1On,
                 Payload = string.Empty,
@@ -156,7 +156,7 @@ namespace SolviRo.Winecooler
         /// </summary>
         public string Light1Off()
         {
-            WinecoolerDataMessage msg = new WinecoolerDataMessage()
+            WineCoolerDataMessage msg = new WineCoolerDataMessage()
             {
                 MessageTypeId = (int)WineCoolerMessageType.Light1Off,
                 Payload = string.Empty,
@@ -180,7 +180,7 @@ namespace SolviRo.Winecooler
                 throw new InvalidOperationException("Operation not supported with current device type");
             }
 
-            WinecoolerDataMessage msg = new WinecoolerDataMessage()
+            WineCoolerDataMessage msg = new WineCoolerDataMessage()
             {
                 MessageTypeId = (int)WineCoolerMessageType.Light2On,
                 Payload = string.Empty,
@@ -201,7 +201,7 @@ namespace SolviRo.Winecooler
                 throw new InvalidOperationException("Operation not supported with current device type");
             }
 
-            WinecoolerDataMessage msg = new WinecoolerDataMessage()
+            WineCoolerDataMessage msg = new WineCoolerDataMessage()
             {
                 MessageTypeId = (int)WineCoolerMessageType.Light2Off,
                 Payload = string.Empty,
@@ -219,7 +219,7 @@ namespace SolviRo.Winecooler
         /// </summary>
         public string IncreaseT1()
         {
-            WinecoolerDataMessage msg = new WinecoolerDataMessage()
+            WineCoolerDataMessage msg = new WineCoolerDataMessage()
             {
                 MessageTypeId = (int)WineCoolerMessageType.IncreaseT1,
                 Payload = string.Empty,
@@ -235,7 +235,7 @@ namespace SolviRo.Winecooler
         /// </summary>
         public string DecreaseT1()
         {
-            WinecoolerDataMessage msg = new WinecoolerDataMessage()
+            WineCoolerDataMessage msg = new WineCoolerDataMessage()
             {
                 MessageTypeId = (int)WineCoolerMessageType.DecreaseT1,
                 Payload = string.Empty,
@@ -258,7 +258,7 @@ namespace SolviRo.Winecooler
                 throw new InvalidOperationException("Operation not supported with current device type");
             }
 
-            WinecoolerDataMessage msg = new WinecoolerDataMessage()
+            WineCoolerDataMessage msg = new WineCoolerDataMessage()
             {
                 MessageTypeId = (int)WineCoolerMessageType.IncreaseT2,
                 Payload = string.Empty,
@@ -279,7 +279,7 @@ namespace SolviRo.Winecooler
                 throw new InvalidOperationException("Operation not supported with current device type");
             }
 
-            WinecoolerDataMessage msg = new WinecoolerDataMessage()
+            WineCoolerDataMessage msg = new WineCoolerDataMessage()
             {
                 MessageTypeId = (int)WineCoolerMessageType.DecreaseT2,
                 Payload = string.Empty,
@@ -297,7 +297,7 @@ namespace SolviRo.Winecooler
         /// </summary>
         public string SetUnitCelsius()
         {
-            WinecoolerDataMessage msg = new WinecoolerDataMessage()
+            WineCoolerDataMessage msg = new WineCoolerDataMessage()
             {
                 MessageTypeId = (int)WineCoolerMessageType.SetUnitCelsius,
                 Payload = string.Empty,
@@ -313,7 +313,7 @@ namespace SolviRo.Winecooler
         /// </summary>
         public string SetUnitFahrenheit()
         {
-            WinecoolerDataMessage msg = new WinecoolerDataMessage()
+            WineCoolerDataMessage msg = new WineCoolerDataMessage()
             {
                 MessageTypeId = (int)WineCoolerMessageType.SetUnitFahrenheit,
                 Payload = string.Empty,
@@ -346,7 +346,7 @@ namespace SolviRo.Winecooler
             // decrypt before it parses the JSON.
             string encryptedPayload = _cipher.EncryptString(payloadAsString);
 
-            WinecoolerDataMessage msg = new WinecoolerDataMessage()
+            WineCoolerDataMessage msg = new WineCoolerDataMessage()
             {
                 MessageTypeId = (int)WineCoolerMessageType.SetTemperature1,
                 Payload = encryptedPayload,
@@ -379,7 +379,7 @@ namespace SolviRo.Winecooler
             string payloadAsString = payload.ToJsonString();
             string encryptedPayload = _cipher.EncryptString(payloadAsString);
 
-            WinecoolerDataMessage msg = new WinecoolerDataMessage()
+            WineCoolerDataMessage msg = new WineCoolerDataMessage()
             {
                 MessageTypeId = (int)WineCoolerMessageType.SetTemperature2,
                 Payload = encryptedPayload, 
@@ -411,7 +411,7 @@ namespace SolviRo.Winecooler
             string payloadAsString = payload.ToJsonString();
             string encryptedPayload = _cipher.EncryptString(payloadAsString);
 
-            WinecoolerDataMessage msg = new WinecoolerDataMessage()
+            WineCoolerDataMessage msg = new WineCoolerDataMessage()
             {
                 MessageTypeId = (int)WineCoolerMessageType.SetAreaState,
                 Payload = encryptedPayload, 
@@ -429,7 +429,7 @@ namespace SolviRo.Winecooler
         /// </summary>
         public string OnlineNotification()
         {
-            WinecoolerDataMessage msg = new WinecoolerDataMessage()
+            WineCoolerDataMessage msg = new WineCoolerDataMessage()
             {
                 MessageTypeId = (int)GalnotoDataMessageType.OnlineNotification,
                 Payload = string.Empty, 
@@ -447,7 +447,7 @@ namespace SolviRo.Winecooler
         /// </summary>
         public string OfflineNotification()
         {
-            WinecoolerDataMessage msg = new WinecoolerDataMessage()
+            WineCoolerDataMessage msg = new WineCoolerDataMessage()
             {
                 MessageTypeId = (int)GalnotoDataMessageType.OfflineNotification,
                 Payload = string.Empty, 

@@ -8,7 +8,7 @@ namespace SolviRo.Winecooler
     /// <summary>
     /// Describes a galnoto winecooler azure iot communication protocol data message.
     /// </summary>
-    public class WinecoolerDataMessage : GalnotoDataMessage
+    public class WineCoolerDataMessage : GalnotoDataMessage
     {
         /// <summary>
         /// Gets a strongly typed enum <see cref="WineCoolerMessageType"/> for the <see cref="GalnotoDataMessage.MessageTypeId"/> property.
