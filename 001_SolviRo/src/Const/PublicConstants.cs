@@ -12,10 +12,10 @@ namespace SolviRo.Const
         /// Endpoints ending in a query key such as "userId=" or "shareToken=" expect the caller to
         /// append the raw value, so that value must already be URL-safe.
         /// </summary>
-        public const string UserImageEnpoint =
+        public const string UserImageEndpoint =
             "https://api.smartkitchen.example/api/v1/UserImage/GetUserImage?userId=";
 
-        public const string UserImageThumbnailEnpoint =
+        public const string UserImageThumbnailEndpoint =
             "https://api.smartkitchen.example/api/v1/UserImage/GetUserImageThumbnail?userId=";
 
         public const string FoodItemImageEndpoint =

@@ -100,7 +100,7 @@ namespace SolviRo.Const
         /// <param name="language">The <see cref="TutorialLanguage" /> to use, e.g. <see cref="TutorialLanguage" />.</param>
         /// <param name="appOperatingSystem">Operating system of the consuming device e.g. IOS or Android</param>
         /// <returns>The formated link (string)</returns>
-        public static string GetFoodMangerTutorialOverview(TutorialLanguage language, AppOperatingSystem appOperatingSystem)
+        public static string GetFoodManagerTutorialOverview(TutorialLanguage language, AppOperatingSystem appOperatingSystem)
         {
             var lang = string.Empty;
             var aos = string.Empty;

@@ -17,7 +17,7 @@ namespace SolviRo.Utility
         /// </summary>
         public static FoodManagerFridgeControlLevel GetControlRights(int controlLevel)
         {
-            return GetEnumByControllLevel(controlLevel);
+            return GetEnumByControlLevel(controlLevel);
         }
 
         public static Dictionary<int, string> GetMapping()
@@ -49,7 +49,7 @@ namespace SolviRo.Utility
                      $".{t.ToString()}");
         }
 
-        private static FoodManagerFridgeControlLevel GetEnumByControllLevel(int controlLevel)
+        private static FoodManagerFridgeControlLevel GetEnumByControlLevel(int controlLevel)
         {
             return EnumHelper.GetEnumValue<FoodManagerFridgeControlLevel>(controlLevel);
         }

@@ -59,9 +59,9 @@ namespace EvleRel.Views.WebContent
             // well.
             var tutorialLink = EvleRel.App switch
             {
-                GalnotoApplication.FoodManager => TutorialLinks.GetFoodMangerTutorialOverview(ContentHelper.Language, ContentHelper.OperatingSystem),
+                GalnotoApplication.FoodManager => TutorialLinks.GetFoodManagerTutorialOverview(ContentHelper.Language, ContentHelper.OperatingSystem),
                 GalnotoApplication.ControlApp => TutorialLinks.GetControlAppTutorialOverview(ContentHelper.Language, ContentHelper.OperatingSystem),
-                GalnotoApplication.WineAndBarManager => TutorialLinks.GetFoodMangerTutorialOverview(ContentHelper.Language, ContentHelper.OperatingSystem),
+                GalnotoApplication.WineAndBarManager => TutorialLinks.GetFoodManagerTutorialOverview(ContentHelper.Language, ContentHelper.OperatingSystem),
             };
 
             return new WebPage(LocalizationService.Instance["RegisterHelpLabel"], tutorialLink, showLogo);
