@@ -62,15 +62,15 @@ namespace SolviRo.Attributes
 
             var password = property.GetValue(validationContext.ObjectInstance, null)?.ToString();
 
-            var commingPassword = value.ToString();
+            var incomingPassword = value.ToString();
 
             // An empty confirmation fails even if the compared password is also empty.
-            if (string.IsNullOrEmpty(commingPassword))
+            if (string.IsNullOrEmpty(incomingPassword))
                 return new ValidationResult(FormatErrorMessage(validationContext.DisplayName), new List<string>() { validationContext.DisplayName });
 
             // Comparison is ordinal and case-sensitive via string equality; with trimming setters,
             // surrounding whitespace never causes a mismatch.
-            if (!object.Equals(commingPassword, password))
+            if (!object.Equals(incomingPassword, password))
                 return new ValidationResult(FormatErrorMessage(validationContext.DisplayName), new List<string>() { validationContext.DisplayName });
 
             // Returning null is treated by DataAnnotations the same as ValidationResult.Success.

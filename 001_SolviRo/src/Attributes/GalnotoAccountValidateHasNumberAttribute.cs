@@ -26,11 +26,11 @@ namespace SolviRo.Attributes
 
             try
             {
-                var foo = Convert.ToString(value);
+                var asStr = Convert.ToString(value);
 
                 // Char.IsNumber accepts any Unicode numeric character, not just ASCII 0-9, so
                 // fullwidth or superscript digits also satisfy the rule.
-                if (foo.Any(c => Char.IsNumber(c)))
+                if (asStr.Any(c => Char.IsNumber(c)))
                 {
                     return ValidationResult.Success;
                 }

@@ -25,11 +25,11 @@ namespace SolviRo.Attributes
 
             try
             {
-                var foo = Convert.ToString(value);
+                var asStr = Convert.ToString(value);
 
                 // Char.IsLower covers all Unicode lowercase letters, so "ß" or "é" count as well
                 // as a-z.
-                if (foo.Any(c => Char.IsLower(c)))
+                if (asStr.Any(c => Char.IsLower(c)))
                 {
                     return ValidationResult.Success;
                 }

@@ -23,11 +23,11 @@ namespace SolviRo.Attributes
 
             try
             {
-                var foo = Convert.ToString(value);
+                var asStr = Convert.ToString(value);
 
                 // Strictly greater than 7, so the minimum accepted length is 8 UTF-16 code units;
                 // "Abcdef1!" (8) passes, "Abcde1!" (7) fails.
-                if (foo.Length > 7)
+                if (asStr.Length > 7)
                 {
                     return ValidationResult.Success;
                 }

@@ -24,11 +24,11 @@ namespace SolviRo.Attributes
 
             try
             {
-                var foo = Convert.ToString(value);
+                var asStr = Convert.ToString(value);
 
                 // Any character that is neither a letter nor a digit counts, including spaces and
                 // punctuation; the IsSymbol test adds nothing beyond that.
-                if (foo.Any(c => Char.IsSymbol(c) || !Char.IsLetterOrDigit(c)))
+                if (asStr.Any(c => Char.IsSymbol(c) || !Char.IsLetterOrDigit(c)))
                 {
                     return ValidationResult.Success;
                 }

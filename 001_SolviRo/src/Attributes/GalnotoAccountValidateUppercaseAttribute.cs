@@ -25,10 +25,10 @@ namespace SolviRo.Attributes
 
             try
             {
-                var foo = Convert.ToString(value);
+                var asStr = Convert.ToString(value);
 
                 // Char.IsUpper covers all Unicode uppercase letters, not only A-Z.
-                if (foo.Any(c => Char.IsUpper(c)))
+                if (asStr.Any(c => Char.IsUpper(c)))
                 {
                     return ValidationResult.Success;
                 }

@@ -21,11 +21,7 @@ namespace SolviRo.Attributes
 		    if (value == null)
 			    return false;
 
-		    var obj = value.ToString();
-		    var rg = CreateValidEmailRegex();
-		    var result  = rg.IsMatch(obj);
-
-		    return result;
+		    return CreateValidEmailRegex().IsMatch(value.ToString());
 	    }
 
 	    /// <summary>

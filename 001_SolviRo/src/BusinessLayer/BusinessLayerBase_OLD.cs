@@ -58,15 +58,14 @@ namespace SolviRo.BusinessLayer
             var cmp =
                 new CommonWifiConnectionInformationMessage() { Ssid = ssid, PreSharedKey = preSharedKey, UniqueApiToken = uniqueApiToken };
 
-            // The payload JSON is encrypted before it is put into the message; the variable name
-            // notwithstanding, this line still holds plain text.
-            var encryptedPayload = cmp.ToJsonString();
-            var content = _cipher.EncryptString(encryptedPayload);
+            // The payload JSON is encrypted before it is put into the message.
+            var payloadAsString = cmp.ToJsonString();
+            var encryptedPayload = _cipher.EncryptString(payloadAsString);
 
             var dataMessage = new GalnotoDataMessage
             {
                 MessageTypeId = (int)GalnotoDataMessageType.WifiConnectionInformation,
-                Payload = content,
+                Payload = encryptedPayload,
                 Version = this._currentProtocolVersion,
                 DeviceTypeId = (int)this._deviceType
             };
@@ -78,13 +77,13 @@ namespace SolviRo.BusinessLayer
         {
             var cmp = new CommonSendPairingCode() { PairingCode = pairingCode };
 
-            var encryptedPayload = cmp.ToJsonString();
-            var content = _cipher.EncryptString(encryptedPayload);
+            var payloadAsString = cmp.ToJsonString();
+            var encryptedPayload = _cipher.EncryptString(payloadAsString);
 
             var dataMessage = new GalnotoDataMessage
             {
                 MessageTypeId = (int)GalnotoDataMessageType.SendPairingCode,
-                Payload = content,
+                Payload = encryptedPayload,
                 Version = this._currentProtocolVersion,
                 DeviceTypeId = (int)this._deviceType
             };

@@ -26,60 +26,52 @@ namespace SolviRo.Device
         {
             if(deviceType == GalnotoDeviceType.WineCooler)
             {
-                if (errorTypeId == 1)
+                if (errorTypeId == (int)DeviceErrorType.NetworkError)
                 {
                     NetworkErrors networkError = EnumHelper.GetEnumValue<NetworkErrors>(errorId);
 
-                    string string0 = networkError.GetType().Namespace.ToString();
-                    string string1 = networkError.GetType().Name;
-                    string string2 = networkError.ToString();
+                    string enumNamespace = networkError.GetType().Namespace;
+                    string enumName = networkError.GetType().Name;
+                    string memberName = networkError.ToString();
 
                     // The result is a key of the form namespace.EnumType.Member, for example
                     // "<namespace>.NetworkErrors.<member>". Renaming an enum, its namespace or a
                     // member changes these keys.
-                    string errorResolved = string.Format("{0}.{1}.{2}", string0, string1, string2);
-
-                    return errorResolved;
-                } else if (errorTypeId == 2)
+                    return string.Format("{0}.{1}.{2}", enumNamespace, enumName, memberName);
+                } else if (errorTypeId == (int)DeviceErrorType.DeviceError)
                 {
                     WineCoolerDeviceError deviceError = EnumHelper.GetEnumValue<WineCoolerDeviceError>(errorId);
 
-                    string string0 = deviceError.GetType().Namespace.ToString();
-                    string string1 = deviceError.GetType().Name;
-                    string string2 = deviceError.ToString();
+                    string enumNamespace = deviceError.GetType().Namespace;
+                    string enumName = deviceError.GetType().Name;
+                    string memberName = deviceError.ToString();
 
-                    string errorResolved = string.Format("{0}.{1}.{2}", string0, string1, string2);
-
-                    return errorResolved;
+                    return string.Format("{0}.{1}.{2}", enumNamespace, enumName, memberName);
                 }
             }
             else if (deviceType == GalnotoDeviceType.SmartSousVide)
             {
-                if (errorTypeId == 1)
+                if (errorTypeId == (int)DeviceErrorType.NetworkError)
                 {
                     NetworkErrors networkError = EnumHelper.GetEnumValue<NetworkErrors>(errorId);
 
-                    string string0 = networkError.GetType().Namespace.ToString();
-                    string string1 = networkError.GetType().Name;
-                    string string2 = networkError.ToString();
+                    string enumNamespace = networkError.GetType().Namespace;
+                    string enumName = networkError.GetType().Name;
+                    string memberName = networkError.ToString();
 
-                    string errorResolved = string.Format("{0}.{1}.{2}", string0, string1, string2);
-
-                    return errorResolved;
+                    return string.Format("{0}.{1}.{2}", enumNamespace, enumName, memberName);
                 }
-                else if (errorTypeId == 2)
+                else if (errorTypeId == (int)DeviceErrorType.DeviceError)
                 {
                     // The same scheme as the wine cooler, but device errors resolve against
                     // SousVideDeviceError.
                     SousVideDeviceError deviceError = EnumHelper.GetEnumValue<SousVideDeviceError>(errorId);
 
-                    string string0 = deviceError.GetType().Namespace.ToString();
-                    string string1 = deviceError.GetType().Name;
-                    string string2 = deviceError.ToString();
+                    string enumNamespace = deviceError.GetType().Namespace;
+                    string enumName = deviceError.GetType().Name;
+                    string memberName = deviceError.ToString();
 
-                    string errorResolved = string.Format("{0}.{1}.{2}", string0, string1, string2);
-
-                    return errorResolved;
+                    return string.Format("{0}.{1}.{2}", enumNamespace, enumName, memberName);
                 }
             }
 

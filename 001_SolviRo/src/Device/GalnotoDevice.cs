@@ -14,7 +14,7 @@ namespace SolviRo.Device
     {
         #region Private Members
         private string _deviceName;
-        private string _deviceid;
+        private string _deviceId;
         private string _additionalInformation;
         #endregion
 
@@ -29,8 +29,8 @@ namespace SolviRo.Device
 
         public string DeviceId
         {
-            get => _deviceid?.Trim();
-            set => _deviceid = value?.Trim();
+            get => _deviceId?.Trim();
+            set => _deviceId = value?.Trim();
         }
 
         /// <summary>

@@ -41,9 +41,9 @@ namespace SolviRo.Foodmanager
         /// Guid.Empty is ignored and FoodItemImageUri keeps its previous value. A non-empty Guid
         /// always gives a non-empty string, so the inner whitespace check never fails.
         /// </summary>
-        public void SetFoodItemImageUri(Guid GuidToUse) {
-            if (GuidToUse != Guid.Empty) {
-                var id = GuidToUse.ToString();
+        public void SetFoodItemImageUri(Guid imageId) {
+            if (imageId != Guid.Empty) {
+                var id = imageId.ToString();
                 var foodItemImageBasicAddress = "https://images.kitchenhub.example/api/FoodItemImage/GetFoodItemImage?imageId=";
                 if (!string.IsNullOrWhiteSpace(id)) {
                     // The interpolation yields the base address followed by "{0}", which

@@ -37,21 +37,21 @@ namespace SolviRo.License
                 languageShortcut = "en";
             }
 
-            LicenseLanguage responsLanguage;
+            LicenseLanguage responseLanguage;
 
             try
             {
                 // FirstOrDefault on a dictionary does not throw for a missing key; it returns
                 // default(LicenseLanguage), so the catch is not what handles unknown shortcuts.
                 var result = Shortcuts.FirstOrDefault(x => x.Value.Equals(languageShortcut));
-                responsLanguage = result.Key;
+                responseLanguage = result.Key;
             }
             catch (System.Exception)
             {
-                responsLanguage = LicenseLanguage.English;
+                responseLanguage = LicenseLanguage.English;
             }
 
-            return responsLanguage;
+            return responseLanguage;
         }
     }
 }

@@ -387,7 +387,7 @@ namespace SolviRo.SmartMwo
 
         public string RequestImageList()
         {
-            var payload = new SmartMwoDataMessage
+            var message = new SmartMwoDataMessage
             {
                 MessageTypeId = (int) SmartMwoMessageType.RequestImageList,
                 Payload = string.Empty,
@@ -395,7 +395,7 @@ namespace SolviRo.SmartMwo
                 DeviceTypeId = (int) _typeToUse                
             };
 
-            return payload.ToJsonString();
+            return message.ToJsonString();
         }
 
 
@@ -413,7 +413,7 @@ namespace SolviRo.SmartMwo
             var payloadAsString = JsonConvert.SerializeObject(images);
             var encryptedPayload = _cipher.EncryptString(payloadAsString);
 
-            var payload = new SmartMwoDataMessage
+            var message = new SmartMwoDataMessage
             {
                 MessageTypeId = (int) SmartMwoMessageType.ImageListResponse,
                 Payload = encryptedPayload,
@@ -421,7 +421,7 @@ namespace SolviRo.SmartMwo
                 DeviceTypeId = (int) _typeToUse
             };
 
-            return payload.ToJsonString();
+            return message.ToJsonString();
         }
 
 
@@ -435,7 +435,7 @@ namespace SolviRo.SmartMwo
             var payloadAsString = req.ToJsonString();
             var encryptedPayload = _cipher.EncryptString(payloadAsString);
 
-            var payload = new SmartMwoDataMessage
+            var message = new SmartMwoDataMessage
             {
                 MessageTypeId = (int)SmartMwoMessageType.GetImageChunk,
                 Payload = encryptedPayload,
@@ -443,7 +443,7 @@ namespace SolviRo.SmartMwo
                 DeviceTypeId = (int)_typeToUse
             };
 
-            return payload.ToJsonString();
+            return message.ToJsonString();
         }
 
 
@@ -479,7 +479,7 @@ namespace SolviRo.SmartMwo
             var payloadAsString = req.ToJsonString();
             var encryptedPayload = _cipher.EncryptString(payloadAsString);
 
-            var payload = new SmartMwoDataMessage
+            var message = new SmartMwoDataMessage
             {
                 MessageTypeId = (int) SmartMwoMessageType.TriggerImageRefresh,
                 Payload = encryptedPayload,
@@ -487,13 +487,13 @@ namespace SolviRo.SmartMwo
                 DeviceTypeId =  (int) _typeToUse
             };
 
-            return payload.ToJsonString();
+            return message.ToJsonString();
         }
 
 
         public string RequestStoredImagesList()
         {
-            var payload = new SmartMwoDataMessage
+            var message = new SmartMwoDataMessage
             {
                 MessageTypeId = (int) SmartMwoMessageType.RequestStoredImagesList,
                 Payload = string.Empty,
@@ -501,13 +501,13 @@ namespace SolviRo.SmartMwo
                 DeviceTypeId = (int) _typeToUse
             };
 
-            return payload.ToJsonString();
+            return message.ToJsonString();
         }
 
 
         public string StoredImagesListResponse()
         {
-            var payload = new SmartMwoDataMessage
+            var message = new SmartMwoDataMessage
             {
                 MessageTypeId = (int) SmartMwoMessageType.StoredImagesListResponse,
                 Payload = string.Empty,
@@ -515,7 +515,7 @@ namespace SolviRo.SmartMwo
                 DeviceTypeId = (int) _typeToUse
             };
 
-            return payload.ToJsonString();
+            return message.ToJsonString();
         }
 
 
@@ -535,7 +535,7 @@ namespace SolviRo.SmartMwo
 
         public string ImageRefreshFailed()
         {
-            var messages = new SmartMwoDataMessage
+            var message = new SmartMwoDataMessage
             {
                 MessageTypeId = (int) SmartMwoMessageType.ImageRefreshFailed,
                 Payload = string.Empty,
@@ -543,7 +543,7 @@ namespace SolviRo.SmartMwo
                 DeviceTypeId = (int) _typeToUse
             };
 
-            return messages.ToJsonString();
+            return message.ToJsonString();
         }
     }
 }

@@ -10,12 +10,11 @@ namespace SolviRo.SmartMwo
         /// </summary>
         public static string GetMwoProgramNameById(int id)
         {
-            var gg = SmartMwoConsts.MwoPrograms.Where(x => x.Key == id);
+            var matchingPrograms = SmartMwoConsts.MwoPrograms.Where(x => x.Key == id);
 
-            if (gg.Any())
+            if (matchingPrograms.Any())
             {
-                var programName = gg.First().Value;
-                return programName;
+                return matchingPrograms.First().Value;
             }
 
             return string.Empty;
