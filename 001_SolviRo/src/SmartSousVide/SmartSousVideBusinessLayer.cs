@@ -141,12 +141,12 @@ namespace SolviRo.SmartSousVide
         private String SetTemperature(int temperature, int temperatureUnit)
         {
             // Unit 0 means Celsius and unit 1 means Fahrenheit; any other value is rejected.
-            if (temperatureUnit == 0)
+            if (temperatureUnit == (int)SmartSousVideTemperatureUnit.Celsius)
             {
                 if (temperature < 0) throw new ArgumentOutOfRangeException("temperatue", "temperature out of range");
                 if (temperature > 900) throw new ArgumentOutOfRangeException("temperatue", "temperature out of range");
             }
-            else if (temperatureUnit == 1)
+            else if (temperatureUnit == (int)SmartSousVideTemperatureUnit.Fahrenheit)
             {
                 if (temperature < 320) throw new ArgumentOutOfRangeException("temperatue", "temperature out of range");
                 if (temperature > 1940) throw new ArgumentOutOfRangeException("temperatue", "temperature out of range");
@@ -160,8 +160,7 @@ namespace SolviRo.SmartSousVide
                 TemperatureUnit = temperatureUnit
             };
             string message_as_json = message.ToJsonString();
-            SmartSousVideDataMessage returnMessage = CreateCustomMessage(SmartSousVideMessageType.SetTemperature, message_as_json);
-            return returnMessage.ToJsonString();
+            return CreateCustomMessage(SmartSousVideMessageType.SetTemperature, message_as_json).ToJsonString();
         }
 
         /// <summary>
@@ -170,15 +169,15 @@ namespace SolviRo.SmartSousVide
         /// </summary>
         public String SetTemperature(float targetTemperature, int temperatureUnit)
         {
-            if (temperatureUnit == 0)
+            if (temperatureUnit == (int)SmartSousVideTemperatureUnit.Celsius)
             {
-                if (targetTemperature < 0) throw new ArgumentOutOfRangeException("targetTemperature", "targetTemperature out of range");
-                if (targetTemperature > 90) throw new ArgumentOutOfRangeException("targetTemperature", "targetTemperature out of range");
+                if (targetTemperature < SousVideConsts.TemperatureMinCelsius) throw new ArgumentOutOfRangeException("targetTemperature", "targetTemperature out of range");
+                if (targetTemperature > SousVideConsts.TemperatureMaxCelsius) throw new ArgumentOutOfRangeException("targetTemperature", "targetTemperature out of range");
             }
-            else if (temperatureUnit == 1)
+            else if (temperatureUnit == (int)SmartSousVideTemperatureUnit.Fahrenheit)
             {
-                if (targetTemperature < 32) throw new ArgumentOutOfRangeException("targetTemperature", "targetTemperature out of range");
-                if (targetTemperature > 194) throw new ArgumentOutOfRangeException("targetTemperature", "targetTemperature out of range");
+                if (targetTemperature < SousVideConsts.TemperatureMinFahrenheit) throw new ArgumentOutOfRangeException("targetTemperature", "targetTemperature out of range");
+                if (targetTemperature > SousVideConsts.TemperatureMaxFahrenheit) throw new ArgumentOutOfRangeException("targetTemperature", "targetTemperature out of range");
             }
             else
             {
@@ -206,15 +205,15 @@ namespace SolviRo.SmartSousVide
         /// </summary>
         public String SetCookingParameters(int timerHours, int timerMinutes, float targetTemperature, int temperatureUnit, bool startCooking)
         {
-            if (temperatureUnit == 0)
+            if (temperatureUnit == (int)SmartSousVideTemperatureUnit.Celsius)
             {
-                if (targetTemperature < 0) throw new ArgumentOutOfRangeException("targetTemperature", "targetTemperature out of range");
-                if (targetTemperature > 90) throw new ArgumentOutOfRangeException("targetTemperature", "targetTemperature out of range");
+                if (targetTemperature < SousVideConsts.TemperatureMinCelsius) throw new ArgumentOutOfRangeException("targetTemperature", "targetTemperature out of range");
+                if (targetTemperature > SousVideConsts.TemperatureMaxCelsius) throw new ArgumentOutOfRangeException("targetTemperature", "targetTemperature out of range");
             }
-            else if (temperatureUnit == 1)
+            else if (temperatureUnit == (int)SmartSousVideTemperatureUnit.Fahrenheit)
             {
-                if (targetTemperature < 32) throw new ArgumentOutOfRangeException("targetTemperature", "targetTemperature out of range");
-                if (targetTemperature > 194) throw new ArgumentOutOfRangeException("targetTemperature", "targetTemperature out of range");
+                if (targetTemperature < SousVideConsts.TemperatureMinFahrenheit) throw new ArgumentOutOfRangeException("targetTemperature", "targetTemperature out of range");
+                if (targetTemperature > SousVideConsts.TemperatureMaxFahrenheit) throw new ArgumentOutOfRangeException("targetTemperature", "targetTemperature out of range");
             }
             else
             {
@@ -228,12 +227,12 @@ namespace SolviRo.SmartSousVide
 
         private String SetCookingParameters(int timerHours, int timerMinutes, int targetTemperature, int temperatureUnit, bool startCooking)
         {
-            if (temperatureUnit == 0)
+            if (temperatureUnit == (int)SmartSousVideTemperatureUnit.Celsius)
             {
                 if (targetTemperature < 0) throw new ArgumentOutOfRangeException("temperatue", "temperature out of range");
                 if (targetTemperature > 900) throw new ArgumentOutOfRangeException("temperatue", "temperature out of range");
             }
-            else if (temperatureUnit == 1)
+            else if (temperatureUnit == (int)SmartSousVideTemperatureUnit.Fahrenheit)
             {
                 if (targetTemperature < 320) throw new ArgumentOutOfRangeException("temperatue", "temperature out of range");
                 if (targetTemperature > 1940) throw new ArgumentOutOfRangeException("temperatue", "temperature out of range");
@@ -254,8 +253,7 @@ namespace SolviRo.SmartSousVide
             };
 
             string payload_as_json = message.ToJsonString();
-            SmartSousVideDataMessage returnMessage = CreateCustomMessage(SmartSousVideMessageType.SetCookingParameters, payload_as_json);
-            return returnMessage.ToJsonString();
+            return CreateCustomMessage(SmartSousVideMessageType.SetCookingParameters, payload_as_json).ToJsonString();
         }
 
         /// <summary>
@@ -274,8 +272,7 @@ namespace SolviRo.SmartSousVide
                 Minutes = minutes
             };
             string message_as_json = message.ToJsonString();
-            SmartSousVideDataMessage returnMessage = CreateCustomMessage(SmartSousVideMessageType.SetTimer, message_as_json);
-            return returnMessage.ToJsonString();
+            return CreateCustomMessage(SmartSousVideMessageType.SetTimer, message_as_json).ToJsonString();
         }
 
         /// <summary>
@@ -283,56 +280,47 @@ namespace SolviRo.SmartSousVide
         /// </summary>
         public String ResetTimer()
         {
-            SmartSousVideDataMessage returnMessage = CreateCustomMessage(SmartSousVideMessageType.ResetTimer, string.Empty);
-            return returnMessage.ToJsonString();
+            return CreateCustomMessage(SmartSousVideMessageType.ResetTimer, string.Empty).ToJsonString();
         }
 
         public String StartCooking()
         {
-            SmartSousVideDataMessage returnMessage = CreateCustomMessage(SmartSousVideMessageType.StartCooking, string.Empty);
-            return returnMessage.ToJsonString();
+            return CreateCustomMessage(SmartSousVideMessageType.StartCooking, string.Empty).ToJsonString();
         }
 
         public String StopCooking()
         {
-            SmartSousVideDataMessage returnMessage = CreateCustomMessage(SmartSousVideMessageType.StopCooking, string.Empty);
-            return returnMessage.ToJsonString();
+            return CreateCustomMessage(SmartSousVideMessageType.StopCooking, string.Empty).ToJsonString();
         }
 
         public String TargetTemperatureReached()
         {
-            SmartSousVideDataMessage returnMessage = CreateCustomMessage(SmartSousVideMessageType.TargetTemperatureReached, string.Empty);
-            return returnMessage.ToJsonString();
+            return CreateCustomMessage(SmartSousVideMessageType.TargetTemperatureReached, string.Empty).ToJsonString();
         }
 
         public String TimerElapsed()
         {
-            SmartSousVideDataMessage returnMessage = CreateCustomMessage(SmartSousVideMessageType.TimerElapsed, string.Empty);
-            return returnMessage.ToJsonString();
+            return CreateCustomMessage(SmartSousVideMessageType.TimerElapsed, string.Empty).ToJsonString();
         }
 
         public String SetUnitCelsius()
         {
-            SmartSousVideDataMessage returnMessage = CreateCustomMessage(SmartSousVideMessageType.SetUnitCelsius, string.Empty);
-            return returnMessage.ToJsonString();
+            return CreateCustomMessage(SmartSousVideMessageType.SetUnitCelsius, string.Empty).ToJsonString();
         }
 
         public String SetUnitFahrenheit()
         {
-            SmartSousVideDataMessage returnMessage = CreateCustomMessage(SmartSousVideMessageType.SetUnitFahrenheit, string.Empty);
-            return returnMessage.ToJsonString();
+            return CreateCustomMessage(SmartSousVideMessageType.SetUnitFahrenheit, string.Empty).ToJsonString();
         }
 
         public String StartPreHeating()
         {
-            SmartSousVideDataMessage returnMessage = CreateCustomMessage(SmartSousVideMessageType.StartPreHeating, string.Empty);
-            return returnMessage.ToJsonString();
+            return CreateCustomMessage(SmartSousVideMessageType.StartPreHeating, string.Empty).ToJsonString();
         }
 
         public String CookingFinished()
         {
-            SmartSousVideDataMessage returnMessage = CreateCustomMessage(SmartSousVideMessageType.CookingFinished, string.Empty);
-            return returnMessage.ToJsonString();
+            return CreateCustomMessage(SmartSousVideMessageType.CookingFinished, string.Empty).ToJsonString();
         }
     }
 }
