@@ -37,15 +37,11 @@ namespace SolviRo
         /// <inheritdoc />
         public string ToJsonString()
         {
-            string asString;
-
             // A serialization failure is only written to debug output, and the caller gets an
             // empty string rather than an exception.
             try
             {
-                asString = Newtonsoft.Json.JsonConvert.SerializeObject(this);
-
-                return asString;
+                return Newtonsoft.Json.JsonConvert.SerializeObject(this);
             }
             catch (Exception ex)
             {
@@ -72,9 +68,7 @@ namespace SolviRo
 
             try
             {
-                T message = Newtonsoft.Json.JsonConvert.DeserializeObject<T>(src);
-
-                return message;
+                return Newtonsoft.Json.JsonConvert.DeserializeObject<T>(src);
 
             }catch (Exception)
             {

@@ -39,9 +39,7 @@ namespace SolviRo
             // reference types, is returned.
             try
             {
-                T payload = JsonConvert.DeserializeObject<T>(src);
-
-                return payload;
+                return JsonConvert.DeserializeObject<T>(src);
             }
             catch (Exception ex)
             {
@@ -57,8 +55,7 @@ namespace SolviRo
         /// <returns>The Json string of the <see cref="Payload"/>.</returns>
         public string ToJsonString()
         {
-            string jsonString = JsonConvert.SerializeObject(this);
-            return jsonString;
+            return JsonConvert.SerializeObject(this);
         }
     }
 

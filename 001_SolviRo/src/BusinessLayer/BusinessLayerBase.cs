@@ -91,40 +91,34 @@ namespace SolviRo.BusinessLayer
                     Delay = delay
                 };
 
-            var reply =
+            return
                 CreateCommonDataMessage(GalnotoDataMessageType.FirmwareUpdate,
-                    payload);
-            return reply.ToJsonString();
+                    payload).ToJsonString();
         }
 
         public string UndefinedNotSupported()
         {
-            var reply = CreateCommonDataMessage(GalnotoDataMessageType.UndefinedNotSupported);
-            return reply.ToJsonString();
+            return CreateCommonDataMessage(GalnotoDataMessageType.UndefinedNotSupported).ToJsonString();
         }
 
         public string RequestDeviceStatus()
         {
-            var reply = CreateCommonDataMessage(GalnotoDataMessageType.RequestDeviceStatus);
-            return reply.ToJsonString();
+            return CreateCommonDataMessage(GalnotoDataMessageType.RequestDeviceStatus).ToJsonString();
         }
 
         public string RequestNetworkInformation()
         {
-            var reply = CreateCommonDataMessage(GalnotoDataMessageType.RequestNetworkInformation);
-            return reply.ToJsonString();
+            return CreateCommonDataMessage(GalnotoDataMessageType.RequestNetworkInformation).ToJsonString();
         }
 
         public string RequestIdentityInformation()
         {
-            var reply = CreateCommonDataMessage(GalnotoDataMessageType.RequestIdentityInformation);
-            return reply.ToJsonString();
+            return CreateCommonDataMessage(GalnotoDataMessageType.RequestIdentityInformation).ToJsonString();
         }
 
         public string RequestSsidInformation()
         {
-            var reply = CreateCommonDataMessage(GalnotoDataMessageType.RequestSsidInformation);
-            return reply.ToJsonString();
+            return CreateCommonDataMessage(GalnotoDataMessageType.RequestSsidInformation).ToJsonString();
         }
 
 
@@ -138,20 +132,17 @@ namespace SolviRo.BusinessLayer
                 PairingCode = pairingCode
             };
 
-            var reply = CreateCommonDataMessage(GalnotoDataMessageType.SendPairingCode, pc);
-            return reply.ToJsonString();
+            return CreateCommonDataMessage(GalnotoDataMessageType.SendPairingCode, pc).ToJsonString();
         }
 
         public string StartTestMode()
         {
-            var reply = CreateCommonDataMessage(GalnotoDataMessageType.StartTestMode);
-            return reply.ToJsonString();
+            return CreateCommonDataMessage(GalnotoDataMessageType.StartTestMode).ToJsonString();
         }
 
         public string StopTestMode()
         {
-            var reply = CreateCommonDataMessage(GalnotoDataMessageType.StopTestMode);
-            return reply.ToJsonString();
+            return CreateCommonDataMessage(GalnotoDataMessageType.StopTestMode).ToJsonString();
         }
 
         /// <summary>
@@ -167,8 +158,7 @@ namespace SolviRo.BusinessLayer
                     UniqueApiToken = uniqueApiToken
                 };
 
-            var reply = CreateCommonDataMessage(GalnotoDataMessageType.WifiConnectionInformation, cmp);
-            return reply.ToJsonString();
+            return CreateCommonDataMessage(GalnotoDataMessageType.WifiConnectionInformation, cmp).ToJsonString();
         }
 
 
@@ -185,14 +175,13 @@ namespace SolviRo.BusinessLayer
                 encryptedPayload = _cipher.EncryptString(payload.ToJsonString());
             }
 
-            IGalnotoDataMessage msg = new GalnotoDataMessage
+            return new GalnotoDataMessage
             {
                 DeviceTypeId = (int) _typeToUse,
                 Version = _protocolVersion,
                 Payload = encryptedPayload,
                 MessageTypeId = Convert.ToInt32(messageType)
             };
-            return msg;
         }
 
         /// <summary>
@@ -209,14 +198,13 @@ namespace SolviRo.BusinessLayer
                 encryptedPayload = _cipher.EncryptString(payload.ToJsonString());
             }
 
-            IGalnotoDataMessage msg = new GalnotoDataMessage
+            return new GalnotoDataMessage
             {
                 DeviceTypeId = (int) _typeToUse,
                 Version = _protocolVersion,
                 Payload = encryptedPayload,
                 MessageTypeId = Convert.ToInt32(messageType)
             };
-            return msg;
         }
     }
 }

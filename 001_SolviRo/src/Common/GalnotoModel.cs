@@ -34,9 +34,7 @@ namespace SolviRo.Common
 
             if (modelresults.Any())
             {
-                var vresults = modelresults.ToList();
-
-                foreach (var validationResult in vresults)
+                foreach (var validationResult in modelresults)
                 {
                     var message = validationResult.ErrorMessage;
                     // Results with no member names make the model invalid but add no entry to

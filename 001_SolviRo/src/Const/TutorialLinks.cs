@@ -46,9 +46,7 @@ namespace SolviRo.Const
             }
 
             // The query values come only from the fixed strings above, so no escaping is needed.
-            var secureWithTryLink = "https://www.smartkitchen.example/Tutorials/ControlApp?callsrc=app&os=" + aos + "&lang=" + lang;
-
-            return secureWithTryLink;
+            return "https://www.smartkitchen.example/Tutorials/ControlApp?callsrc=app&os=" + aos + "&lang=" + lang;
         }
         /// <summary>
         /// Get the link to the account creation tutorial widget per <see cref="TutorialLanguage"/> and <see cref="AppOperatingSystem" />.
@@ -87,10 +85,8 @@ namespace SolviRo.Const
                     break;
             }
 
-            var secureWithTryLink =
+            return
                 "https://www.smartkitchen.example/tutorials/Show?category=ControlApp&name=createaccount&callsrc=app&os=" + aos + "&lang=" + lang + "&hidemenu=true";
-
-            return secureWithTryLink;
         }
 
         /// <summary>
@@ -131,9 +127,7 @@ namespace SolviRo.Const
                     break;
             }
 
-            var secureWithTryLink = "https://www.smartkitchen.example/Tutorials/Foodmanager?callsrc=app&os=" + aos + "&lang=" + lang;
-
-            return secureWithTryLink;
+            return "https://www.smartkitchen.example/Tutorials/Foodmanager?callsrc=app&os=" + aos + "&lang=" + lang;
         }
         /// <summary>
         /// Get the link to the account creation tutorial widget per <see cref="TutorialLanguage"/> and <see cref="AppOperatingSystem" />.
@@ -172,10 +166,8 @@ namespace SolviRo.Const
                     break;
             }
 
-            var secureWithTryLink =
+            return
                 "https://www.smartkitchen.example/tutorials/Show?category=foodmanager&name=createaccount&callsrc=app&os=" + aos + "&lang=" + lang + "&hidemenu=true";
-
-            return secureWithTryLink;
         }
         /// <summary>
         /// Get the link to the add fridge tutorial widget per <see cref="TutorialLanguage"/> and <see cref="AppOperatingSystem" />.
@@ -216,10 +208,8 @@ namespace SolviRo.Const
 
             // The path segment "tutorials/Show" is lower case here, while the overview links use
             // "Tutorials"; the two are kept exactly as they appear.
-            var secureWithTryLink =
+            return
                 "https://www.smartkitchen.example/tutorials/Show?category=foodmanager&name=addfridge&os=" + aos + "&lang=" + lang + "&hidemenu=true";
-
-            return secureWithTryLink;
         }
     }
 }

@@ -20,14 +20,13 @@ namespace SolviRo.Device
         /// </summary>
         public static GalnotoDeviceModel FromIdentificationMessage(int deviceTypeId, string technicalId)
         {
-            var newDevice = new GalnotoDeviceModel
+            return new GalnotoDeviceModel
             {
                 DeviceTypeId = deviceTypeId,
                 DeviceId = technicalId,
                 DeviceName = GetDeviceDefaultNameByDeviceType((GalnotoDeviceType) deviceTypeId),
                 AdditionalInformation = string.Empty
             };
-            return newDevice;
         }
 
         private static string GetDeviceDefaultNameByDeviceType(GalnotoDeviceType deviceType)

@@ -88,8 +88,7 @@ namespace SolviRo.Device
                 throw new ArgumentException("source should not be empty.");
             }
 
-            var dev = JsonConvert.DeserializeObject<GalnotoDevice>(src);
-            return dev;
+            return JsonConvert.DeserializeObject<GalnotoDevice>(src);
         }
 
         /// <summary>
@@ -107,15 +106,13 @@ namespace SolviRo.Device
         /// </summary>
         public static GalnotoDevice FromModel(GalnotoDeviceModel src)
         {
-            var dev = new GalnotoDevice()
+            return new GalnotoDevice()
             {
                 DeviceId = src.DeviceId,
                 DeviceName = src.DeviceName,
                 DeviceTypeId = src.DeviceTypeId,
                 AdditionalInformation = src.AdditionalInformation
             };
-
-            return dev;
         }
 
         #endregion

@@ -22,13 +22,13 @@ namespace SolviRo.Utility
             {
                 // A level with no named member still resolves, because Enum.ToObject accepts any
                 // int, so the last segment is then the bare number.
-                return $"{ GetCoolerControlRightLevel(controlLevel).GetType()?.Namespace?.ToString()}" +
+                return $"{ GetCoolerControlRightLevel(controlLevel).GetType().Namespace}" +
                                $".{GetCoolerControlRightLevel(controlLevel).GetType().Name}" +
                                $".{GetCoolerControlRightLevel(controlLevel).ToString()}";
             }
             else if (deviceTypeId == (int)GalnotoDeviceType.SmartSousVide)
             {
-                return $"{ GetSousVideControlRightLevel(controlLevel).GetType()?.Namespace?.ToString()}" +
+                return $"{ GetSousVideControlRightLevel(controlLevel).GetType().Namespace}" +
                                $".{GetSousVideControlRightLevel(controlLevel).GetType().Name}" +
                                $".{GetSousVideControlRightLevel(controlLevel).ToString()}";
             }
@@ -100,8 +100,8 @@ namespace SolviRo.Utility
             // ToDictionary throws on duplicate keys, so an enum with two names for one value
             // cannot be mapped here.
             return Enum.GetValues(typeof(T)).Cast<T>().ToDictionary(t => (int)(object)t, 
-                t => $"{ t.GetType().Namespace.ToString()}" +
-                     $".{t.GetType().Name.ToString()}" +
+                t => $"{ t.GetType().Namespace}" +
+                     $".{t.GetType().Name}" +
                      $".{t.ToString()}");
         }
 

@@ -23,8 +23,7 @@ namespace SolviRo.Utility
 
             try
             {
-                var sharingUrl = $@"https://portal.devicecloud.example/Devices/ConfirmShare?shareToken={shareToken}";
-                return sharingUrl;
+                return $@"https://portal.devicecloud.example/Devices/ConfirmShare?shareToken={shareToken}";
             }
             catch (Exception)
             {

@@ -44,8 +44,8 @@ namespace SolviRo.Utility
             // Entries use the "Namespace.EnumName.Member" form, and duplicate enum values would
             // make ToDictionary throw.
             return Enum.GetValues(typeof(T)).Cast<T>().ToDictionary(t => (int)(object)t,
-                t => $"{ t.GetType().Namespace.ToString()}" +
-                     $".{t.GetType().Name.ToString()}" +
+                t => $"{ t.GetType().Namespace}" +
+                     $".{t.GetType().Name}" +
                      $".{t.ToString()}");
         }
 

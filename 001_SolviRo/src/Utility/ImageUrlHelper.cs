@@ -17,8 +17,7 @@ namespace SolviRo.Utility
 
             var imageBaseUri = $"{Environment.GetEnvironmentVariable("FOODMANAGER_API_URL") ?? "https://images.devicecloud.example/"}api/FoodItemImage/GetFoodItemImage?imageId=";
             // A Guid prints in its default hyphenated "D" form.
-            var imageUri = $"{imageBaseUri}{imageId}";
-            return imageUri;
+            return $"{imageBaseUri}{imageId}";
         }
 
         /// <summary>
@@ -33,8 +32,7 @@ namespace SolviRo.Utility
             }
 
             var imageBaseUri = $"https://api.devicecloud.example/api/v1/UserImage/GetUserImage?userId=";
-            var imageUri = $"{imageBaseUri}{userId}";
-            return imageUri;
+            return $"{imageBaseUri}{userId}";
         }
 
         /// <summary>
@@ -48,8 +46,7 @@ namespace SolviRo.Utility
             }
 
             var imageBaseUri = $"https://api.devicecloud.example/api/v1/UserImage/GetUserImageThumbnail?userId=";
-            var imageUri = $"{imageBaseUri}{userId}";
-            return imageUri;
+            return $"{imageBaseUri}{userId}";
         }
     }
 }
