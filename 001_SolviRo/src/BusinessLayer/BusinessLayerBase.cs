@@ -127,12 +127,12 @@ namespace SolviRo.BusinessLayer
         /// </summary>
         public string SendPairingCode(string pairingCode)
         {
-            var pc = new CommonSendPairingCode
+            var payload = new CommonSendPairingCode
             {
                 PairingCode = pairingCode
             };
 
-            return CreateCommonDataMessage(GalnotoDataMessageType.SendPairingCode, pc).ToJsonString();
+            return CreateCommonDataMessage(GalnotoDataMessageType.SendPairingCode, payload).ToJsonString();
         }
 
         public string StartTestMode()
@@ -150,7 +150,7 @@ namespace SolviRo.BusinessLayer
         /// </summary>
         public string WifiConnectionInformation(string ssid, string preSharedKey, string uniqueApiToken = "")
         {
-            var cmp =
+            var payload =
                 new CommonWifiConnectionInformationMessage
                 {
                     Ssid = ssid,
@@ -158,7 +158,7 @@ namespace SolviRo.BusinessLayer
                     UniqueApiToken = uniqueApiToken
                 };
 
-            return CreateCommonDataMessage(GalnotoDataMessageType.WifiConnectionInformation, cmp).ToJsonString();
+            return CreateCommonDataMessage(GalnotoDataMessageType.WifiConnectionInformation, payload).ToJsonString();
         }
 
 

@@ -55,11 +55,11 @@ namespace SolviRo.BusinessLayer
 
         public string WifiConnectionInformation(string ssid, string preSharedKey, string uniqueApiToken = "")
         {
-            var cmp =
+            var payload =
                 new CommonWifiConnectionInformationMessage() { Ssid = ssid, PreSharedKey = preSharedKey, UniqueApiToken = uniqueApiToken };
 
             // The payload JSON is encrypted before it is put into the message.
-            var payloadAsString = cmp.ToJsonString();
+            var payloadAsString = payload.ToJsonString();
             var encryptedPayload = _cipher.EncryptString(payloadAsString);
 
             var dataMessage = new GalnotoDataMessage
@@ -75,9 +75,9 @@ namespace SolviRo.BusinessLayer
 
         public string SendPairingCode(string pairingCode)
         {
-            var cmp = new CommonSendPairingCode() { PairingCode = pairingCode };
+            var payload = new CommonSendPairingCode() { PairingCode = pairingCode };
 
-            var payloadAsString = cmp.ToJsonString();
+            var payloadAsString = payload.ToJsonString();
             var encryptedPayload = _cipher.EncryptString(payloadAsString);
 
             var dataMessage = new GalnotoDataMessage

@@ -28,15 +28,15 @@ namespace SolviRo.SmartSousVide
         /// An empty or whitespace payload is sent as an empty string and is never encrypted, which
         /// is how commands without arguments are built.
         /// </summary>
-        private SmartSousVideDataMessage CreateCustomMessage(SmartSousVideMessageType messageType, string payload_as_json = "")
+        private SmartSousVideDataMessage CreateCustomMessage(SmartSousVideMessageType messageType, string payloadAsJson = "")
         {
             try
             {
                 var encryptedPayload = string.Empty;
-                if (!string.IsNullOrWhiteSpace(payload_as_json))
+                if (!string.IsNullOrWhiteSpace(payloadAsJson))
                 {
                     //encryption of json message
-                    encryptedPayload = _cipher.EncryptString(payload_as_json);
+                    encryptedPayload = _cipher.EncryptString(payloadAsJson);
                 }
 
                 // Only Payload is encrypted; the device type, protocol version and message type
@@ -55,15 +55,15 @@ namespace SolviRo.SmartSousVide
             }
         }
 
-        private IGalnotoDataMessage CreateCommonDataMessage(GalnotoDataMessageType messageType, string payload_as_json = "")
+        private IGalnotoDataMessage CreateCommonDataMessage(GalnotoDataMessageType messageType, string payloadAsJson = "")
         {
             try
             {
                 var encryptedPayload = string.Empty;
-                if (!string.IsNullOrWhiteSpace(payload_as_json))
+                if (!string.IsNullOrWhiteSpace(payloadAsJson))
                 {
                     //encryption of json message
-                    encryptedPayload = _cipher.EncryptString(payload_as_json);
+                    encryptedPayload = _cipher.EncryptString(payloadAsJson);
                 }
 
                 return new GalnotoDataMessage()
@@ -159,8 +159,8 @@ namespace SolviRo.SmartSousVide
                 TargetTemperature = temperature,
                 TemperatureUnit = temperatureUnit
             };
-            string message_as_json = message.ToJsonString();
-            return CreateCustomMessage(SmartSousVideMessageType.SetTemperature, message_as_json).ToJsonString();
+            string messageAsJson = message.ToJsonString();
+            return CreateCustomMessage(SmartSousVideMessageType.SetTemperature, messageAsJson).ToJsonString();
         }
 
         /// <summary>
@@ -252,8 +252,8 @@ namespace SolviRo.SmartSousVide
                 StartCooking = startCooking
             };
 
-            string payload_as_json = message.ToJsonString();
-            return CreateCustomMessage(SmartSousVideMessageType.SetCookingParameters, payload_as_json).ToJsonString();
+            string payloadAsJson = message.ToJsonString();
+            return CreateCustomMessage(SmartSousVideMessageType.SetCookingParameters, payloadAsJson).ToJsonString();
         }
 
         /// <summary>
@@ -271,8 +271,8 @@ namespace SolviRo.SmartSousVide
                 Hours = hours,
                 Minutes = minutes
             };
-            string message_as_json = message.ToJsonString();
-            return CreateCustomMessage(SmartSousVideMessageType.SetTimer, message_as_json).ToJsonString();
+            string messageAsJson = message.ToJsonString();
+            return CreateCustomMessage(SmartSousVideMessageType.SetTimer, messageAsJson).ToJsonString();
         }
 
         /// <summary>
