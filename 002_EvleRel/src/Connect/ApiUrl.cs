@@ -7,9 +7,9 @@ namespace EvleRel.Connect
         /// <summary>
         /// The API base: FOODMANAGER_API_URL when set (read on each call), else the base written in the code.
         /// </summary>
-        public static string Get(string written = UserImageApiSettings.URI)
+        public static string Get(string defaultUrl = UserImageApiSettings.URI)
         {
-            return Environment.GetEnvironmentVariable("FOODMANAGER_API_URL") ?? written;
+            return Environment.GetEnvironmentVariable("FOODMANAGER_API_URL") ?? defaultUrl;
         }
     }
 }

@@ -21,18 +21,18 @@ namespace EvleRel.Converters
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            var converter = parameter as BoolToColorParameter;
+            var colors = parameter as BoolToColorParameter;
             
             // value must be a bool; null throws at the cast.
-            return ((bool)value) ? converter?.TruthyColor ?? TruthyColor : converter?.FalsyColor ?? FalsyColor;
+            return ((bool)value) ? colors?.TruthyColor ?? TruthyColor : colors?.FalsyColor ?? FalsyColor;
         }
         
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            var converter = parameter as BoolToColorParameter;
+            var colors = parameter as BoolToColorParameter;
             
             // Only the truthy color converts back to true; any other color gives false.
-            return ((Color)value) == (converter?.TruthyColor ?? TruthyColor);
+            return ((Color)value) == (colors?.TruthyColor ?? TruthyColor);
         }
     }
 }

@@ -20,7 +20,7 @@ namespace EvleRel.ViewModels
         /// Static, so every instance shares the last built menu.
         /// </summary>
         private static List<IMenuItem> _menuItems;
-        private UserDetailsContainer _profilContainer;
+        private UserDetailsContainer _profileContainer;
         private string _appVersion;
         private ICommand _showProfileCommand;
         private ICommand _logoutCommand;
@@ -37,15 +37,15 @@ namespace EvleRel.ViewModels
             }
         }
 
-        public UserDetailsContainer ProfilContainer
+        public UserDetailsContainer ProfileContainer
         {
             get
             {
-                return _profilContainer;
+                return _profileContainer;
             }
             set
             {
-                _profilContainer = value;
+                _profileContainer = value;
                 OnPropertyChanged();
             }
         }
@@ -87,7 +87,7 @@ namespace EvleRel.ViewModels
             // Wrapped in a lambda because DoLogout is async void and Command needs an Action.
             _logoutCommand = new Command(() => { DoLogout(); });
 
-            // Fire-and-forget: the profile loads in the background, and ProfilContainer stays null
+            // Fire-and-forget: the profile loads in the background, and ProfileContainer stays null
             // until it arrives.
             InitUserData();
             BuildMenu();
@@ -98,9 +98,7 @@ namespace EvleRel.ViewModels
 
         protected virtual void BuildMenu()
         {
-            var menuBuilder = EvleRel.Resolve<IMenuBuilder>();
-
-            MenuItems = menuBuilder.BuildMenuItems(this);
+            MenuItems = EvleRel.Resolve<IMenuBuilder>().BuildMenuItems(this);
         }
 
         public override void OnAppearing()
@@ -142,22 +140,20 @@ namespace EvleRel.ViewModels
         public async void ShowProfilePage()
         {
             // Ignored until InitUserData has loaded the profile.
-            if (ProfilContainer == null)
+            if (ProfileContainer == null)
             {
                 return;
             }
 
-            await _navigation.PushAsync(new UserProfilePage(ProfilContainer.Model, false));
+            await _navigation.PushAsync(new UserProfilePage(ProfileContainer.Model, false));
         }
         
         private async void InitUserData()
         {
             await HandlePossibleExceptionAsync(async () =>
             {
-                var api = GetApi<UserDetailsApi>();
-
-                var model = await api.UserDetailsGetAsync();
-                ProfilContainer = new UserDetailsContainer(model, this);
+                var model = await GetApi<UserDetailsApi>().UserDetailsGetAsync();
+                ProfileContainer = new UserDetailsContainer(model, this);
 
                 // Becomes null when the API returns no model; the container is still created,
                 // wrapping null.

@@ -18,10 +18,10 @@ namespace EvleRel.ViewModels.Feedback
         public ICommand FinishCommand { get; set; }
         public ICommand OpenStoreCommand { get; set; }
 
-        public FeedbackSuccessViewModel(INavigation navigation, bool userIsSatified)
+        public FeedbackSuccessViewModel(INavigation navigation, bool userIsSatisfied)
         {
             _navigation = navigation;
-            UserIsSatisfied = userIsSatified;
+            UserIsSatisfied = userIsSatisfied;
             FinishCommand = new Command(Finish);
             OpenStoreCommand = new Command(OpenStore);
         }

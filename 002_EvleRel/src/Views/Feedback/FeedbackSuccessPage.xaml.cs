@@ -5,13 +5,13 @@ using Xamarin.Forms.Xaml;
 namespace EvleRel.Views.Feedback {
     [XamlCompilation (XamlCompilationOptions.Compile)]
     public partial class FeedbackSuccessPage {
-        public FeedbackSuccessPage (bool userIsSatified)
+        public FeedbackSuccessPage (bool userIsSatisfied)
         {
             InitializeComponent ();
 
             // The view model receives this page's own Navigation and the user's satisfaction
             // answer.
-            BindingContext = new FeedbackSuccessViewModel (Navigation, userIsSatified);
+            BindingContext = new FeedbackSuccessViewModel (Navigation, userIsSatisfied);
         }
     }
 }

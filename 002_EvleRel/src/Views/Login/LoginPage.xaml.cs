@@ -54,9 +54,7 @@ namespace EvleRel.Views.Login
 
                 UserDialogs.Instance.ShowLoading(LocalizationService.Instance["PleaseWaitText"]);
 
-                var loginSocussfull = await AuthApi.Instance.Login(usernameEntry.Text, passwordEntry.Text);
-
-                if (loginSocussfull)
+                if (await AuthApi.Instance.Login(usernameEntry.Text, passwordEntry.Text))
                 {
                     // The loading dialog is hidden before routing so it does not stay over the
                     // next screen.

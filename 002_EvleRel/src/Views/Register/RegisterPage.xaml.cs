@@ -18,7 +18,7 @@ namespace EvleRel.Views.Register
     public partial class RegisterPage : GradientPage
     {
         private UserLoginModel _userLoginModel;
-        private bool _isCheckBoxAktivated;
+        private bool _isTosChecked;
 
         public string InputEmail => EmailTxt.Text?.Trim();
         public string InputPassword => PasswordTxt.Text;
@@ -38,7 +38,7 @@ namespace EvleRel.Views.Register
         {
             TosCheckBox.Source = (FileImageSource)Application.Current.Resources["checkbox_unselected"];
             // The icon answers taps itself, so it ticks the box as the row around it does.
-            TosCheckBox.Command = new Command(() => RadioButton_Tapped(TosCheckBox, EventArgs.Empty));
+            TosCheckBox.Command = new Command(() => TosCheckBox_Tapped(TosCheckBox, EventArgs.Empty));
         }
 
         private void InitializeListeners()
@@ -112,7 +112,7 @@ namespace EvleRel.Views.Register
 
         private bool ValidateRegistration()
         {
-            if (!_isCheckBoxAktivated)
+            if (!_isTosChecked)
             {
                 UserDialogs.Instance.Alert(LocalizationService.Instance["ConfirmToS"],
                     LocalizationService.Instance["Error"]);
@@ -162,11 +162,11 @@ namespace EvleRel.Views.Register
             // "Password" no alert is shown, but registration is still stopped.
             if (!_userLoginModel.IsValid)
             {
-                var errorMsg = _userLoginModel.ValidationErrors.First();
-                if (errorMsg.Member == "Username")
+                var firstValidationError = _userLoginModel.ValidationErrors.First();
+                if (firstValidationError.Member == "Username")
                     UserDialogs.Instance.Alert(LocalizationService.Instance["EmailEmptyErrorMessage"],
                         LocalizationService.Instance["Error"]);
-                if (errorMsg.Member == "Password")
+                if (firstValidationError.Member == "Password")
                     UserDialogs.Instance.Alert(LocalizationService.Instance["PasswordInvalidErrorMessage"],
                         LocalizationService.Instance["Error"]);
                 return false;
@@ -174,13 +174,13 @@ namespace EvleRel.Views.Register
             return true;
         }
 
-        private void RadioButton_Tapped(object sender, EventArgs e)
+        private void TosCheckBox_Tapped(object sender, EventArgs e)
         {
             // The checkbox state lives only in this flag. The image is just a view of it, and the
             // flag starts false with the unselected image set in Initialization.
-            _isCheckBoxAktivated = !_isCheckBoxAktivated;
+            _isTosChecked = !_isTosChecked;
             
-            TosCheckBox.Source = _isCheckBoxAktivated
+            TosCheckBox.Source = _isTosChecked
                 ? (FileImageSource)Application.Current.Resources["checkbox_selected"] 
                 : (FileImageSource)Application.Current.Resources["checkbox_unselected"];
         }
