@@ -59,7 +59,7 @@ namespace EvleRel.ViewModels
             var retryResult = await Policy
                 .Handle<Exception>()
                 .Or<ApiException>(ex => ex.ErrorCode != 401)
-                .RetryAsync(3, async (exception, retryCount) =>
+                .RetryAsync(Constants.POLLY_POLICY_RETRY_COUNT, async (exception, retryCount) =>
                 {
                     // A 401 gets one token refresh before the next attempt. A failed refresh is
                     // swallowed so the retry still runs.
