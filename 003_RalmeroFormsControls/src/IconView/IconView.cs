@@ -23,22 +23,22 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
             nameof(SecondColor), typeof(Color), typeof(IconView), default(Color), BindingMode.TwoWay);
 
         public static readonly BindableProperty CommandProperty = BindableProperty.Create(nameof(Command),
-            typeof(ICommand), typeof(IconView), null, BindingMode.TwoWay, propertyChanged: OnItemsSourcePropertyChanged);
+            typeof(ICommand), typeof(IconView), null, BindingMode.TwoWay, propertyChanged: OnCommandPropertyChanged);
 
         public static readonly BindableProperty CommandParameterProperty = BindableProperty.Create(
             nameof(CommandParameter), typeof(object), typeof(IconView), null, BindingMode.TwoWay,
-            propertyChanged: OnItemsSourcePropertyChanged);
+            propertyChanged: OnCommandPropertyChanged);
 
         public static readonly BindableProperty AnimationTypeProperty = BindableProperty.Create(nameof(AnimationType),
             typeof(AnimType), typeof(IconView), AnimType.None, BindingMode.TwoWay,
-            propertyChanged: OnChanged);
+            propertyChanged: OnAnimationTypeChanged);
 
         /// <summary>
         /// Taps that arrive while an animation is still running are ignored. Each handler clears
         /// the flag as its last step.
         /// </summary>
         private bool _isAtWork;
-        private bool _isFirstRotateMStaatefull = true;
+        private bool _isFirstRotateMStatefull = true;
         private bool _isFirstRotateXStatefull = true;
         private bool _isFirstRotateXStateless = true;
         private bool _isFirstRotateYStatefull = true;
@@ -140,9 +140,9 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
                 case AnimType.Next:
                     return MakeNextAnim();
                 case AnimType.RotateMStatefull:
-                    return MakeRotateMStaatefullAnim();
+                    return MakeRotateMStatefullAnim();
                 case AnimType.RotateMStateless:
-                    return MakeRotateMStaatelessAnim();
+                    return MakeRotateMStatelessAnim();
                 case AnimType.RotateXStatefull:
                     return MakeRotateXStatefullAnim();
                 case AnimType.RotateXStateless:
@@ -168,7 +168,6 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
                 if (!_isAtWork)
                 {
                     _isAtWork = true;
-                    _ = FirstColor;
                     Foreground = FirstColor;
                     // Each phase lasts 50 ms, about 100 ms in total. The view shrinks to 95% and
                     // then returns to full size.
@@ -179,7 +178,6 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
                     // (-1, -1).
                     await Task.WhenAll(this.TranslateTo(-1, -1, 50, Easing.BounceIn),
                         this.ScaleTo(1, 50, Easing.CubicIn));
-                    _ = SecondColor;
                     Foreground = SecondColor;
 
                     // The bound command runs only after the press animation and the colour change
@@ -198,14 +196,12 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
                 if (!_isAtWork)
                 {
                     _isAtWork = true;
-                    _ = FirstColor;
                     Foreground = FirstColor;
                     await Task.WhenAll(this.TranslateTo(-3, 0, 50, Easing.BounceIn),
                         this.ScaleTo(0.95, 50, Easing.CubicIn));
                     // The view finishes at an offset of (3, 0).
                     await Task.WhenAll(this.TranslateTo(3, 0, 50, Easing.BounceIn),
                         this.ScaleTo(1, 50, Easing.CubicIn));
-                    _ = SecondColor;
                     Foreground = SecondColor;
                     if (Command != null)
                         Command.Execute(CommandParameter);
@@ -221,14 +217,12 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
                 if (!_isAtWork)
                 {
                     _isAtWork = true;
-                    _ = FirstColor;
                     Foreground = FirstColor;
                     await Task.WhenAll(this.TranslateTo(3, 0, 50, Easing.BounceIn),
                         this.ScaleTo(0.95, 50, Easing.CubicIn));
                     // The view finishes at an offset of (-3, 0).
                     await Task.WhenAll(this.TranslateTo(-3, 0, 50, Easing.BounceIn),
                         this.ScaleTo(1, 50, Easing.CubicIn));
-                    _ = SecondColor;
                     Foreground = SecondColor;
                     if (Command != null)
                         Command.Execute(CommandParameter);
@@ -237,7 +231,7 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
             });
         }
 
-        private ICommand MakeRotateMStaatefullAnim()
+        private ICommand MakeRotateMStatefullAnim()
         {
             return new Command(async () =>
             {
@@ -246,19 +240,17 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
                     _isAtWork = true;
                     // The target angle alternates between 360 and 0. Each tap turns a full circle,
                     // in the opposite direction from the previous tap.
-                    if (_isFirstRotateMStaatefull)
+                    if (_isFirstRotateMStatefull)
                     {
                         await this.RotateTo(360, 250);
-                        _ = FirstColor;
                         Foreground = FirstColor;
-                        _isFirstRotateMStaatefull = false;
+                        _isFirstRotateMStatefull = false;
                     }
                     else
                     {
                         await this.RotateTo(0, 250);
-                        _ = SecondColor;
                         Foreground = SecondColor;
-                        _isFirstRotateMStaatefull = true;
+                        _isFirstRotateMStatefull = true;
                     }
 
                     if (Command != null)
@@ -268,7 +260,7 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
             });
         }
 
-        private ICommand MakeRotateMStaatelessAnim()
+        private ICommand MakeRotateMStatelessAnim()
         {
             return new Command(async () =>
             {
@@ -279,11 +271,9 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
                     _isAtWork = true;
                     if (Command != null)
                         Command.Execute(CommandParameter);
-                    _ = FirstColor;
                     Foreground = FirstColor;
                     // 360 * 10 = 3600 degrees over 10000 ms, which is ten turns at one per second.
                     await this.RotateTo(360 * 10, 10000);
-                    _ = SecondColor;
                     Foreground = SecondColor;
                     // A zero-length rotation back to 0 resets the angle. 3600 and 0 degrees look
                     // identical, so there is no visible jump.
@@ -305,7 +295,6 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
                         // At 90 degrees the icon is edge-on, so the colour swap happens while it
                         // cannot be seen, and then the icon flips back.
                         await this.RotateXTo(90, 100);
-                        _ = FirstColor;
                         Foreground = FirstColor;
                         await this.RotateXTo(0, 100);
                         _isFirstRotateXStatefull = false;
@@ -313,7 +302,6 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
                     else
                     {
                         await this.RotateXTo(90, 100);
-                        _ = SecondColor;
                         Foreground = SecondColor;
                         await this.RotateXTo(0, 100);
                         _isFirstRotateXStatefull = true;
@@ -337,21 +325,17 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
                     // the flag alternates between them.
                     if (_isFirstRotateXStateless)
                     {
-                        _ = FirstColor;
                         Foreground = FirstColor;
                         await this.RotateXTo(90, 100);
                         await this.RotateXTo(0, 100);
-                        _ = SecondColor;
                         Foreground = SecondColor;
                         _isFirstRotateXStateless = false;
                     }
                     else
                     {
-                        _ = FirstColor;
                         Foreground = FirstColor;
                         await this.RotateXTo(90, 100);
                         await this.RotateXTo(0, 100);
-                        _ = SecondColor;
                         Foreground = SecondColor;
                         _isFirstRotateXStateless = true;
                     }
@@ -373,7 +357,6 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
                     if (_isFirstRotateYStatefull)
                     {
                         await this.RotateYTo(90, 100);
-                        _ = FirstColor;
                         Foreground = FirstColor;
                         await this.RotateYTo(0, 100);
                         _isFirstRotateYStatefull = false;
@@ -381,7 +364,6 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
                     else
                     {
                         await this.RotateYTo(90, 100);
-                        _ = SecondColor;
                         Foreground = SecondColor;
                         await this.RotateYTo(0, 100);
                         _isFirstRotateYStatefull = true;
@@ -403,21 +385,17 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
                     _isAtWork = true;
                     if (_isFirstRotateYStateless)
                     {
-                        _ = FirstColor;
                         Foreground = FirstColor;
                         await this.RotateYTo(90, 100);
                         await this.RotateYTo(0, 100);
-                        _ = SecondColor;
                         Foreground = SecondColor;
                         _isFirstRotateYStateless = false;
                     }
                     else
                     {
-                        _ = FirstColor;
                         Foreground = FirstColor;
                         await this.RotateYTo(90, 100);
                         await this.RotateYTo(0, 100);
-                        _ = SecondColor;
                         Foreground = SecondColor;
                         _isFirstRotateYStateless = true;
                     }
@@ -433,19 +411,16 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
         {
             // The toggle lives in this closure, so it belongs to this one command instance rather
             // than to the view.
-            var _isFirstColor = true;
-            var firstColor = Foreground;
+            var isFirstColor = true;
             return new Command(async () =>
             {
                 if (!_isAtWork)
                 {
                     _isAtWork = true;
-                    if (_isFirstColor)
+                    if (isFirstColor)
                     {
                         var a = Foreground.A;
                         var r = Foreground.R;
-                        var g = Foreground.G;
-                        var b = Foreground.B;
                         // Starting from an opaque colour (A = 1), the loop makes 20 steps of 0.05
                         // at 25 ms each, about 500 ms in all. Red stays fixed, green and blue take
                         // the stepped value, and alpha stays at 1.
@@ -458,7 +433,7 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
                         // Repeated subtraction of 0.05 may not land exactly on 0, so the end
                         // colour is set explicitly.
                         Foreground = Color.FromRgba(r, 0, 0, 1);
-                        _isFirstColor = false;
+                        isFirstColor = false;
                     }
                     else
                     {
@@ -466,8 +441,6 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
                         // steps of 25 ms.
                         var a = 0d;
                         var r = Foreground.R;
-                        var g = Foreground.G;
-                        var b = Foreground.B;
                         while (a < 1)
                         {
                             Foreground = Color.FromRgba(r, a, a, 1);
@@ -476,7 +449,7 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
                         }
                         // The end value is pinned for the same rounding reason as the fade-down.
                         Foreground = Color.FromRgba(r, 1, 1, 1);
-                        _isFirstColor = true;
+                        isFirstColor = true;
                     }
                     if (Command != null)
                         Command.Execute(CommandParameter);
@@ -513,7 +486,7 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
             GestureRecognizers.Add(_tapRecognizer);
         }
 
-        private static void OnItemsSourcePropertyChanged(BindableObject bindable, object oldValue, object newValue)
+        private static void OnCommandPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
         }
 
@@ -527,7 +500,7 @@ BindableProperty.Create(nameof(ActivateAnimation), typeof(bool), typeof(IconView
         /// Init runs here again to build the tap command for the newly chosen type; the
         /// constructor's Init covers the default None.
         /// </summary>
-        private static void OnChanged(BindableObject bindable, object oldValue, object newValue)
+        private static void OnAnimationTypeChanged(BindableObject bindable, object oldValue, object newValue)
         {
             (bindable as IconView)?.Init();
         }
