@@ -29,7 +29,7 @@ namespace Ralmero.Forms.Controls.CustomActionViewCell
 
         private void Init(Layout parent)
         {
-            if (Device.RuntimePlatform == "Android")
+            if (Device.RuntimePlatform == Device.Android)
             {
                 ConstructCustomActionViewContainer(parent);
                 KillNativeContextAction();
@@ -39,7 +39,7 @@ namespace Ralmero.Forms.Controls.CustomActionViewCell
         protected override void OnBindingContextChanged()
         {
             base.OnBindingContextChanged();
-            if (Device.RuntimePlatform == "Android")
+            if (Device.RuntimePlatform == Device.Android)
             {
                 // The buttons follow ContextActions in order, so each takes its item's command,
                 // parameter and icon anew for every row the cell shows.

@@ -71,7 +71,7 @@ namespace Ralmero.Forms.Controls.TreeView
         }
         private int _orderCount;
         private FontAttributes _fontAttributes;
-        private ICommand _orderSelectedCommand;
+        private ICommand _showOrderCommand;
 
         public string Title
         {
@@ -273,12 +273,12 @@ namespace Ralmero.Forms.Controls.TreeView
         {
             get
             {
-                return _orderSelectedCommand;
+                return _showOrderCommand;
             }
 
             set
             {
-                _orderSelectedCommand = value;
+                _showOrderCommand = value;
             }
         }
 
