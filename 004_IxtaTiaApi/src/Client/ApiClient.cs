@@ -9,7 +9,7 @@ namespace IxtaTia.Client
 {
     public class ApiClient
     {
-        private static readonly String[] JsonTypes = { "application/json", "text/json", "application/xml", "text/xml" };
+        private static readonly String[] MediaTypes = { "application/json", "text/json", "application/xml", "text/xml" };
 
         public ApiClient(String basePath = "http://localhost")
         {
@@ -53,12 +53,12 @@ namespace IxtaTia.Client
             foreach (var param in query.Where(q => q.Value != null))
                 queryParams.AddRange(ParameterToKeyValuePairs("", param.Name, param.Value));
             var headerParams = new Dictionary<String, String>(api.Configuration.DefaultHeader);
-            headerParams.Add("Accept", SelectHeaderAccept(JsonTypes));
+            headerParams.Add("Accept", SelectHeaderAccept(MediaTypes));
             Object postBody = body == null || body is byte[] ? body : Serialize(body);
 
             IRestResponse response = (IRestResponse) await CallApiAsync(path, method, queryParams, postBody, headerParams,
                 new Dictionary<String, String>(), new Dictionary<String, FileParameter>(), new Dictionary<String, String>(),
-                SelectHeaderContentType(JsonTypes));
+                SelectHeaderContentType(MediaTypes));
 
             if (api.ExceptionFactory != null)
             {
