@@ -103,16 +103,16 @@ namespace Foodmanager.ViewModels.Foods
         /// Use this when setting a bindable <see cref="Switch"/> in
         /// the same view as for input.
         /// </summary>
-        public bool ResponsiveIsVaccum
+        public bool ResponsiveIsVacuum
         {
             get => FoodItem.Model.IsVacuum;
             set
             {
                 // Same rule as the package date: proposals are refreshed only on a real toggle of
                 // the vacuum switch.
-                var isVaccumHasChanged = FoodItem.Model.IsVacuum != value;
+                var isVacuumHasChanged = FoodItem.Model.IsVacuum != value;
                 FoodItem.Model.IsVacuum = value;
-                if (isVaccumHasChanged) HandlePossibleException(HandleDateProposals);
+                if (isVacuumHasChanged) HandlePossibleException(HandleDateProposals);
             }
         }
 
@@ -422,7 +422,7 @@ namespace Foodmanager.ViewModels.Foods
                         await HandlePossibleExceptionAsync(HandleDateProposals);
 
                     OnPropertyChanged(nameof(ResponsivePackageDate));
-                    OnPropertyChanged(nameof(ResponsiveIsVaccum));
+                    OnPropertyChanged(nameof(ResponsiveIsVacuum));
                     OnPropertyChanged(nameof(FoodItem));
                     break;
             }

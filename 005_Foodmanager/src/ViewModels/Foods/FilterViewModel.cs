@@ -21,7 +21,7 @@ namespace Foodmanager.ViewModels.Foods
     {
         #region variables
         private readonly INavigation _navigation;
-        private List<FridgeFilterContainer> _fieldContainer;
+        private List<FridgeFilterContainer> _fridges;
         private ICommand _saveCommand;
         private TableSection _fridgeFilterSection;
         #endregion
@@ -30,11 +30,11 @@ namespace Foodmanager.ViewModels.Foods
         {
             get
             {
-                return _fieldContainer;
+                return _fridges;
             }
             set
             {
-                _fieldContainer = value;
+                _fridges = value;
                 OnPropertyChanged();
             }
         }
@@ -44,17 +44,17 @@ namespace Foodmanager.ViewModels.Foods
             {
                 // Returns the Id of the first checked entry; the "All" entry has a null Id, so
                 // selecting it yields null just like having nothing checked or nothing loaded yet.
-                return _fieldContainer?.FirstOrDefault(x => x.State == true)?.Id;
+                return _fridges?.FirstOrDefault(x => x.State == true)?.Id;
             }
             set
             {
                 // Every entry is cleared before the match is checked, so at most one stays
                 // selected even when several were set earlier.
-                foreach(var f in _fieldContainer)
+                foreach(var f in _fridges)
                 {
                     f.State = false;
                 }
-                var fridgeFilter = _fieldContainer.FirstOrDefault(x => x.Id == value);
+                var fridgeFilter = _fridges.FirstOrDefault(x => x.Id == value);
                 // An Id with no match (for example a fridge that is no longer usable) leaves every
                 // entry unchecked and raises no change notification.
                 if(fridgeFilter == null)
@@ -144,7 +144,7 @@ namespace Foodmanager.ViewModels.Foods
         /// </summary>
         public void FridgeFilterChanged(FridgeFilterContainer item)
         {
-            foreach (var fridge in _fieldContainer)
+            foreach (var fridge in _fridges)
             {
                 fridge.State = false;
             }

@@ -84,8 +84,8 @@ namespace Foodmanager.ViewModels.Foods
                     {
                         // Outside create mode the scanned code is resolved to a stored food item
                         // and its detail page is opened.
-                        var it = await GetApi<FoodItemApi>().FoodItemGetItemByScanResultAsync(model);
-                        await Navigation.PushAsync(new DetailPage(it));
+                        var foodItem = await GetApi<FoodItemApi>().FoodItemGetItemByScanResultAsync(model);
+                        await Navigation.PushAsync(new DetailPage(foodItem));
                         // Removes the scanner page, now second from the top, so going back from
                         // the details skips the scanner.
                         Navigation.RemovePage(Navigation.NavigationStack[Navigation.NavigationStack.Count - 2]);

@@ -7,12 +7,12 @@ namespace Foodmanager.Views.Foods
 {
     public partial class ScannerResultPage : EvleRel.Controls.Pages.CustomContentPage
     {
-        public ScannerResultPage(Result results)
+        public ScannerResultPage(Result result)
         {
             InitializeComponent();
 
             // The view model gets this page's Navigation and the scan; XAML bindings read from it.
-            BindingContext = new ScannerResultViewModel(Navigation, results);
+            BindingContext = new ScannerResultViewModel(Navigation, result);
         }
     }
 }

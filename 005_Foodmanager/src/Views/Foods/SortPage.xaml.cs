@@ -25,31 +25,31 @@ namespace Foodmanager.Views.Foods
 			// SortViewModel.
 			this.BindingContext = new SortViewModel(this.Navigation, sortConfig);
 
-			var ok = new ToolbarItem { Text = AppResources.SaveBtnTxt };
-			ok.SetBinding(MenuItem.CommandProperty, new Binding("SaveCommand"));
-			this.ToolbarItems.Add(ok);
+			var saveItem = new ToolbarItem { Text = AppResources.SaveBtnTxt };
+			saveItem.SetBinding(MenuItem.CommandProperty, new Binding("SaveCommand"));
+			this.ToolbarItems.Add(saveItem);
 
 			foreach (var element in ((SortViewModel)this.BindingContext).FieldContainer)
 			{
 				// CanChangeStateAutomatically is false so a tap does not toggle the cell itself;
 				// selection changes only through ItemSelectedCommand and the TwoWay State binding,
 				// which keeps each section to a single choice.
-				var actionBtn = new CheckBoxCell { SelectedImage = "radio_selected.png", DeselectedImage = "radio_unselected.png", CanChangeStateAutomatically =false };
-				actionBtn.BindingContext = element;
-				actionBtn.SetBinding(CheckBoxCell.TextProperty, new Binding("Label"));
-				actionBtn.SetBinding(CheckBoxCell.IsSelectedProperty, new Binding("State", BindingMode.TwoWay));
-				actionBtn.SetBinding(CommandCell.CommandProperty, new Binding("ItemSelectedCommand"));				
-				SortBySection.Add(actionBtn);
+				var cell = new CheckBoxCell { SelectedImage = "radio_selected.png", DeselectedImage = "radio_unselected.png", CanChangeStateAutomatically =false };
+				cell.BindingContext = element;
+				cell.SetBinding(CheckBoxCell.TextProperty, new Binding("Label"));
+				cell.SetBinding(CheckBoxCell.IsSelectedProperty, new Binding("State", BindingMode.TwoWay));
+				cell.SetBinding(CommandCell.CommandProperty, new Binding("ItemSelectedCommand"));				
+				SortBySection.Add(cell);
 			}
 
 			foreach(var element in ((SortViewModel)this.BindingContext).DirectionContainer)
 			{
-				var actionBtn = new CheckBoxCell { SelectedImage = "radio_selected.png", DeselectedImage = "radio_unselected.png", CanChangeStateAutomatically = false };
-				actionBtn.BindingContext = element;
-				actionBtn.SetBinding(CheckBoxCell.TextProperty, new Binding("Label"));
-				actionBtn.SetBinding(CheckBoxCell.IsSelectedProperty, new Binding("State", BindingMode.TwoWay));
-				actionBtn.SetBinding(CommandCell.CommandProperty, new Binding("ItemSelectedCommand"));
-				SortDirSection.Add(actionBtn);
+				var cell = new CheckBoxCell { SelectedImage = "radio_selected.png", DeselectedImage = "radio_unselected.png", CanChangeStateAutomatically = false };
+				cell.BindingContext = element;
+				cell.SetBinding(CheckBoxCell.TextProperty, new Binding("Label"));
+				cell.SetBinding(CheckBoxCell.IsSelectedProperty, new Binding("State", BindingMode.TwoWay));
+				cell.SetBinding(CommandCell.CommandProperty, new Binding("ItemSelectedCommand"));
+				SortDirSection.Add(cell);
 			}
 		}
 	}

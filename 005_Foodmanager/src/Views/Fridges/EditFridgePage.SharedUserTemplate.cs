@@ -7,7 +7,7 @@ namespace Foodmanager.Views.Fridges
 	{
 		private DataTemplate SharedUserTemplate => new DataTemplate(() =>
             {
-                StackLayout st = new StackLayout();
+                StackLayout layout = new StackLayout();
                 var avatar = new Ralmero.Forms.Controls.AvatarView.AvatarImage()
                 {
                     Margin=new Thickness(5),
@@ -17,8 +17,8 @@ namespace Foodmanager.Views.Fridges
                 // The binding path starts with "Model", so each shared user's own context must
                 // expose Model.ReceivingUserName.
                 avatar.SetBinding(Ralmero.Forms.Controls.AvatarView.AvatarImage.InitialsProperty, "Model.ReceivingUserName");
-                st.Children.Add(avatar);
-                return st;
+                layout.Children.Add(avatar);
+                return layout;
             });
 	}
 }
