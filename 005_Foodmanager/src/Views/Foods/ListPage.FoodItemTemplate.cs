@@ -7,7 +7,6 @@ using Ralmero.Forms.Controls.Layouts;
 using NControl.Controls;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 using DataTemplate = Xamarin.Forms.DataTemplate;
 using ListView = Xamarin.Forms.ListView;
 
@@ -19,23 +18,23 @@ namespace Foodmanager.Views.Foods
         /// Builds the row template for the food list; every binding path is resolved against each
         /// row's item, not against the page.
         /// </summary>
-        private DataTemplate LoadDataTemplate()
+        private DataTemplate CreateFoodItemTemplate()
         {
             // The factory runs once per row the list creates or recycles, so every view and menu
             // item below is made fresh for each cell and never shared between rows.
-            DataTemplate template =
+            return
                 new DataTemplate(() =>
                 {
                     // TranslateExtension is called by hand because this template is built in code
                     // rather than XAML; ProvideValue(null) gets the localized string once, when
                     // the row is built.
-                    var contextActionShare = new MenuItem { Text = (string)((IMarkupExtension)new TranslateExtension { Text = "ContextActionShare" }).ProvideValue(null) };
+                    var contextActionShare = new MenuItem { Text = (string)new TranslateExtension { Text = "ContextActionShare" }.ProvideValue(null) };
                     // The share and delete commands are bound on the row item, so that item must
                     // expose ShareItemCommand and DeleteItemCommand; a menu item whose path does
                     // not resolve has no command.
                     contextActionShare.SetBinding(MenuItem.CommandProperty, "ShareItemCommand");
 
-                    var contextActionDelete = new MenuItem { Text = (string)((IMarkupExtension)new TranslateExtension { Text = "ContextActionRemove" }).ProvideValue(null) };
+                    var contextActionDelete = new MenuItem { Text = (string)new TranslateExtension { Text = "ContextActionRemove" }.ProvideValue(null) };
                     contextActionDelete.SetBinding(MenuItem.CommandProperty, "DeleteItemCommand");
                     // Marks delete as destructive so the platform shows it with the warning style;
                     // share is added first, so it appears before delete.
@@ -241,8 +240,6 @@ namespace Foodmanager.Views.Foods
                     contextCell.View = frameMain;
                     return contextCell;
                 });
-
-            return template;
         }
     }
 }

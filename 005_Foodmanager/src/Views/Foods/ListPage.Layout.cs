@@ -159,7 +159,7 @@ namespace Foodmanager.Views.Foods {
             foodItemsList.HasUnevenRows = true;
             foodItemsList.SetBinding(ListView.ItemsSourceProperty, "FoodItems");
             foodItemsList.SetBinding(VisualElement.IsVisibleProperty, "ListViewVisible");
-            var foodItemTemplate = LoadDataTemplate();
+            var foodItemTemplate = CreateFoodItemTemplate();
             foodItemsList.ItemTemplate = foodItemTemplate;
             grid.Children.Add(foodItemsList);
 
