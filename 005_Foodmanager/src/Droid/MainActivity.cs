@@ -69,7 +69,7 @@ namespace Foodmanager.Droid
             // platform and these localized resources.
             EvleRel.EvleRel.Init(
                     GalnotoApplication.FoodManager,
-                    "FoodManagerAndroidClient",
+                    Constants.ANDROID_CLIENT_ID,
                     "YOUR_SHARED_SECRET",
                     typeof(AppResources).Assembly,
                     typeof(AppResources).FullName,

@@ -32,8 +32,7 @@ namespace Foodmanager.Mapping
         public override async Task<List<FoodCategoryModelEx>> GetMappingModelsAsync()
         {
             // The list is built once and then served from the cache.
-            var categories = await RememberFromCacheAsync(() => Task<List<FoodCategoryModelEx>>.Factory.StartNew(GetCategories));
-            return categories;
+            return await RememberFromCacheAsync(() => Task<List<FoodCategoryModelEx>>.Factory.StartNew(GetCategories));
         }
 
         /// <summary>

@@ -12,10 +12,10 @@ namespace Foodmanager.Utils
         {
             if (Device.RuntimePlatform == Device.Android)
             {
-                return "FoodManagerAndroidClient";
+                return Constants.ANDROID_CLIENT_ID;
             }
             // Every platform other than Android is reported as the iOS client.
-            return "FoodManagerIosClient";
+            return Constants.IOS_CLIENT_ID;
         }
     }
 }

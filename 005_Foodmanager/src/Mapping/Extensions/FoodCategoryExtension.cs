@@ -12,8 +12,7 @@ namespace Foodmanager.Mapping.Extensions
         /// </summary>
         public static async Task<FoodCategoryModelEx> GetCategoryMap(this FoodItemModel foodItem, FoodCategoryMapper mapper)
         {
-            var category = await mapper.MappingModelForModel(foodItem);
-            return category;
+            return await mapper.MappingModelForModel(foodItem);
         }
 
     }

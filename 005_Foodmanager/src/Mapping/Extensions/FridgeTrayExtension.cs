@@ -11,8 +11,7 @@ namespace Foodmanager.Mapping.Extensions
         /// </summary>
         public static async Task<FridgeTrayTypeModel> GetTrayTypeMap(this FridgeTrayModel fridgeTray, FridgeTrayTypeMapper mapper)
         {
-            var trayType = await mapper.MappingModelForModel(fridgeTray);
-            return trayType;
+            return await mapper.MappingModelForModel(fridgeTray);
         }
     }
 }

@@ -86,8 +86,7 @@ namespace Foodmanager.ViewModels.Account
                 OnPropertyChanged("ShowLaterButton");
                 // InformationText depends on Step, so it must be raised after Step changes.
                 OnPropertyChanged("InformationText");
-                var user = Storage.Username;
-                var success = await EvleRel.Connect.AuthApi.Instance.TriggerMailConfirmation(user);
+                await EvleRel.Connect.AuthApi.Instance.TriggerMailConfirmation(Storage.Username);
             }
             else
             {
@@ -111,8 +110,7 @@ namespace Foodmanager.ViewModels.Account
 
         private async void Help()
         {
-            string uri = "https://www.foodapp.example/Account/AccountHelp";
-            await Browser.OpenAsync(uri, BrowserLaunchMode.External);
+            await Browser.OpenAsync("https://www.foodapp.example/Account/AccountHelp", BrowserLaunchMode.External);
         }   
 
         public void OnNavigationResult(string message, object result)

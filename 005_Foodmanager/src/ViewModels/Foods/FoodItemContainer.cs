@@ -155,8 +155,6 @@ namespace Foodmanager.ViewModels.Foods
 
             if (_mapper == null) _mapper = new FoodCategoryMapper(viewModel);
             LoadMappedType();
-
-            var permission = HasPermissionTo(Permission.Nothing);
         }
 
         private async void LoadMappedType()

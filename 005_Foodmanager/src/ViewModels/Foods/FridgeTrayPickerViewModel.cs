@@ -38,9 +38,7 @@ namespace Foodmanager.ViewModels.Foods
             get
             {
                 // At most one container should have State set; returns null when none is selected.
-                var result = _fridgeTrays.FirstOrDefault(x => x.State);
-
-                return result?.Tray;
+                return _fridgeTrays.FirstOrDefault(x => x.State)?.Tray;
             }
             set
             {

@@ -227,14 +227,12 @@ namespace Foodmanager.ViewModels.Foods
 
         private async Task<MediaFile> PickImageAsync()
         {
-            var file = await CrossMedia.Current.PickPhotoAsync(new PickMediaOptions
+            return await CrossMedia.Current.PickPhotoAsync(new PickMediaOptions
             {
                 CompressionQuality = 85,
                 PhotoSize = PhotoSize.MaxWidthHeight,
                 MaxWidthHeight = 1080
             });
-
-            return file;
         }
 
         private async Task<MediaFile> TakeImageAsync()
@@ -248,7 +246,7 @@ namespace Foodmanager.ViewModels.Foods
 
             // Photos are limited to 1080 px on the longer side at 85 quality. The file is named
             // after the item Id, so an unsaved item's photo is named after the default Guid.
-            var file = await CrossMedia.Current.TakePhotoAsync(new StoreCameraMediaOptions
+            return await CrossMedia.Current.TakePhotoAsync(new StoreCameraMediaOptions
             {
                 CompressionQuality = 85,
                 PhotoSize = PhotoSize.MaxWidthHeight,
@@ -257,7 +255,6 @@ namespace Foodmanager.ViewModels.Foods
                 Directory = "Foodmanager",
                 Name = $"{_foodItem.Model.Id}.jpg"
             });
-            return file;
         }
 
         private enum ImageSource

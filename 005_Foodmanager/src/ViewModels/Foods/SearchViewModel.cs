@@ -75,7 +75,7 @@ namespace Foodmanager.ViewModels.Foods
         {
             // The message key must match what the page that pushed this search expects in its
             // result handler.
-            await _navigation.PopWithResultAsync(foodItem.Model, "SearchForItemToClone");
+            await _navigation.PopWithResultAsync(foodItem.Model, EditViewModel.SearchForItemToClone);
         }
     }   
 }

@@ -6,7 +6,6 @@ using Ralmero.Forms.Controls.Layouts;
 using Foodmanager.ViewModels.Foods;
 using NControl.Controls;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace Foodmanager.Views.Foods
 {
@@ -206,7 +205,7 @@ namespace Foodmanager.Views.Foods
         /// </summary>
         private static string Translate(string key)
         {
-            return (string)((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
+            return (string)new TranslateExtension { Text = key }.ProvideValue(null);
         }
     }
 }

@@ -4,7 +4,6 @@ using Ralmero.Forms.Controls.Layouts;
 using Ralmero.Forms.Controls.Table;
 using Ralmero.Forms.Converters;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace Foodmanager.Views.Fridges
 {
@@ -20,7 +19,7 @@ namespace Foodmanager.Views.Fridges
         {
             // ProvideValue is given a null service provider, so the extension must resolve the key
             // without one.
-            return (string)((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
+            return (string)new TranslateExtension { Text = key }.ProvideValue(null);
         }
 
         private static object Resource(string key)

@@ -2,7 +2,6 @@ using EvleRel.Controls.Pages;
 using EvleRel.Localization;
 using Ralmero.Forms.Controls.Table;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace Foodmanager.Views.Fridges
 {
@@ -18,7 +17,7 @@ namespace Foodmanager.Views.Fridges
                 Margin = new Thickness(0, 10),
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
                 TextColor = (Color)FindStaticResource("DarkTextColor"),
-                Text = (string)((IMarkupExtension)new TranslateExtension { Text = "EditFridgeNoCompartmentsAvailable" }).ProvideValue(null),
+                Text = (string)new TranslateExtension { Text = "EditFridgeNoCompartmentsAvailable" }.ProvideValue(null),
                 FontSize = Device.GetNamedSize(NamedSize.Small, typeof(Label))
             };
             return new ViewCell { View = label };
